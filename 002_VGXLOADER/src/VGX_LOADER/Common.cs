@@ -1,0 +1,65 @@
+/*
+ * Static helpers shared across the loader. They show modal message boxes with fixed captions and
+ * icons, decode NUL-padded byte buffers to text, and format numbers as hex.
+ */
+using System;
+using System.Windows.Forms;
+using VGX_LOADER.Properties;
+
+namespace VGX_LOADER
+{
+    internal class Common
+    {
+        public static ConsoleStopWatch _watch = new ConsoleStopWatch();
+
+
+        #region
+        public static void dispWarning(string warning) {
+            MessageBox.Show(warning, Resources.Str_Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+        public static void dispError(string warning) {
+            MessageBox.Show(warning, Resources.Str_Err, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+        #endregion
+
+        public static void dispInfoOK(string infomation) {
+            MessageBox.Show(infomation, "FRENIC Loader", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        public static DialogResult dispInfoOKCancel(string infomation) {
+            return MessageBox.Show(infomation, "FRENIC Loader", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+        }
+
+        public static String ToUnicode(byte[] str)
+        {
+            // Code page 932 is Shift_JIS. The text stops at the first NUL, so a padded buffer
+            // yields only its leading string.
+            string pastr = System.Text.Encoding.GetEncoding(932).GetString(str);
+            int nEnd = pastr.IndexOf('\0');
+            if (nEnd >= 0) {
+                pastr = pastr.Substring(0, nEnd);
+            }
+            return pastr;
+        }
+
+        public static String ToHex(double value)
+        {
+            int nValue = 0;
+
+            // The "0" format rounds the value to a whole number. A result outside int range fails
+            // to parse and throws ArgumentException.
+            if (!int.TryParse(value.ToString("0"), out nValue)) {
+                throw new ArgumentException();
+            }
+
+            if (nValue < 0) {
+                // Negative values keep only their low 16 bits, so -1 becomes 0xFFFF. Positive
+                // values are not masked, so 70000 gives 0x11170.
+                nValue = (ushort) nValue; // マイナス値用
+            }
+
+            string strHex = System.Convert.ToString(nValue, 16).ToUpper();
+            return "0x" + strHex;           
+        }
+    }
+}
