@@ -11,7 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-using VGX_LOADER.Class.CINIread;
+using static VGX_LOADER.Class.CINIread;
 
 namespace VGX_LOADER.FormSource.DriveMonitor
 {

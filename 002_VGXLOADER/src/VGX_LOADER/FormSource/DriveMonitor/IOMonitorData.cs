@@ -1,5 +1,3 @@
-using System.Windows.Forms;
-
 namespace VGX_LOADER.FormSource.DriveMonitor
 {
     /// <summary>
