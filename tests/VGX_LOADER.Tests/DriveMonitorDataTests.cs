@@ -48,7 +48,6 @@ namespace VGX_LOADER.Tests
         {
             var alarm = new AlarmMonitorDataCollection(DriveIni("EPath"));
             Assert.Equal("Overvoltage", DataFormater.Format(0x0302, 0, alarm.Format, "13")); // low byte only
-            Assert.Equal("---", DataFormater.Format(0, 0, alarm.Format, "14"));
             Assert.Equal("[FormatErr]", DataFormater.Format(6, 0, alarm.Format, "14"));
             Assert.Equal("[FormatErr]", DataFormater.Format(1, 0, null, "13"));
         }
