@@ -1,7 +1,6 @@
 using System.Xml;
 using System.IO;
 using System.Windows.Forms;
-using VGX_LOADER.FormParts;
 
 
 namespace VGX_LOADER

@@ -170,10 +170,10 @@ namespace VGX_LOADER
         {
             this.m_nMaxCount = oIniReader.GetIniInt(IniSection.CONDITIONMONITOR, IniEntry.MAXCOUNT, Default.MAXCOUNT);
 
-            this.m_oBackColor[false] = oIniReader.GetIniColor(IniSection.CONDITIONMONITOR, IniEntry.ACTIVECOLOR_BACK, Color.Red);
-            this.m_oBackColor[true] = oIniReader.GetIniColor(IniSection.CONDITIONMONITOR, IniEntry.DEACTIVECOLOR_BACK, Color.White);
-            this.m_oTextColor[false] = oIniReader.GetIniColor(IniSection.CONDITIONMONITOR, IniEntry.ACTIVECOLOR_TEXT, Color.White);
-            this.m_oTextColor[true] = oIniReader.GetIniColor(IniSection.CONDITIONMONITOR, IniEntry.DEACTIVECOLOR_TEXT, Color.Black);
+            this.m_oBackColor[true] = oIniReader.GetIniColor(IniSection.CONDITIONMONITOR, IniEntry.ACTIVECOLOR_BACK, Color.Red);
+            this.m_oBackColor[false] = oIniReader.GetIniColor(IniSection.CONDITIONMONITOR, IniEntry.DEACTIVECOLOR_BACK, Color.White);
+            this.m_oTextColor[true] = oIniReader.GetIniColor(IniSection.CONDITIONMONITOR, IniEntry.ACTIVECOLOR_TEXT, Color.White);
+            this.m_oTextColor[false] = oIniReader.GetIniColor(IniSection.CONDITIONMONITOR, IniEntry.DEACTIVECOLOR_TEXT, Color.Black);
 
             this.m_oBackColor.ErrorColor = oIniReader.GetIniColor(IniSection.CONDITIONMONITOR, IniEntry.ERRORCOLOR_BACK, Color.Silver);
             this.m_oTextColor.ErrorColor = oIniReader.GetIniColor(IniSection.CONDITIONMONITOR, IniEntry.ERRORCOLOR_TEXT, Color.Black);

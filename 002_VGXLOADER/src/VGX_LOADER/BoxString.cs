@@ -22,6 +22,7 @@ namespace VGX_LOADER
         public bool findString(string strSource, bool bFindLast)
         {
             bool bFind = false;
+            this.m_strSource = strSource;
 
             // 先頭と終端を探し、その位置の配列を記録
             this.m_nStartPos = bFindLast ? strSource.LastIndexOf(this.m_szStartToken) : strSource.IndexOf(this.m_szStartToken);
@@ -41,6 +42,7 @@ namespace VGX_LOADER
             {
                 this.m_nStartPos = BoxString.NPOS;
                 this.m_nEndPos = BoxString.NPOS;
+                this.m_strFind = string.Empty;
                 this.m_strRest = strSource;
             }
             return (bFind);

@@ -1,0 +1,23 @@
+using VGX_LOADER.Properties;
+
+namespace VGX_LOADER
+{
+    /// <summary>
+    /// ブロックセット情報ファイルへのアクセス
+    /// </summary>
+    public static class BlockSetInfoAcs
+    {
+        /// <summary>
+        /// ファイルから読込（bTemplate:テンプレートとして読込み、保存先は変えない）
+        /// </summary>
+        public static bool load(BlockSetInfo oSetInfo, string strFilePath, bool bTemplate)
+        {
+            bool bRead = bTemplate ? oSetInfo.readTemplateFile(strFilePath) : oSetInfo.readFromFile(strFilePath);
+            if (!bRead)
+            {
+                Common.dispWarning(string.Format(Resources.WarnMsg_BlockDiagram_Read_Failed, strFilePath));
+            }
+            return bRead;
+        }
+    }
+}
