@@ -38,7 +38,7 @@ namespace VGX_LOADER
             m_oRow = new DataGridViewRow();
             DataGridViewTextBoxCell oCell = new DataGridViewTextBoxCell();
             oCell.Value = ItemName;
-            oCell.ToolTipText = string.Format("{0} {1} {2}", FuncNo, BitDisplay, DigitalLogicDisplay).Trim();
+            oCell.ToolTipText = string.Format("{0} {1}", FuncNo, BitDisplay).Trim();
             m_oRow.Cells.Add(oCell);
             return m_oRow;
         }
