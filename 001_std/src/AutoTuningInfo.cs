@@ -18,6 +18,46 @@ public class AutoTuningInfo : IDisposable
         return (Module1.sendAllSave(kyoku));
     }
 
+
+    /// <summary>
+    /// 機種の自動調整ファイル (AutoTuning_機種.ini、日本向け以外は AutoTuning_機種_E.ini) を読込みます
+    /// </summary>
+    /// <param name="kisyu">機種</param>
+    /// <param name="switchTarget">ファイルの切替先 (0:日本, それ以外:海外)</param>
+    /// <returns>0 = 正常, -1 = ファイルなし</returns>
+    public int InitData(int kisyu, int switchTarget)
+    {
+        this.nKisyuCode = kisyu;
+        this.path = System.IO.Path.Combine(Utility.GetApplicationDirectoryPath(),
+            "AutoTuning_" + kisyu.ToString() + (switchTarget == 0 ? "" : "_E") + ".ini");
+        if (!System.IO.File.Exists(this.path))
+        {
+            this.path = null;
+            return -1;
+        }
+        return this.Read();
+    }
+
+    /// <summary>
+    /// 自動調整を開始します (現指令値の機能コードに調整モードを書込みます)
+    /// </summary>
+    /// <param name="kyoku">局番</param>
+    /// <param name="mode">調整モード (1 から)</param>
+    /// <param name="meterRev">総回転数 (求めない)</param>
+    /// <param name="tunTime">総調整時間 (求めない)</param>
+    /// <returns>0 = 正常, 0 以外 = 通信できない</returns>
+    public unsafe int Start(short kyoku, ushort mode, ushort* meterRev, ushort* tunTime)
+    {
+        try
+        {
+            PrdAdaptor.WriteFuncCode(kyoku, this.presentData.FunctionCode, mode);
+        }
+        catch (Exception)
+        {
+            return 1;
+        }
+        return 0;
+    }
 	#endregion
 	#region 表示，文字列I/F
 	/// <summary>
@@ -574,7 +614,7 @@ public class AutoTuningInfo : IDisposable
         String result;
         String readString = null;
 
-        if (this.path == "")
+        if (string.IsNullOrEmpty(this.path))
         {
             result = "";
         }
@@ -599,7 +639,7 @@ public class AutoTuningInfo : IDisposable
         ushort number;
         string strBuf = null;
 
-        if (this.path == "")
+        if (string.IsNullOrEmpty(this.path))
         {
             return init;
         }
@@ -626,7 +666,7 @@ public class AutoTuningInfo : IDisposable
 
         result = new AutoTuningSettingItem();
 
-        if (this.path == "")
+        if (string.IsNullOrEmpty(this.path))
         {
             return result;
         }

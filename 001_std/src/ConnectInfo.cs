@@ -56,6 +56,17 @@ public partial class ConnectInfo : IDisposable
     #region パブリックメソッド
 
     /// <summary>
+    /// 通信ライブラリから接続状態を読み込む (格納領域を確保し直して埋める)
+    /// </summary>
+    public unsafe void readConnectInfo()
+    {
+        this.ReleaseMembers();
+        m_stData = (stConnectedSetData*)System.Runtime.InteropServices.Marshal.AllocHGlobal(
+            System.Runtime.InteropServices.Marshal.SizeOf(typeof(stConnectedSetData)));
+        VGX_LOADER.API.Loader_Com_ConectSetGet(m_stData);
+    }
+
+    /// <summary>
     /// 接続方法を得る
     /// </summary>
     /// <param name="isSx"> 1 (世代:SX)</param>
