@@ -25,6 +25,11 @@ public class ANALOG_WAVEINF
 	public int isHighSampling;         //サンプリング
 
 	public ConversionFormula conversionFormula;//変換式
+
+	public ANALOG_WAVEINF()
+	{
+		conversionFormula = new ConversionFormula();
+	}
 }
 
 [Serializable()]

@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
-using MOTORLIB;
 
 public partial class RealTimeTraceFileParser
 {
     #region constant
 #region error message
     private const string ReadErrorMsg = "Failed to load the trace file.";
-    private const string SaveErrorMsg = "Failed to load the trace file.";
+    private const string SaveErrorMsg = "Failed to save the trace file.";
     #endregion
 
     #region extention
@@ -263,10 +262,10 @@ public partial class RealTimeTraceFileParser
 
         if (path.Length < ExtentionLength)
         {
-            new System.ArgumentException(ReadErrorMsg);
+            throw new System.ArgumentException(ReadErrorMsg);
         }
 
-        ext = path.Substring(path.Length - ExtentionLength, ExtentionLength);
+        ext = path.Substring(path.Length - ExtentionLength, ExtentionLength).ToUpper();
 
         switch (mode)
         {
@@ -325,7 +324,7 @@ public partial class RealTimeTraceFileParser
         }
         else
         {
-            new System.ArgumentException(ReadErrorMsg);
+            throw new System.ArgumentException(ReadErrorMsg);
         }
 
         return res;
@@ -350,10 +349,10 @@ public partial class RealTimeTraceFileParser
         res = 0;
         if (path.Length < ExtentionLength)
         {
-            new System.ArgumentException(ReadErrorMsg);
+            throw new System.ArgumentException(SaveErrorMsg);
         }
 
-        ext = path.Substring(path.Length - ExtentionLength, ExtentionLength);
+        ext = path.Substring(path.Length - ExtentionLength, ExtentionLength).ToUpper();
         switch (mode)
         {
             case TraceMode.RTM:
@@ -394,8 +393,7 @@ public partial class RealTimeTraceFileParser
         }
         else
         {
-            new System.ArgumentException(ReadErrorMsg);
-            return 0;
+            throw new System.ArgumentException(SaveErrorMsg);
         }
 
         return res;
@@ -481,7 +479,7 @@ public partial class RealTimeTraceFileParser
         int count = Enum.GetNames(typeof(BaseInfoLine)).Length;
         if (cells.Length != count)
         {
-            new System.ArgumentException();
+            throw new System.ArgumentException();
         }
 
         RWINF = rtmWave.m_stRtmWaveInf;
@@ -506,7 +504,7 @@ public partial class RealTimeTraceFileParser
         int count = Enum.GetNames(typeof(NumOfChannel)).Length;
         if (cells.Length != count)
         {
-            new System.ArgumentException();
+            throw new System.ArgumentException();
         }
 
         RWINF = rtmWave.m_stRtmWaveInf;
@@ -521,10 +519,10 @@ public partial class RealTimeTraceFileParser
 
         cells = line.Split(',');
 
-        int count = Enum.GetNames(typeof(NumOfChannel)).Length;
-        if (cells.Length != count)
+        int count = Enum.GetNames(typeof(BankInfomation)).Length;
+        if (cells.Length < count)
         {
-            new System.ArgumentException();
+            throw new System.ArgumentException();
         }
 
         return cells;
@@ -538,7 +536,7 @@ public partial class RealTimeTraceFileParser
         int count = Enum.GetNames(typeof(AnalogChannelInfomation)).Length;
         if (lines.Length != Define.RTM_MAXANALOGBLOCKS)
         {
-            new System.ArgumentException();
+            throw new System.ArgumentException();
         }
 
         for (int i = 0; i < Define.RTM_MAXANALOGBLOCKS; i++)
@@ -547,7 +545,7 @@ public partial class RealTimeTraceFileParser
 
             if (cells.Length != count)
             {
-                new System.ArgumentException();
+                throw new System.ArgumentException();
             }
 
             AWINF = rtmWave.m_stRtmWaveInf.astAnalogCh[i];
@@ -572,7 +570,7 @@ public partial class RealTimeTraceFileParser
         int count = Enum.GetNames(typeof(DigitalChannelInfomation)).Length;
         if (lines.Length != Define.RTM_MAXDIGITALBLOCKS)
         {
-            new System.ArgumentException();
+            throw new System.ArgumentException();
         }
 
         for (int i = 0; i < Define.RTM_MAXDIGITALBLOCKS; i++)
@@ -581,7 +579,7 @@ public partial class RealTimeTraceFileParser
 
             if (cells.Length != count)
             {
-                new System.ArgumentException();
+                throw new System.ArgumentException();
             }
 
             DWINF = rtmWave.m_stRtmWaveInf.astDigitalCh[i];
@@ -604,7 +602,7 @@ public partial class RealTimeTraceFileParser
         int count = Enum.GetNames(typeof(WaveDisp)).Length;
         if (cells.Length != count)
         {
-            new System.ArgumentException();
+            throw new System.ArgumentException();
         }
 
         graphPosInf = rtmWave.getGraphPosInf();
@@ -620,9 +618,9 @@ public partial class RealTimeTraceFileParser
         string channelAmplitudePointer, channelYbiasPointer, channelXbiasPointer, channelScalePointer;
         int channelTypes = Enum.GetNames(typeof(WaveDispChannel)).Length;
 
-        if (lines.Length != channelTypes)
+        if (lines.Length < (int)WaveDataItems.DataStart)
         {
-            new System.ArgumentException();
+            throw new System.ArgumentException();
         }
 
         graphPosInf = rtmWave.getGraphPosInf();
@@ -646,7 +644,7 @@ public partial class RealTimeTraceFileParser
         string[] channelXbias = channelXbiasPointer.Split(',');
         for (idx = 0; idx < Define.RTM_MAXANALOGBLOCKS + Define.RTM_MAXDIGITALBLOCKS; idx++)
         {
-            graphPosInf.nChXBias[idx] = (ushort)Convert.ToInt16(channelXbias[idx + 2]);
+            graphPosInf.nChXBias[idx] = Convert.ToUInt16(channelXbias[idx + 2]);
         }
 
         //////////////////////////////////////////////////////////////////////////
@@ -741,13 +739,22 @@ public partial class RealTimeTraceFileParser
         lines = System.IO.File.ReadAllLines(Path, Encoding.GetEncoding("Shift_JIS"));
         if (lines.Length <= 0)
         {
-            new System.ArgumentException(ReadErrorMsg);
+            throw new System.ArgumentException(ReadErrorMsg);
         }
 
         if (!IsCorrect(lines[0]))
         {
-            new System.ArgumentException(ReadErrorMsg);
+            throw new System.ArgumentException(ReadErrorMsg);
         }
+        return ReadTraceLines(lines);
+    }
+
+    // タグ付きのトレース本文（CSV と RT1/HT1/TB1 共通）を読み込む
+    private string[] ReadTraceLines(string[] lines)
+    {
+        string[] res = null;
+        string[] analogLines = null;
+        string[] digitalLines = null;
 
         //////////////////////////////////////////////////////////////////////////
         //基準波形信号の読み込み
@@ -1036,7 +1043,7 @@ public partial class RealTimeTraceFileParser
             cells.Add(DWINF.byBlock.ToString());
             cells.Add(DWINF.byItem.ToString());
             cells.Add(DWINF.bDispFlg.ToString());
-            cells.Add(DWINF.byTrgEdge.ToString());
+            cells.Add(DWINF.bTrgFlg.ToString());
 
             lines[idx] = string.Join(",", cells.ToArray());
         }
@@ -1092,7 +1099,7 @@ public partial class RealTimeTraceFileParser
             cells.Add(DWINF.byBlock.ToString());
             cells.Add(DWINF.byItem.ToString());
             cells.Add(DWINF.bDispFlg.ToString());
-            cells.Add(DWINF.byTrgEdge.ToString());
+            cells.Add(DWINF.bTrgFlg.ToString());
 
             lines[idx] = string.Join(",", cells.ToArray());
         }

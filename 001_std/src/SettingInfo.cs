@@ -470,7 +470,7 @@ public partial class SettingInfo : System.IDisposable
 	}
 	
 
-	private int getDigitalFuncCodeKind(sbyte funcKind){
+	private int getDigitalFuncCodeKind(int funcKind){
 		int digitalFuncCodeKind = 0;
 		//デジタルファンクションコードから記憶記録表のファンクションコードの値に変換
 		switch ((int)funcKind) {
