@@ -33,7 +33,7 @@ public partial class Utility
     /// </summary>
     public static string GetApplicationDirectoryPath()
     {
-        Assembly assembly = Assembly.GetEntryAssembly();
+        Assembly assembly = Assembly.GetEntryAssembly() ?? typeof(Utility).Assembly;    // 他のプロセスに読み込まれたときはこのプログラムのフォルダ
         return Path.GetDirectoryName(assembly.Location);
     }
 
