@@ -40,7 +40,7 @@ namespace VGX_LOADER.Tests
             var collection = new WrapFuncCodeCollection();
             Assert.Equal(0, collection.init(definePath(), API.ToModelIndex(6), 1, 2, 1, 2));
 
-            Assert.Equal("FuncCodeDefine_1300_J.csv", Path.GetFileName(collection.getOpenDspFile()));
+            Assert.Equal("VGX_FuncDef_1300_J.csv", Path.GetFileName(collection.getOpenDspFile()));
             Assert.Equal(6u, collection.getModelCode());
             Assert.Equal(62, collection.getSizeAllFuncCode());
             WrapFuncCode f07 = collection.getFuncCode("F07");
@@ -66,7 +66,7 @@ namespace VGX_LOADER.Tests
             Assert.Equal(1, API.ToVoltageIndex(400, 0, model));
             Assert.Equal(2, API.ToCapacityIndex(3, 0, model, 1));
             Assert.Throws<System.ArgumentException>(() => API.ToCapacityIndex(9, 0, model, 1));
-            Assert.Equal("FuncCodeDefine_1300", API.GetFileHeader(model));
+            Assert.Equal("VGX_FuncDef_1300", API.GetFileHeader(model));
             Assert.Equal(2, API.GetInitList(model).Split(',').Length);
             Assert.Equal("No.01[SIM] SIM", API.GetConnectionInverterList()[0]);
         }
@@ -150,7 +150,7 @@ namespace VGX_LOADER.Tests
 
             Assert.Equal(collection.getFuncCodes().Cast<WrapFuncCode>().Select(c => c.getValue()),
                 read.getFuncCodes().Cast<WrapFuncCode>().Select(c => c.getValue()));
-            Assert.Equal(new object[] { 12.3, 165.0, (byte)5, "line 1, \"quoted\"\nline 2", "Pump,Fan,C,D,E", 3, 400, 3.7, "FuncCodeDefine_1300_J.csv", path },
+            Assert.Equal(new object[] { 12.3, 165.0, (byte)5, "line 1, \"quoted\"\nline 2", "Pump,Fan,C,D,E", 3, 400, 3.7, "VGX_FuncDef_1300_J.csv", path },
                 new object[] { read.getFuncCode("F07").getValue(), read.getFuncCode("H98").getValue(), read.getFuncCode("C05").getUserDefineBitArray(),
                     read.getComment(), read.getUserDefineNames(), read.getRegion(), read.getVoltage(), read.getCapacityValue(), read.getFilePath(), read.getSaveFilePath() });
             Assert.Empty(read.getOriginNoExistFuncCode());
