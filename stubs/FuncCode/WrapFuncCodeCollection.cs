@@ -167,7 +167,7 @@ public class WrapFuncCodeCollection
     }
 
     /// <summary>
-    /// 定義ファイルを読込む。仕向先 (u97)、インバータ容量 (n01)、電圧 (u96)、容量 (u98) は引数のインデックスの値。
+    /// 定義ファイルを読込む。仕向先 (u97)、インバータ容量 (n01)、電圧コード (u96)、容量コード (u98) は引数のインデックスのもの。
     /// 0: 正常, 1: 不正なファイル, 3: ファイルなし
     /// </summary>
     public int init(string path, int kisyu, int region, int invCapa, int volt, int capa)
@@ -181,7 +181,10 @@ public class WrapFuncCodeCollection
         try
         {
             file = API.DefineFile.Read(path, false);
-            file.Capacities(volt)[capa].Split(':')[1].ToString();
+            if (volt < 0 || volt >= file.Voltages.Length || capa < 0 || capa >= file.Capacities(volt).Length)
+            {
+                return 1;
+            }
         }
         catch (Exception)
         {
@@ -208,7 +211,7 @@ public class WrapFuncCodeCollection
         }
         setCodeValue("u97", region);
         setCodeValue("n01", invCapa);
-        setCodeValue("u96", getVoltage());
+        setCodeValue("u96", getVoltageCode());
         setCodeValue("u98", getCapacity());
         return 0;
     }
@@ -251,6 +254,8 @@ public class WrapFuncCodeCollection
     public int getRegion() { return region; }
     /// <summary>適用電圧 (V)</summary>
     public int getVoltage() { return int.Parse(define.Voltages[volt]); }
+    /// <summary>電圧コード (u96 の値)</summary>
+    private int getVoltageCode() { return int.Parse(define.VoltageCodes[volt]); }
     /// <summary>適用容量コード</summary>
     public ushort getCapacity() { return ushort.Parse(define.Capacities(volt)[capa].Split(':')[0]); }
     /// <summary>適用容量 (kW)</summary>
@@ -530,7 +535,7 @@ public class WrapFuncCodeCollection
         int index;
         region = (int)getFuncCodeValue("u97", region);
         invCapa = (int)getFuncCodeValue("n01", invCapa);
-        index = Array.IndexOf(define.Voltages, getFuncCodeValue("u96", getVoltage()).ToString());
+        index = Array.IndexOf(define.VoltageCodes, getFuncCodeValue("u96", getVoltageCode()).ToString());
         if (index >= 0)
         {
             volt = index;
@@ -658,7 +663,7 @@ public class WrapFuncCodeCollection
         bool capaDiffers;
         try
         {
-            voltDiffers = readInverter("u96") != getVoltage();
+            voltDiffers = readInverter("u96") != getVoltageCode();
             capaDiffers = readInverter("u98") != getCapacity();
         }
         catch (Exception)

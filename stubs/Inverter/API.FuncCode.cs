@@ -96,13 +96,13 @@ namespace VGX_LOADER
         {
             try
             {
-                *index = ToVoltageIndex((ushort)voltage, region, kisyu);
+                *index = Array.IndexOf(DefineFileOf(kisyu).Voltages, voltage.ToString());
             }
             catch (Exception)
             {
                 return 1;
             }
-            return 0;
+            return (*index < 0) ? 1 : 0;
         }
 
         /// <summary>容量コードの容量インデックス。1: なし</summary>

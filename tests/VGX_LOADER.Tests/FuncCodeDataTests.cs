@@ -50,7 +50,7 @@ namespace VGX_LOADER.Tests
             Assert.Equal("0: HD,1: MD,2: LD", collection.getFuncCode("F80").getListContents());
             Assert.Equal(0x1300, collection.getFuncCode("K37").getDefaltValue());
             // Region, voltage and capacity come from the indexes given.
-            Assert.Equal(new object[] { 1, 400, (ushort)3, 2.2, 1.0, 400.0, 3.0, 2.0 },
+            Assert.Equal(new object[] { 1, 400, (ushort)3, 2.2, 1.0, 4.0, 3.0, 2.0 },
                 new object[] { collection.getRegion(), collection.getVoltage(), collection.getCapacity(), collection.getCapacityValue(),
                     collection.getFuncCode("u97").getValue(), collection.getFuncCode("u96").getValue(), collection.getFuncCode("u98").getValue(), collection.getFuncCode("n01").getValue() });
             Assert.Equal(3, collection.init("missing.csv", 0, 0, 0, 0, 0));
@@ -63,7 +63,7 @@ namespace VGX_LOADER.Tests
             Assert.Equal("SIM-VG", API.GetModelList()[model]);
             Assert.Equal(new object[] { "200", "400" }, API.GetVoltageList(0, model));
             Assert.Equal(new object[] { "0.75", "1.5", "2.2", "3.7" }, API.GetCapacityList(0, model, 1));
-            Assert.Equal(1, API.ToVoltageIndex(400, 0, model));
+            Assert.Equal(1, API.ToVoltageIndex(4, 0, model));
             Assert.Equal(2, API.ToCapacityIndex(3, 0, model, 1));
             Assert.Throws<System.ArgumentException>(() => API.ToCapacityIndex(9, 0, model, 1));
             Assert.Equal("VGX_FuncDef_1300", API.GetFileHeader(model));
@@ -214,7 +214,7 @@ namespace VGX_LOADER.Tests
         {
             PrdAdaptor.WriteFuncCode(SIM, "K37", 0x1300);
             PrdAdaptor.WriteFuncCode(SIM, "u97", 2);
-            PrdAdaptor.WriteFuncCode(SIM, "u96", 400);
+            PrdAdaptor.WriteFuncCode(SIM, "u96", 4);
             PrdAdaptor.WriteFuncCode(SIM, "u98", 4);
             var collection = new WrapFuncCodeCollection();
 

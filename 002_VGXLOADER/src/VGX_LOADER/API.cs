@@ -85,7 +85,9 @@ namespace VGX_LOADER
             /// <summary>インバータの機種コード K37</summary>
             public ushort K37 { get { return Convert.ToUInt16(this.Get("Model")[2], 16); } }
             /// <summary>適用電圧の一覧 (V)</summary>
-            public string[] Voltages { get { return this.Get("Voltage"); } }
+            public string[] Voltages { get { return this.Get("Voltage").Select(v => v.Split(':')[1]).ToArray(); } }
+            /// <summary>適用電圧の電圧コード (機能コード u96 の値) の一覧</summary>
+            public string[] VoltageCodes { get { return this.Get("Voltage").Select(v => v.Split(':')[0]).ToArray(); } }
 
             /// <summary>電圧インデックスの適用容量の一覧 ("容量コード:kW")</summary>
             public string[] Capacities(int volt)
@@ -181,10 +183,10 @@ namespace VGX_LOADER
             return index;
         }
 
-        /// <summary>電圧 (V) の電圧インデックス (なければ例外)</summary>
+        /// <summary>電圧コード (u96) の電圧インデックス (なければ例外)</summary>
         public static int ToVoltageIndex(ushort voltage, int region, int model)
         {
-            int index = Array.IndexOf(DefineFileOf(model).Voltages, voltage.ToString());
+            int index = Array.IndexOf(DefineFileOf(model).VoltageCodes, voltage.ToString());
             if (index < 0)
             {
                 throw new ArgumentException("voltage: " + voltage);
