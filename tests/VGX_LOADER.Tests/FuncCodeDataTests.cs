@@ -69,6 +69,24 @@ namespace VGX_LOADER.Tests
             Assert.Equal("VGX_FuncDef_1300", API.GetFileHeader(model));
             Assert.Equal(2, API.GetInitList(model).Split(',').Length);
             Assert.Equal("No.01[SIM] SIM", API.GetConnectionInverterList()[0]);
+            Assert.Throws<System.ArgumentOutOfRangeException>(() => API.ChangeTargetInverter(1));
+        }
+
+        [Fact]
+        public void LanguageSwitchPicksTheEnglishDefinitionFile()
+        {
+            new WrapFuncCodeCollection().IniFileSwitchTargetCountry("en", 1);
+            try
+            {
+                Assert.EndsWith("VGX_FuncDef_1300_E.csv", definePath());
+                Assert.Equal("Japan", API.GetRegionList(API.ToModelIndex(6))[0]);
+                Assert.Equal("Maximum speed", created().getFuncCode("F03").getName());
+            }
+            finally
+            {
+                new WrapFuncCodeCollection().IniFileSwitchTargetCountry("ja-JP", 0);
+            }
+            Assert.EndsWith("VGX_FuncDef_1300_J.csv", definePath());
         }
 
         [Fact]
