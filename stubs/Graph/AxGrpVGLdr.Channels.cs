@@ -177,6 +177,7 @@ namespace AxGRPVGLDRLib
         public bool DchY1Show { get { return line[8].Show; } set { line[8].Show = value; } }
         public bool DCh1Enable { get { return line[8].Enable; } set { line[8].Enable = value; } }
         public int DchY1WaveType { get { return line[8].WaveType; } set { line[8].WaveType = value; } }
+        public string DchY1UnitText { get { return line[8].UnitText; } set { line[8].UnitText = value; } }
         public string DchY1LnName { get { return line[8].LnName; } set { line[8].LnName = value; } }
         public string DchY1WaveName { get { return line[8].WaveName; } set { line[8].WaveName = value; } }
         public Color DchY1LnCl { get { return line[8].Color; } set { line[8].Color = value; } }
@@ -190,6 +191,7 @@ namespace AxGRPVGLDRLib
         public bool DchY2Show { get { return line[9].Show; } set { line[9].Show = value; } }
         public bool DCh2Enable { get { return line[9].Enable; } set { line[9].Enable = value; } }
         public int DchY2WaveType { get { return line[9].WaveType; } set { line[9].WaveType = value; } }
+        public string DchY2UnitText { get { return line[9].UnitText; } set { line[9].UnitText = value; } }
         public string DchY2LnName { get { return line[9].LnName; } set { line[9].LnName = value; } }
         public string DchY2WaveName { get { return line[9].WaveName; } set { line[9].WaveName = value; } }
         public Color DchY2LnCl { get { return line[9].Color; } set { line[9].Color = value; } }
@@ -203,6 +205,7 @@ namespace AxGRPVGLDRLib
         public bool DchY3Show { get { return line[10].Show; } set { line[10].Show = value; } }
         public bool DCh3Enable { get { return line[10].Enable; } set { line[10].Enable = value; } }
         public int DchY3WaveType { get { return line[10].WaveType; } set { line[10].WaveType = value; } }
+        public string DchY3UnitText { get { return line[10].UnitText; } set { line[10].UnitText = value; } }
         public string DchY3LnName { get { return line[10].LnName; } set { line[10].LnName = value; } }
         public string DchY3WaveName { get { return line[10].WaveName; } set { line[10].WaveName = value; } }
         public Color DchY3LnCl { get { return line[10].Color; } set { line[10].Color = value; } }
@@ -216,6 +219,7 @@ namespace AxGRPVGLDRLib
         public bool DchY4Show { get { return line[11].Show; } set { line[11].Show = value; } }
         public bool DCh4Enable { get { return line[11].Enable; } set { line[11].Enable = value; } }
         public int DchY4WaveType { get { return line[11].WaveType; } set { line[11].WaveType = value; } }
+        public string DchY4UnitText { get { return line[11].UnitText; } set { line[11].UnitText = value; } }
         public string DchY4LnName { get { return line[11].LnName; } set { line[11].LnName = value; } }
         public string DchY4WaveName { get { return line[11].WaveName; } set { line[11].WaveName = value; } }
         public Color DchY4LnCl { get { return line[11].Color; } set { line[11].Color = value; } }
@@ -229,6 +233,7 @@ namespace AxGRPVGLDRLib
         public bool DchY5Show { get { return line[12].Show; } set { line[12].Show = value; } }
         public bool DCh5Enable { get { return line[12].Enable; } set { line[12].Enable = value; } }
         public int DchY5WaveType { get { return line[12].WaveType; } set { line[12].WaveType = value; } }
+        public string DchY5UnitText { get { return line[12].UnitText; } set { line[12].UnitText = value; } }
         public string DchY5LnName { get { return line[12].LnName; } set { line[12].LnName = value; } }
         public string DchY5WaveName { get { return line[12].WaveName; } set { line[12].WaveName = value; } }
         public Color DchY5LnCl { get { return line[12].Color; } set { line[12].Color = value; } }
@@ -242,6 +247,7 @@ namespace AxGRPVGLDRLib
         public bool DchY6Show { get { return line[13].Show; } set { line[13].Show = value; } }
         public bool DCh6Enable { get { return line[13].Enable; } set { line[13].Enable = value; } }
         public int DchY6WaveType { get { return line[13].WaveType; } set { line[13].WaveType = value; } }
+        public string DchY6UnitText { get { return line[13].UnitText; } set { line[13].UnitText = value; } }
         public string DchY6LnName { get { return line[13].LnName; } set { line[13].LnName = value; } }
         public string DchY6WaveName { get { return line[13].WaveName; } set { line[13].WaveName = value; } }
         public Color DchY6LnCl { get { return line[13].Color; } set { line[13].Color = value; } }
@@ -255,6 +261,7 @@ namespace AxGRPVGLDRLib
         public bool DchY7Show { get { return line[14].Show; } set { line[14].Show = value; } }
         public bool DCh7Enable { get { return line[14].Enable; } set { line[14].Enable = value; } }
         public int DchY7WaveType { get { return line[14].WaveType; } set { line[14].WaveType = value; } }
+        public string DchY7UnitText { get { return line[14].UnitText; } set { line[14].UnitText = value; } }
         public string DchY7LnName { get { return line[14].LnName; } set { line[14].LnName = value; } }
         public string DchY7WaveName { get { return line[14].WaveName; } set { line[14].WaveName = value; } }
         public Color DchY7LnCl { get { return line[14].Color; } set { line[14].Color = value; } }
@@ -268,6 +275,7 @@ namespace AxGRPVGLDRLib
         public bool DchY8Show { get { return line[15].Show; } set { line[15].Show = value; } }
         public bool DCh8Enable { get { return line[15].Enable; } set { line[15].Enable = value; } }
         public int DchY8WaveType { get { return line[15].WaveType; } set { line[15].WaveType = value; } }
+        public string DchY8UnitText { get { return line[15].UnitText; } set { line[15].UnitText = value; } }
         public string DchY8LnName { get { return line[15].LnName; } set { line[15].LnName = value; } }
         public string DchY8WaveName { get { return line[15].WaveName; } set { line[15].WaveName = value; } }
         public Color DchY8LnCl { get { return line[15].Color; } set { line[15].Color = value; } }
@@ -281,6 +289,7 @@ namespace AxGRPVGLDRLib
         public bool DchY9Show { get { return line[16].Show; } set { line[16].Show = value; } }
         public bool DCh9Enable { get { return line[16].Enable; } set { line[16].Enable = value; } }
         public int DchY9WaveType { get { return line[16].WaveType; } set { line[16].WaveType = value; } }
+        public string DchY9UnitText { get { return line[16].UnitText; } set { line[16].UnitText = value; } }
         public string DchY9LnName { get { return line[16].LnName; } set { line[16].LnName = value; } }
         public string DchY9WaveName { get { return line[16].WaveName; } set { line[16].WaveName = value; } }
         public Color DchY9LnCl { get { return line[16].Color; } set { line[16].Color = value; } }
@@ -294,6 +303,7 @@ namespace AxGRPVGLDRLib
         public bool DchY10Show { get { return line[17].Show; } set { line[17].Show = value; } }
         public bool DCh10Enable { get { return line[17].Enable; } set { line[17].Enable = value; } }
         public int DchY10WaveType { get { return line[17].WaveType; } set { line[17].WaveType = value; } }
+        public string DchY10UnitText { get { return line[17].UnitText; } set { line[17].UnitText = value; } }
         public string DchY10LnName { get { return line[17].LnName; } set { line[17].LnName = value; } }
         public string DchY10WaveName { get { return line[17].WaveName; } set { line[17].WaveName = value; } }
         public Color DchY10LnCl { get { return line[17].Color; } set { line[17].Color = value; } }
@@ -307,6 +317,7 @@ namespace AxGRPVGLDRLib
         public bool DchY11Show { get { return line[18].Show; } set { line[18].Show = value; } }
         public bool DCh11Enable { get { return line[18].Enable; } set { line[18].Enable = value; } }
         public int DchY11WaveType { get { return line[18].WaveType; } set { line[18].WaveType = value; } }
+        public string DchY11UnitText { get { return line[18].UnitText; } set { line[18].UnitText = value; } }
         public string DchY11LnName { get { return line[18].LnName; } set { line[18].LnName = value; } }
         public string DchY11WaveName { get { return line[18].WaveName; } set { line[18].WaveName = value; } }
         public Color DchY11LnCl { get { return line[18].Color; } set { line[18].Color = value; } }
@@ -320,6 +331,7 @@ namespace AxGRPVGLDRLib
         public bool DchY12Show { get { return line[19].Show; } set { line[19].Show = value; } }
         public bool DCh12Enable { get { return line[19].Enable; } set { line[19].Enable = value; } }
         public int DchY12WaveType { get { return line[19].WaveType; } set { line[19].WaveType = value; } }
+        public string DchY12UnitText { get { return line[19].UnitText; } set { line[19].UnitText = value; } }
         public string DchY12LnName { get { return line[19].LnName; } set { line[19].LnName = value; } }
         public string DchY12WaveName { get { return line[19].WaveName; } set { line[19].WaveName = value; } }
         public Color DchY12LnCl { get { return line[19].Color; } set { line[19].Color = value; } }
@@ -333,6 +345,7 @@ namespace AxGRPVGLDRLib
         public bool DchY13Show { get { return line[20].Show; } set { line[20].Show = value; } }
         public bool DCh13Enable { get { return line[20].Enable; } set { line[20].Enable = value; } }
         public int DchY13WaveType { get { return line[20].WaveType; } set { line[20].WaveType = value; } }
+        public string DchY13UnitText { get { return line[20].UnitText; } set { line[20].UnitText = value; } }
         public string DchY13LnName { get { return line[20].LnName; } set { line[20].LnName = value; } }
         public string DchY13WaveName { get { return line[20].WaveName; } set { line[20].WaveName = value; } }
         public Color DchY13LnCl { get { return line[20].Color; } set { line[20].Color = value; } }
@@ -346,6 +359,7 @@ namespace AxGRPVGLDRLib
         public bool DchY14Show { get { return line[21].Show; } set { line[21].Show = value; } }
         public bool DCh14Enable { get { return line[21].Enable; } set { line[21].Enable = value; } }
         public int DchY14WaveType { get { return line[21].WaveType; } set { line[21].WaveType = value; } }
+        public string DchY14UnitText { get { return line[21].UnitText; } set { line[21].UnitText = value; } }
         public string DchY14LnName { get { return line[21].LnName; } set { line[21].LnName = value; } }
         public string DchY14WaveName { get { return line[21].WaveName; } set { line[21].WaveName = value; } }
         public Color DchY14LnCl { get { return line[21].Color; } set { line[21].Color = value; } }
@@ -359,6 +373,7 @@ namespace AxGRPVGLDRLib
         public bool DchY15Show { get { return line[22].Show; } set { line[22].Show = value; } }
         public bool DCh15Enable { get { return line[22].Enable; } set { line[22].Enable = value; } }
         public int DchY15WaveType { get { return line[22].WaveType; } set { line[22].WaveType = value; } }
+        public string DchY15UnitText { get { return line[22].UnitText; } set { line[22].UnitText = value; } }
         public string DchY15LnName { get { return line[22].LnName; } set { line[22].LnName = value; } }
         public string DchY15WaveName { get { return line[22].WaveName; } set { line[22].WaveName = value; } }
         public Color DchY15LnCl { get { return line[22].Color; } set { line[22].Color = value; } }
@@ -372,6 +387,7 @@ namespace AxGRPVGLDRLib
         public bool DchY16Show { get { return line[23].Show; } set { line[23].Show = value; } }
         public bool DCh16Enable { get { return line[23].Enable; } set { line[23].Enable = value; } }
         public int DchY16WaveType { get { return line[23].WaveType; } set { line[23].WaveType = value; } }
+        public string DchY16UnitText { get { return line[23].UnitText; } set { line[23].UnitText = value; } }
         public string DchY16LnName { get { return line[23].LnName; } set { line[23].LnName = value; } }
         public string DchY16WaveName { get { return line[23].WaveName; } set { line[23].WaveName = value; } }
         public Color DchY16LnCl { get { return line[23].Color; } set { line[23].Color = value; } }
