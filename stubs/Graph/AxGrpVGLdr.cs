@@ -12,6 +12,7 @@
  * SampleTime). Y is a virtual 1800 px area scrolled by ScrollY: a channel's zero line lies at its
  * Bias, an analog value v at Bias - v * 50 / ScaleValue; a digital bit is drawn half a division
  * (times Amplitude) high. The horizontal cursors' YkCursolYDat are virtual y (px + ScrollY).
+ * The horizontal grid lines divide the plot's height into SubXAxisPartValue (4 or 5) parts.
  * The data comes in through SetTraceData (the view buffers of the trace library's buffers).
  */
 using System;
@@ -84,6 +85,7 @@ namespace AxGRPVGLDRLib
             }
             SubDrawPtr = ++drawPtrSeed;
             DoubleBuffered = true;
+            ResizeRedraw = true;
         }
 
         #region 設計時の状態
@@ -440,11 +442,12 @@ namespace AxGRPVGLDRLib
             if (Width <= x0 || bottom <= 0) return;
             Rectangle plot = new Rectangle(x0, 0, Width - x0, bottom);
 
-            // 目盛り線
+            // 目盛り線：縦は１目盛り（50px）ごと、横は描画域の高さを SubXAxisPartValue 等分
             using (Pen pen = MakePen(SubXAxisCl, SubXAxisBo, SubXAxisLn))
             {
                 for (int x = x0; x <= Width; x += GRID) g.DrawLine(pen, x, 0, x, bottom);
-                for (int y = GRID - ScrollY % GRID; y <= bottom; y += GRID) g.DrawLine(pen, x0, y, Width, y);
+                int parts = Math.Max(SubXAxisPartValue, 1);
+                for (int k = 1; k < parts; k++) g.DrawLine(pen, x0, bottom * k / parts, Width, bottom * k / parts);
             }
 
             g.SetClip(plot);
@@ -460,7 +463,7 @@ namespace AxGRPVGLDRLib
                     int last = Math.Min((int)Math.Ceiling(left + VisibleSamples) - l.Shift + 1, count - 1);
                     if (last < first) continue;
                     List<PointF> pts = new List<PointF>();
-                    for (int i = first; i <= last; i++) pts.Add(new PointF(SampleX(i + l.Shift), ValueY(c, Value(c, i))));
+                    for (int i = first; i <= last; i++) pts.Add(new PointF(SampleX(i + l.Shift), Math.Max(Math.Min(ValueY(c, Value(c, i)), 100000f), -100000f)));
                     using (Pen pen = MakePen(l.Color, l.Width, l.Kind))
                     {
                         if (pts.Count == 1) g.DrawLine(pen, pts[0], new PointF(pts[0].X + 1, pts[0].Y));
