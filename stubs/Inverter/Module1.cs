@@ -17,11 +17,11 @@ internal static unsafe partial class Module1
 
     /// <summary>
     /// 機器の機種コード・世代コードをアプリケーションの機種に変換する。
-    /// 分かっている組は VG-X (機種 1, 世代 3) だけで、VG 系の機種 7 になる。他は 0 (不明)。
+    /// 分かっている組は VG-X (機種 1, 世代 3) だけで、VG 系の機種 6 (画面の X_INV_KISYU_VG1) になる。他は 0 (不明)。
     /// </summary>
     public static ushort convertInverterKisyuCodeToApply(ushort code, ushort generation)
     {
-        return (ushort)((code == 1 && generation == 3) ? 7 : 0);
+        return (ushort)((code == 1 && generation == 3) ? 6 : 0);
     }
 
     /// <summary>機能コードをまとめて読込む (種別 fAdrH[i], 番号 readNo[i])。0 = 正常</summary>

@@ -45,6 +45,7 @@ internal static class SimInverter
     static SimInverter()
     {
         Stations[0] = new Station { bCheck = 1, nid = SIM_ID, nState = STATE_ONLINE, byKisyuCode = 1, byGenerationCode = 3, szName = "SIM" };
+        funcCodes[(205 << 8) | 37] = 0x1300;    // K37: 機種コード (定義ファイル VGX_FuncDef_1300)
     }
 
     /// <summary>局番の機器がオンラインか</summary>
