@@ -3,17 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
-using LoaderDoc;
-using VGX_LOADER.Class.FuncCode;
-using VGX_LOADER.Class.IEEE754Decoder;
-using VGX_LOADER.Class.CINIread;
-using VGX_LOADER.Class.Tuning;
+using static VGX_LOADER.Class.CINIread;
 using Microsoft.VisualBasic;
-using VGX_LOADER.FormSource.DetailSetup;
-using VGX_LOADER.FormSource.MotorExpansion;
-using VGX_LOADER.SettingFile;
 using VGX_LOADER.Properties;
-using Compare;
 
 namespace VGX_LOADER
 {

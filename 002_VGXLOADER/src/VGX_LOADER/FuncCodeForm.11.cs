@@ -17,8 +17,6 @@ namespace VGX_LOADER
     using System.Windows.Forms;
     using AxGRPVGLDRLib;
     using VGX_LOADER.Class;
-    using VGX_LOADER.FormCode.BatchCopy;
-    using VGX_LOADER.FormCode.FindFuncCode;
     using VGX_LOADER.FormSource.MainForm;
     using VGX_LOADER.FormSource.MainForm.SettingFile;
     using VGX_LOADER.Properties;

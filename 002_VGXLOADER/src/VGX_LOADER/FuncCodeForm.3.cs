@@ -654,6 +654,25 @@ namespace VGX_LOADER
             return ret;
         }
 
+        /// <summary>
+        /// VG5 互換モード (n80 = 2) で表示する機能コード・頭文字か。
+        /// The commit holds no rule for it; this one is derived from the n80 view: with n80 = 2 the window shows
+        /// only the codes and group nodes this accepts, with n80 = 0/1 only the others. The group tree and its
+        /// rows ask by initial, the full list by code, so the answer must follow the initial alone (a code
+        /// counts by its leading letters: "SF01" by "SF"). The definition file names the compatible-mode
+        /// initials in a "#VG5" header line (e.g. "#VG5,F,E"); one without that line (the shipped ones) has no
+        /// compatible-mode codes, so n80 = 0 shows every code.
+        /// </summary>
+        private bool isVG5Node(string code)
+        {
+            string path = funcCodeCollection.getOpenDspFile();
+            if (string.IsNullOrEmpty(path) || !System.IO.File.Exists(path))
+            {
+                return false;
+            }
+            return Array.IndexOf(API.DefineFile.Read(path, true).Get("VG5"), code.TrimEnd("0123456789".ToCharArray())) >= 0;
+        }
+
         private int FilterAllList()
         {
             int maxCount = funcCodeCollection.getSizeAllFuncCode();

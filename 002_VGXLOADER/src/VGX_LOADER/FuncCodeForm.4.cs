@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using AxGRPVGLDRLib;
-using WrapExceptionNS;
 using System.Data;
 
 namespace VGX_LOADER

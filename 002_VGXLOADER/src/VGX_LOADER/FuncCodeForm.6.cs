@@ -5,7 +5,6 @@ using VGX_Dialog;
 using System;
 using System.Data;
 using System.Text;
-using VGX_LOADER.subform;
 using System.Threading;
 
 namespace VGX_LOADER
@@ -427,6 +426,50 @@ namespace VGX_LOADER
                 Cursor.Current = Cursors.Default;
             }
         }
+        /// <summary>
+        /// ユーザ定義 1 組 (userBit: 1,2,4,8,16) をインバータに書込む (ツリーのユーザ定義ノードから)。
+        /// 書込み選択ダイアログの「ユーザ定義」(nWrtFlg 3) と同じ書込みを、選択済みの組で行う。
+        /// </summary>
+        public void WriteUserDefToInverter(int userBit, string userDefName)
+        {
+            int TPFlg = TouchPanel_Connect_Check();
+            if (!IsWriteOK(TPFlg)
+                || Common.dispInfoOKCancel(userDefName + Environment.NewLine + Resources.InfoMsg_WriteUserDefineFuncCode) != DialogResult.OK)
+            {
+                return;
+            }
+            nWrtFlg = 3;
+            bitArrayTargetUserDef = userBit;
+
+            var vMain = VGX_LOADER.Class.Singleton.Instance;
+            vMain.Flg = SECRET_IND_INIT;
+            vMain.StartFlg = false;
+            vMain.NCancelFlg = 0;
+            clearInvErrFlg();
+
+            Thread subThread = new Thread(new ThreadStart(InverterWriting_SubThread));
+            subThread.Start();
+            Inv_CommWrite_Dialog_Disp(TPFlg);
+            subThread.Abort();
+
+            Disp_Error_Dialog(vMain.NCancelFlg);
+            InvReadWriteErrDlg(Resources.IDD_InvWriteErr_Title);
+
+            //書き込み結果をLETに反映する (その組の行だけ)
+            for (int i = 0; i <= this.grid_no; i++)
+            {
+                WrapFuncCode vFCode = this.funcCodeCollection.getFuncCode(i);
+                if ((vFCode.getUserDefineBitArray() & userBit) != 0)
+                {
+                    DataGridViewRow row = this.LET_dataGridView.Rows[i];
+                    UpdateFuncCodeDataGridViewRow(row, vFCode);
+                    row.Cells[20].Value = vFCode.getChangeFlg();
+                    row.Cells[19].Value = row.Cells[3].Value;
+                }
+            }
+            treeView_Upload();
+        }
+
         const int DRIVE_MODE_PRD = 2;
         const int SECRET_SECURITY_OF = 1;
 

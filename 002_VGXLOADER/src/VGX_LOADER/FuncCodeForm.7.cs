@@ -5,16 +5,23 @@ using System.Data;
 using System.Drawing.Drawing2D;
 using VGX_LOADER.Class;
 using VGX_Dialog;
-using Common;
 using VGX_LOADER.Properties;
 
 namespace VGX_LOADER
 {
 	public partial class FuncCodeForm : Form
 	{
+		/// <summary>SECRET 機能の解読状態 (NO = 0: MainForm のフィールドの既定値)</summary>
+		public enum SECRET_DECODE_STATE
+		{
+		    NO = 0,
+		    DECODE_1,
+		    DECODE_2,
+		}
+
 		private enum SECRET_FUNCSAFE_STATE
 		{
-		    NON,
+		    NO,
 		    SECRET,
 		    FUNCSAFE,
 		}

@@ -9,8 +9,6 @@ namespace VGX_LOADER {
     using Microsoft.VisualBasic;
 
     using VGX_LOADER.Class;
-    using VGX_LOADER.FormSource.FuncCodeForm.FileList;
-    using VGX_LOADER.FormSource.FuncCodeForm.BitFunction;
 
 	/// <summary>
 	/// Description of Form1.

@@ -4,12 +4,22 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using VGX_LOADER.Class;
-using VGX_LOADER.VGX_Dialog;
+using VGX_Dialog;
 using System.Drawing;
 using System.Globalization;
 
 namespace VGX_LOADER
 {
+    /// <summary>
+    /// InitForm の initFlg (0: 定義ファイルから新規, 1: パラメータファイルを開く, 2: インバータから読込)
+    /// </summary>
+    public enum USER_FILE_INIT_TABLE_NO
+    {
+        CHANGE_FORM = 0,
+        OPEN_FILE = 1,
+        READ_INVERTER = 2,
+    }
+
     /// <summary>
     /// インバータファンクションコード表示フォーム
     /// </summary>

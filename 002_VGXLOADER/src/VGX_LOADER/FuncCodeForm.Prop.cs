@@ -11,7 +11,6 @@ namespace VGX_LOADER
     using System.Windows.Forms;
     using AxGRPVGLDRLib;
     using VGX_LOADER.Class;
-    using VGX_LOADER.FormCode.FindFuncCode;
     using VGX_LOADER.FormSource.MainForm;
     using VGX_LOADER.Properties;
 

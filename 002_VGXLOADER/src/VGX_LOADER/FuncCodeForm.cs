@@ -8,20 +8,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Wrap;
 using VGX_LOADER.Class;
-using VGX_LOADER.FormSource.SECRET_ProcessFunction;
-using VGX_LOADER.FormSource.MainForm.Dialog_FuncCode_SettingSelect;
 using VGX_Dialog;
-using VGX_LOADER.FormSource.Dialog_Detail;
-using VGX_LOADER.FormSource.Dialog_Comp;
-using VGX_LOADER.FormSource.MainForm.ManualTuning;
-using VGX_LOADER.FormSource.CmpParamForm;
-using VGX_LOADER.FormSource.UndoConclusionFuncCode;
-using VGX_LOADER.FormSource.UndoFuncCode;
-using VGX_LOADER.FormSource.RestoreConclusionFuncCode;
-using VGX_LOADER.FormSource.MainForm.Dialog_AutoTuning;
-using VGX_LOADER.VGXLoaderForm;
-using VGX_LOADER.FormSource.Dialog.CustomDialog;
-using VGX_LOADER.FormSource.MainForm.Dialog_Cutomize_FuncSetting;
 
 namespace VGX_LOADER
 {
