@@ -43,7 +43,7 @@ namespace VGX_LOADER.Password
             // パスワードチェック(全体設定)
             PasswordChecker.AttestsResult eResult = m_oAllPassword.Attests(strTarget);
             
-            if (eResult == PasswordChecker.AttestsResult.OK) 
+            if (eResult == PasswordChecker.AttestsResult.Succeeded) 
             {
                 return eResult;
             }
