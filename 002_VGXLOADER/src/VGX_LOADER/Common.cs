@@ -12,6 +12,17 @@ namespace VGX_LOADER
     {
         public static ConsoleStopWatch _watch = new ConsoleStopWatch();
 
+        /// <summary>
+        /// 接続状態 (通信ライブラリの ONL_INV_STATE_* と同じ値)
+        /// </summary>
+        public enum CONNECT_STATUS : int
+        {
+            CONNECT_DISABLE = 0,    // 不明・未登録
+            CONNECT_ERROR = 1,      // 異常
+            CONNECT_OK = 2,         // オンライン
+            CONNECT_PROCESSING = 3, // オンライン (処理中)
+        }
+
 
         #region
         public static void dispWarning(string warning) {
