@@ -33,4 +33,12 @@ public static class Define
 {
     public const int RTM_MAXANALOGBLOCKS = 8;       // アナログチャンネル数
     public const int RTM_MAXDIGITALBLOCKS = 16;     // デジタルチャンネル数
+
+    /// <summary>
+    /// 機能コードの秘密表示の解除状態 (OFF = 解除なし)
+    /// </summary>
+    public enum STATE_SERCET_DECODE
+    {
+        OFF = 0,
+    }
 }

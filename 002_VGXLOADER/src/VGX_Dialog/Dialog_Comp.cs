@@ -68,7 +68,7 @@ namespace VGX_Dialog
             // Hides the hardware adjustment checkbox only when the state equals OFF. Its checked
             // state has already been set above, so IsCheckedHWAdjustment can be true while the box
             // is hidden.
-            if (stateSecretDecode == (int)VGX_LOADER.Define.STATE_SERCET_DECODE.OFF)
+            if (stateSecretDecode == (int)Define.STATE_SERCET_DECODE.OFF)
             {
                 this.checkBox_HWAdjustment.Visible = false;
             }

@@ -1348,6 +1348,68 @@ namespace VGX_Dialog {
 		}
 
 		// [2009/11/11] スピンコントロール制限対応
+		/// <summary>
+		/// スピンボタンを押した際に、刻み幅を求めて値を上下させ、キャンセルフラグに従って範囲内に収めます
+		/// (Dialog_BlockDiagramSetValue の upDown_UpDown と同じ)。
+		/// </summary>
+		/// <param name="sender">イベント発生元です。</param>
+		/// <param name="e">押されたボタン (上/下) です。</param>
+		private void FuncCodeSet_SpinBox_UpDown(object sender, ExtendedNumericUpDown.UpDownEventArgs e) {
+			int decimalPlaces = this.FuncCodeSet_SpinBox.DecimalPlaces;
+			this.FuncCodeSet_SpinBox.Increment = (decimal)getHaba(this.wInvZokusei, decimal.ToDouble(this.FuncCodeSet_SpinBox.Value), e.Up, this.dblMaxFrequency, this.nInitSetVal, this.dblCapacity, ref decimalPlaces, this.isVG7);
+			this.FuncCodeSet_SpinBox.DecimalPlaces = decimalPlaces;
+
+			decimal value = this.FuncCodeSet_SpinBox.Value + (e.Up ? this.FuncCodeSet_SpinBox.Increment : -this.FuncCodeSet_SpinBox.Increment);
+			BlockDiagramDef.CancelFlag.Type type = BlockDiagramFunc.InvererFunc.getCancelFlagType(this.cancel_flg);
+			if (e.Up) {
+				switch (type) {
+					case BlockDiagramDef.CancelFlag.Type.CancelOFF:
+						// 最大値を超えたら OFF (32767)
+						if (this.maxVal < value) {
+							value = 32767;
+						}
+						break;
+					case BlockDiagramDef.CancelFlag.Type.Jump0:
+						// 0 から最小値未満に上げたら最小値
+						if (0 < value && value < this.minVal) {
+							value = this.minVal;
+						}
+						break;
+					case BlockDiagramDef.CancelFlag.Type.CancelCom:
+						// 最大値を超えたら 999 (キャンセル)
+						if (this.maxVal < value) {
+							value = 999;
+							this.FuncCodeSet_SpinBox.DecimalPlaces = 0;
+						}
+						break;
+					default:
+						if (this.maxVal < value) {
+							value = this.maxVal;
+						}
+						break;
+				}
+				//最小値を下回らないように調整
+				if (value < this.minVal) {
+					value = this.minVal;
+				}
+			} else {
+				//値が最小値より小さいときは，値を最小値 (0ジャンプは 0) にする
+				if (value < this.minVal) {
+					value = (type == BlockDiagramDef.CancelFlag.Type.Jump0) ? 0 : this.minVal;
+				}
+				//最大値を超えないように調整
+				if (this.maxVal < value) {
+					value = this.maxVal;
+				}
+			}
+			if (type == BlockDiagramDef.CancelFlag.Type.CancelOFF && value == 32767) {
+				this.FuncCodeSet_SpinBox.Text = "OFF";
+			}
+			this.FuncCodeSet_SpinBox.Value = value;
+			e.Handled = true;
+		}
+
+		// [2009/11/11] スピンコントロール制限対応
 		public class ExtendedNumericUpDown : NumericUpDown {
 			public event UpDownEventHandler UpDown;
 

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using VGX_LOADER.Class.CINIread;
+using static VGX_LOADER.Class.CINIread;
 
 namespace VGX_Dialog
 {
