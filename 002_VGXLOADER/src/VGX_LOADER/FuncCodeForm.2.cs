@@ -339,11 +339,11 @@ namespace VGX_LOADER
                         }
                     }
 
-                    // Emits every row of the completed blocks plus one full block height for the
-                    // last block, even when that block is partly empty. With one full block, 12
-                    // more items and the numbers above, this gives 54 + 46 = 100 rows. The 12
-                    // items land in rows 46 to 57, and rows 58 to 99 carry empty strings.
-                    for (int j = 0; j < _dispLineNo + i4; j++)
+                    // Emits every row of the completed blocks plus the last block's rows, up to the
+                    // tables' size (the grid's row count), so a short list does not overrun them.
+                    // With one full block, 12 more items and the numbers above, the 12 items land
+                    // in rows 46 to 57, and the rows after them up to 99 carry empty strings.
+                    for (int j = 0; j < _dispLineNo + i4 && j < LET_dataGridView.Rows.Count; j++)
                     {
                         // Each output row places the three fields of group 0, then group 1, then
                         // group 2, matching the nine headings: number, source and destination,
@@ -492,7 +492,7 @@ namespace VGX_LOADER
 
                     // Each output row has ten slots, alternating number and value for groups 0 to
                     // 4.
-                    for (int j = 0; j < _dispLineNo + i4; j++)
+                    for (int j = 0; j < _dispLineNo + i4 && j < LET_dataGridView.Rows.Count; j++)
                     {
                         PrintItem printItem = new PrintItem(columnsNum * _colPerLine);
                         printItem._text[0] = tempDataItem1[j, 0];

@@ -338,6 +338,7 @@ namespace VGX_LOADER
 
         private void ATT_ShowAutoTuningResult(AutoTuningSettingItem[] tuningResult, bool flg)
         {
+            int row = 0;    //表示する項目だけが行になる
             for (int index = 0; index < tuningResult.Length; index++)
             {
                 string fc = tuningResult[index].FunctionCode;
@@ -349,14 +350,15 @@ namespace VGX_LOADER
                     if (!flg)  //true:表示のみ  false:項目名と１回目文字列表示
                     {
                         ATT_dataGridView.Rows.Add();    //グリッドに１行追加
-                        ATT_dataGridView.Rows[index].Cells[0].Value = name;
-                        ATT_dataGridView.Rows[index].Cells[1].Value = data;
-                        ATT_dataGridView.Rows[index].Cells[2].Value = null; //null:セルが空白となる
+                        ATT_dataGridView.Rows[row].Cells[0].Value = name;
+                        ATT_dataGridView.Rows[row].Cells[1].Value = data;
+                        ATT_dataGridView.Rows[row].Cells[2].Value = null; //null:セルが空白となる
                     }
                     else
                     {
-                        ATT_dataGridView.Rows[index].Cells[2].Value = data;
+                        ATT_dataGridView.Rows[row].Cells[2].Value = data;
                     }
+                    row++;
                 }
             }
         }
@@ -582,6 +584,7 @@ namespace VGX_LOADER
                 if (isRun != 0)
                 {
                     Common.dispWarning(Properties.Resources.WarnMsg_NotConnectINV);
+                    return;
                 }
 
                 VGX_FuncCode_Dialog.InfoDialog_Communicating comDialog =

@@ -125,7 +125,7 @@ namespace VGX_LOADER
 			}
 
 			// 設定値の列であるならば、ダイアログを表示する
-			if (LET_dataGridView.CurrentCell.RowIndex != 0)
+			if (LET_dataGridView.CurrentCell.ColumnIndex == 3)
 			{
 				this.LET_DataGridView_ChangeSetValue(true);				
 			}

@@ -9,6 +9,7 @@ namespace VGX_LOADER {
     using Microsoft.VisualBasic;
 
     using VGX_LOADER.Class;
+    using VGX_Dialog;
 
 	/// <summary>
 	/// Description of Form1.
@@ -516,6 +517,22 @@ namespace VGX_LOADER {
             //////////////////////////////////////////////////////////////////
             InitializeComponent();
 
+            // Mono では resx の TreeNode の子ノードが復元されないので、ここで作る
+            if (this.RootNode.Nodes.Count == 0)
+            {
+                this.RootNode.Nodes.Add("GroupNode", "By group");
+                this.RootNode.Nodes.Add("ShipmentNode", "Changed from factory value");
+                this.RootNode.Nodes.Add("EditNode", "Edited");
+                this.RootNode.Nodes.Add("InvErrNode", "Errors");
+                TreeNode userNode = this.RootNode.Nodes.Add("UserNode", "User sets");
+                for (int i = 1; i <= 5; i++)
+                {
+                    userNode.Nodes.Add("User" + i, "User set " + i);
+                }
+                this.RootNode.Nodes.Add("CommunicationNode", "Communication codes");
+                this.RootNode.Nodes.Add("ComparisonNode", "Comparison result");
+                this.RootNode.Nodes.Add("RetrievalNode", "Search result");
+            }
 
 			this.grid_no = 0;
 			this.nWrtFlg = 0;

@@ -1104,8 +1104,7 @@ namespace VGX_LOADER
                             }
                             else
                             {
-                                cell.Value = ToDispString(funcCode.getDefaltValue(), funcCode.getDataFormat());
-                                LET_dataGridView.Rows[grid_no].Cells[7].Value = cell.Value;
+                                LET_dataGridView.Rows[grid_no].Cells[7].Value = ToDispString(funcCode.getDefaltValue(), funcCode.getDataFormat());
                             }
                         }
 
