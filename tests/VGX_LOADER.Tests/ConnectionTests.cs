@@ -33,6 +33,7 @@ namespace VGX_LOADER.Tests
         [Fact]
         public void StationSetInConnectionFormIsStoredOnOk()
         {
+            SimInverter.Station sim = SimInverter.Stations[0];
             try
             {
                 using (ConnectionForm form = new ConnectionForm(false, true))
@@ -58,6 +59,7 @@ namespace VGX_LOADER.Tests
             }
             finally
             {
+                SimInverter.Stations[0] = sim;
                 SimInverter.Stations[1] = null;
             }
         }
