@@ -117,7 +117,7 @@ public partial class PrdAdaptor
     /// <summary>
     /// 機能コード ("M104" など: 末尾 2 桁が番号、その前が頭文字) を種別と番号に分けます
     /// </summary>
-    private static void ParseFuncCode(string code, out byte kind, out byte no)
+    internal static void ParseFuncCode(string code, out byte kind, out byte no)
     {
         if (code == null || code.Length < 3
             || !funcCodeKind.TryGetValue(code.Substring(0, code.Length - 2), out kind)

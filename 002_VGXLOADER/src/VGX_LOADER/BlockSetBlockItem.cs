@@ -76,6 +76,25 @@ namespace VGX_LOADER
             get { return IsThresholdEditable && SelectedItem.IsWritable; }
         }
 
+        /// <summary>
+        /// 表示コントロールを作成（未登録はnull）。アナログ項目は値、デジタル項目はON/OFF色で表示する
+        /// </summary>
+        public BlockDiagramMonitorControl createControl(bool bLayoutMode)
+        {
+            if (!IsRegisted) return null;
+
+            if (SignalKind == SignalKind.Analog)
+            {
+                m_oControl = new BlockDiagramAnalogMonitorControl(this, bLayoutMode);
+            }
+            else
+            {
+                m_oControl = new BlockDiagramDigitalMonitorControl(this, bLayoutMode);
+            }
+            m_oControl.Location = m_ptLocation;
+            return m_oControl;
+        }
+
         /// <summary>読み出した値を表示中のコントロールに反映</summary>
         public void setMonitorControlValue(BlockMonitorFunction oMonitorFunction)
         {

@@ -10,7 +10,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using BlockDiagramFunc;
-using LoaderDoc;
 
 namespace VGX_LOADER
 {
@@ -27,8 +26,8 @@ namespace VGX_LOADER
 
         private BlockLayoutBlockMap m_oBlockLayoutMap = new BlockLayoutBlockMap();
         /// <summary>
-        /// Set when the menu opens on the picture background, in panel client coordinates; Assign
-        /// gives it to the new block as its location.
+        /// Set when the menu opens on the picture background, in picture box client coordinates;
+        /// Assign gives it to the new block as its location.
         /// </summary>
         private Point m_ptPopupLocation = new Point(0, 0);
 
@@ -173,7 +172,7 @@ namespace VGX_LOADER
 
             if (this.menuItem_Assign.Enabled)
             {
-               this.m_ptPopupLocation = this.panel.PointToClient(Cursor.Position);
+               this.m_ptPopupLocation = this.MonitorControlParent.PointToClient(Cursor.Position);
             }
 
             if (this.menuItem_Remove.Enabled)
