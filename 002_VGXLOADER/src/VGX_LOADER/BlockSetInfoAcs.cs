@@ -19,5 +19,18 @@ namespace VGX_LOADER
             }
             return bRead;
         }
+
+        /// <summary>
+        /// ファイルへ保存し、保存した内容を「変更なし」の基準にする
+        /// </summary>
+        public static bool save(BlockSetInfo oSetInfo, string strFilePath)
+        {
+            bool bWrite = oSetInfo.writeToFile(strFilePath);
+            if (bWrite)
+            {
+                oSetInfo.resetDirty(false);
+            }
+            return bWrite;
+        }
     }
 }

@@ -11,9 +11,6 @@ using System;
 using System.Windows.Forms;
 
 using Common = VGX_LOADER.Common;
-using BlockDiagramDef = VGX_LOADER.BlockDiagramFunc.SetValueRel;
-using BlockMonitorItem = VGX_LOADER.BlockDiagramFunc.MonitorItem;
-using BlockMonitorInfo = VGX_LOADER.BlockDiagramFunc.MonitorInfo;
 
 namespace VGX_LOADER
 {

@@ -1,0 +1,64 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace VGX_LOADER.Tests
+{
+    public class BlockUiTests
+    {
+        private static BlockMonitorItem item(BlockMonitorInfo info, string funcNo, int bit = -1)
+        {
+            return info.SelectedIni.SelectMany(g => g).First(i => i.FuncNo == funcNo && i.Bit == bit);
+        }
+
+        // Runs the message loop until the condition holds (the worker reports through it).
+        private static void pump(Func<bool> until)
+        {
+            for (int i = 0; i < 500 && !until(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(until());
+        }
+
+        [Fact]
+        public void WorkerReadsTheSimulatedInverterIntoTheReadouts()
+        {
+            // Output frequency M09 with data format 3 (two decimals on this model).
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "items.ini"), File.ReadAllText(BlockDiagramPath.combine("BlockMonitorItem_1_3.ini")).Replace("M09,,,0,500,0,", "M09,,,0,500,3,"));
+            File.WriteAllText(Path.Combine(dir, "info.ini"), File.ReadAllText(BlockDiagramPath.combine(BlockMonitorInfo.FILENAME)).Replace("BlockMonitorItem_1_3.ini", Path.Combine(dir, "items.ini")));
+            var info = new BlockMonitorInfo(Path.Combine(dir, "info.ini"));
+            var tab = new BlockSetInfo(1, info)[0];
+            tab.BlockList[0].selectItem(item(info, "M14", 1));
+            tab.BlockList[1].selectItem(item(info, "M09"));
+            tab.BlockList[1].Threshold = "25";
+            var digital = (BlockDiagramDigitalMonitorControl)tab.BlockList[0].createControl(false);
+            var analog = (BlockDiagramAnalogMonitorControl)tab.BlockList[1].createControl(false);
+            foreach (var block in tab.BlockList.Take(2)) block.IsLayouted = true;
+            PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M14", 0x0002);
+            PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M09", 3000);
+
+            var monitor = new BlockMonitorInerface();
+            monitor.pickupTargetFunction(tab);
+            var worker = new BlockDiagramMonitorWorker { MonitorInterval = 10, TargetKyoku = SimInverter.SIM_ID, PluralityRead = true };
+            worker.ProgressChanged += (s, e) => { if (e.ProgressPercentage == (int)BlockDiagramMonitorWorker.ReadResult.Succeeded) monitor.updateData(); };
+            worker.RunWorkerAsync(monitor);
+
+            pump(() => digital.ValueBackColor == info.BlockMonitor.DigitalColor[true]);
+            Assert.Equal("30.00", analog.ValueText);
+            Assert.Equal(30.0, analog.SetValue);
+            Assert.Equal(info.BlockMonitor.Analog_OverflowColor, analog.ValueBackColor);
+            PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M14", 0x0001);
+            pump(() => digital.ValueBackColor == info.BlockMonitor.DigitalColor[false]);
+            BlockDiagramMonitorWorker.cancelAsyncSafety(worker);
+            pump(() => !worker.IsBusy);
+        }
+    }
+}
