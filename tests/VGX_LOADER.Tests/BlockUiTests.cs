@@ -49,12 +49,15 @@ namespace VGX_LOADER.Tests
             monitor.pickupTargetFunction(tab);
             var worker = new BlockDiagramMonitorWorker { MonitorInterval = 10, TargetKyoku = SimInverter.SIM_ID, PluralityRead = true };
             worker.ProgressChanged += (s, e) => { if (e.ProgressPercentage == (int)BlockDiagramMonitorWorker.ReadResult.Succeeded) monitor.updateData(); };
+            // Reports on the thread pool: under Mono the WinForms context may post them to another test's thread.
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
             worker.RunWorkerAsync(monitor);
+            SynchronizationContext.SetSynchronizationContext(context);
 
-            pump(() => digital.ValueBackColor == info.BlockMonitor.DigitalColor[true]);
-            Assert.Equal("30.00", analog.ValueText);
+            pump(() => digital.ValueBackColor == info.BlockMonitor.DigitalColor[true]
+                && analog.ValueText == "30.00" && analog.ValueBackColor == info.BlockMonitor.Analog_OverflowColor);
             Assert.Equal(30.0, analog.SetValue);
-            Assert.Equal(info.BlockMonitor.Analog_OverflowColor, analog.ValueBackColor);
             PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M14", 0x0001);
             pump(() => digital.ValueBackColor == info.BlockMonitor.DigitalColor[false]);
             BlockDiagramMonitorWorker.cancelAsyncSafety(worker);
