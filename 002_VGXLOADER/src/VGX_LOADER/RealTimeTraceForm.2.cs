@@ -10,20 +10,21 @@ namespace VGX_LOADER
 	/// </summary>
 	public partial class RealTimeTraceForm : System.Windows.Forms.Form
 	{
-		enum GRP_DEST
+		internal enum GRP_DEST
 		{
 			VERTICAL = 0,
 			HORIZONTAL = 1,
 			NOTHING = 2,
 		}
 
-		enum GRP_CURSOR
+		internal enum GRP_CURSOR
 		{
 			A = 0,
 			B = 1,			
 			AB = 2,
 
-			NOTHING
+			NOTHING,
+			Trigger
 
 		}
 

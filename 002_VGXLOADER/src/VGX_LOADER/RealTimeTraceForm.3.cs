@@ -8,23 +8,11 @@ namespace VGX_LOADER
 
         public enum TRACE_MODE
         {
-            STD = 0,
-            TBM
-        }
-
-        enum GRP_DEST
-        {
-            VERTICAL = 0,
-            HORIZONTAL
-            ,NOTHING
-        }
-
-        enum GRP_CURSOR
-        {
-            A = 0
-            , B
-            , AB
-            , NONE
+            RTM = (int)global::TraceMode.RTM,
+            HIM = (int)global::TraceMode.HIM,
+            TBM = (int)global::TraceMode.TBM,
+            STD = RTM,
+            REAL_TIME_TRACE = RTM
         }
 
         private void SetGraphCursorLine(GRP_DEST dst, GRP_CURSOR cur)

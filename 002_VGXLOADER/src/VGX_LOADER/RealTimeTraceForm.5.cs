@@ -1,15 +1,13 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using GrpVGLdrLib;						// グラフ表示用ライブラリ
 
 using System.IO;						// ﾌｧｲﾙ読み込みのため
 using System.Text;						// stringBuilder
 using System.Drawing.Drawing2D;			// グラフィック オブジェクト
 
-using Melrazo.GrpVGLdr;
 
-using VGX_LOADER.FormSource.MainForm;
+using SettingFile = VGX_LOADER.FormSource.MainForm.SettingFile;
 using VGX_RTM_Dialog;
 using VGX_LOADER;
 
@@ -931,7 +929,7 @@ namespace VGX_LOADER
 
             if (graphLine != null)
             {
-                graphLine.nGridSubAxisLineNum = (UInt16)4;
+                graphLine.nGridSubAxisLineNum = (Int16)4;
             }
             axGrpVGLdr1.FuncGrpDraw(1);
         }
@@ -948,7 +946,7 @@ namespace VGX_LOADER
 
             if (graphLine != null)
             {
-                graphLine.nGridSubAxisLineNum = (UInt16)5;
+                graphLine.nGridSubAxisLineNum = (Int16)5;
             }
             axGrpVGLdr1.FuncGrpDraw(1);
         }

@@ -5,15 +5,12 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 using Wrap;
-using LoaderDoc;
 using VGX_RTM_Dialog;
 using AxGRPVGLDRLib;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.FileIO;
 using System.Linq;
 using VGX_LOADER.FormSource.MainForm.SettingFile;
-using COMMON;
-using Common = VGX_LOADER.FormSource.Common;
 
 /// <summary>
 /// RealTimeTraceForm.cs

@@ -6,7 +6,7 @@ using System.Globalization;
 using Wrap;
 
 using static VGX_LOADER.GraphAdaptor;
-using static VGX_LOADER.FormSource.MainForm;
+using SettingFile = VGX_LOADER.FormSource.MainForm.SettingFile;
 using VGX_LOADER.FormSource;
 
 namespace VGX_LOADER

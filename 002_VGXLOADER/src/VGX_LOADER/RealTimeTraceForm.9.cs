@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using GRPVGLDRLib;
 using VGX_RTM_Dialog;
 
 namespace VGX_LOADER
