@@ -548,7 +548,7 @@ namespace VGX_LOADER
 
 
 		/////////////////////////////////////////////////////////////////////
-		bool getDigitalDataStrings(
+		unsafe bool getDigitalDataStrings(
 			short nCh,
 			int ulXIndex,
 			out string pszDspVal)
@@ -558,7 +558,7 @@ namespace VGX_LOADER
 
 			ulXIndex -= graphPos.nChXBias[8 + nCh];
 
-			if (ulXIndex < 0 || ulXIndex > (int)gstSTraceTbl.Count)
+			if (ulXIndex < 0 || ulXIndex >= (int)gstSTraceTbl.Count)
 			{
 				return false;
 			}
@@ -566,97 +566,97 @@ namespace VGX_LOADER
 			switch (nCh)
 			{
 				case 0:
-					if (gstDigitalData.Ch1Reference != 0)
+					if (gstDigitalData.Ch1Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch1ViewBitData(ulXIndex));
 					}
 					break;
 				case 1:
-					if (gstDigitalData.Ch2Reference != 0)
+					if (gstDigitalData.Ch2Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch2ViewBitData(ulXIndex));
 					}
 					break;
 				case 2:
-					if (gstDigitalData.Ch3Reference != 0)
+					if (gstDigitalData.Ch3Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch3ViewBitData(ulXIndex));
 					}
 					break;
 				case 3:
-					if (gstDigitalData.Ch4Reference != 0)
+					if (gstDigitalData.Ch4Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch4ViewBitData(ulXIndex));
 					}
 					break;
 				case 4:
-					if (gstDigitalData.Ch5Reference != 0)
+					if (gstDigitalData.Ch5Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch5ViewBitData(ulXIndex));
 					}
 					break;
 				case 5:
-					if (gstDigitalData.Ch6Reference != 0)
+					if (gstDigitalData.Ch6Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch6ViewBitData(ulXIndex));
 					}
 					break;
 				case 6:
-					if (gstDigitalData.Ch7Reference != 0)
+					if (gstDigitalData.Ch7Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch7ViewBitData(ulXIndex));
 					}
 					break;
 				case 7:
-					if (gstDigitalData.Ch8Reference != 0)
+					if (gstDigitalData.Ch8Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch8ViewBitData(ulXIndex));
 					}
 					break;
 				case 8:
-					if (gstDigitalData.Ch9Reference != 0)
+					if (gstDigitalData.Ch9Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch9ViewBitData(ulXIndex));
 					}
 					break;
 				case 9:
-					if (gstDigitalData.Ch10Reference != 0)
+					if (gstDigitalData.Ch10Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch10ViewBitData(ulXIndex));
 					}
 					break;
 				case 10:
-					if (gstDigitalData.Ch11Reference != 0)
+					if (gstDigitalData.Ch11Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch11ViewBitData(ulXIndex));
 					}
 					break;
 				case 11:
-					if (gstDigitalData.Ch12Reference != 0)
+					if (gstDigitalData.Ch12Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch12ViewBitData(ulXIndex));
 					}
 					break;
 				case 12:
-					if (gstDigitalData.Ch13Reference != 0)
+					if (gstDigitalData.Ch13Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch13ViewBitData(ulXIndex));
 					}
 					break;
 				case 13:
-					if (gstDigitalData.Ch14Reference != 0)
+					if (gstDigitalData.Ch14Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch14ViewBitData(ulXIndex));
 					}
 					break;
 				case 14:
-					if (gstDigitalData.Ch15Reference != 0)
+					if (gstDigitalData.Ch15Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch15ViewBitData(ulXIndex));
 					}
 					break;
 				case 15:
-					if (gstDigitalData.Ch16Reference != 0)
+					if (gstDigitalData.Ch16Reference != null)
 					{
 						data = ((sbyte)gstDigitalData.get_Ch16ViewBitData(ulXIndex));
 					}

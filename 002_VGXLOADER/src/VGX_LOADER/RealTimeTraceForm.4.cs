@@ -172,7 +172,7 @@ namespace VGX_LOADER
             setting.readInvInfo();
 
             // アナログのデータソースを取得 
-            setting.readAnalogSourceInfo(traceMode);
+            setting.readAnalogSourceInfo((global::TraceMode)traceMode);
 
             // The table is looked up only by the model and generation codes of analog channel 0,
             // so all eight channels below are resolved against that one table.

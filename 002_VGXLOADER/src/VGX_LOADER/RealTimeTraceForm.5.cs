@@ -71,7 +71,7 @@ namespace VGX_LOADER
 
             // wave info
             traceMode = mode;
-            doc = new RtmDoc( traceMode );
+            doc = new RtmDoc( (global::TraceMode)traceMode );
 
             // mode
             switch (traceMode)

@@ -33,12 +33,12 @@ namespace VGX_LOADER
 
             // 値の初期化
             adaptor.Set();
-            doc.Access.SetWaveData(rtm.m_stRtmWaveInf, traceMode);
+            doc.Access.SetWaveData(rtm.m_stRtmWaveInf, (global::TraceMode)traceMode);
 
             try
             {
                 Boolean isFinish = true;
-                data = doc.OpenFile(filePath, traceMode);
+                data = doc.OpenFile(filePath, (global::TraceMode)traceMode);
                 ReadBank(data);
                 // トレースチャンネルとの対応暫定
                 VGX_RTM_Dialog.Dialog_WaveDetailsSetting detail = new VGX_RTM_Dialog.Dialog_WaveDetailsSetting(rtm, setting, isTracing, traceMode, ref isFinish);
@@ -54,7 +54,7 @@ namespace VGX_LOADER
                 }
 
                 adaptor.Set();
-                doc.Access.SetWaveData(rtm.m_stRtmWaveInf, traceMode);
+                doc.Access.SetWaveData(rtm.m_stRtmWaveInf, (global::TraceMode)traceMode);
 
                 ResetGraphScroll();
                 ResetCursolScroll();
@@ -372,7 +372,7 @@ namespace VGX_LOADER
                             szChangeName += ("." + fileNameSp[i]);
                         }
                         nEndPos = doc.SaveFile(szChangeName,
-                                          traceMode,
+                                          (global::TraceMode)traceMode,
                                           nStart,
                                           nEnd,
                                           0,
@@ -574,7 +574,7 @@ namespace VGX_LOADER
             gstSTraceTbl.Orand = (int)rtm.m_stRtmWaveInf.byTrgCondition; //トリガ条件を設定する
 
 
-            iRet = doc.Start(this.traceMode, comboBox_Bank.SelectedIndex);
+            iRet = doc.Start((global::TraceMode)this.traceMode, comboBox_Bank.SelectedIndex);
             if (iRet != 0)
             {
                 switch (iRet)
@@ -792,7 +792,7 @@ namespace VGX_LOADER
                         }
 
                         nRet = doc.SaveFile(saveFilePath,
-                                          traceMode,
+                                          (global::TraceMode)traceMode,
                                           saveIndex,
                                           (int)gstSTraceTbl.Count,
                                           nStart,
@@ -849,7 +849,7 @@ namespace VGX_LOADER
                         }
 
                         nRet = doc.SaveFile(saveFilePath,
-                                          traceMode,
+                                          (global::TraceMode)traceMode,
                                           nStart,
                                           (int)nEnd,
                                           nCsorA,

@@ -106,7 +106,7 @@ namespace VGX_LOADER
                     rtm.m_stRtmWaveInf.bySaveKind = 0;
                     int grpA = axGrpVGLdr1.CursolXdat;
                     int grpB = axGrpVGLdr1.CursolXdatB;
-                    result = doc.SaveFile(saveDialog.FileName, traceMode, 0, (int)gstSTraceTbl.Count
+                    result = doc.SaveFile(saveDialog.FileName, (global::TraceMode)traceMode, 0, (int)gstSTraceTbl.Count
                                                                                  , grpA
                                                                                  , grpB
                                                                                  , data
@@ -201,7 +201,7 @@ namespace VGX_LOADER
                             }
                         }
                         // レポート書き出し
-                        result = doc.SaveFile(filePath, traceMode, nCnt, (int)gstSTraceTbl.Count
+                        result = doc.SaveFile(filePath, (global::TraceMode)traceMode, nCnt, (int)gstSTraceTbl.Count
                                                                                , 0
                                                                                , 0
                                                                                , data
@@ -324,7 +324,7 @@ namespace VGX_LOADER
                 // VTR制御データの送信
                 if (traceMode == TRACE_MODE.TBM)
                 {
-                    if (doc.SendTriggerInfo(traceMode) != 0)
+                    if (doc.SendTriggerInfo((global::TraceMode)traceMode) != 0)
                     {
                         Common.dispWarning(Properties.Resources.WarnMsg_NotGetINVModel);
                         return;
@@ -727,7 +727,7 @@ namespace VGX_LOADER
             if (ret == DialogResult.OK)
             {
                 // VTRコマンド発行
-                result = doc.ReHistricalCommand(traceMode);   // サーバーに再読込コマンド発行
+                result = doc.ReHistricalCommand((global::TraceMode)traceMode);   // サーバーに再読込コマンド発行
 
                 // VTRコマンド送信にエラーがあった場合
                 if (result != 0)
@@ -769,7 +769,7 @@ namespace VGX_LOADER
                 // traceMode.RTMならReStartRTMTraceを実行
                 // // traceMode.TBMならReStartTBMTraceを実行
                 // // traceMode.HIMならReStartHISTORYTraceを実行
-                result = doc.ReStart(traceMode);
+                result = doc.ReStart((global::TraceMode)traceMode);
 
                 // REstart命令でエラーが発生した場合は、CHを完全に切断してからメッセージ表示
                 if (result != 0)

@@ -23,7 +23,7 @@ namespace VGX_LOADER
             {
                 initGraphLineStatus(axGrpVGLdr2);
 
-                doc2 = new RtmDoc(traceMode);
+                doc2 = new RtmDoc((global::TraceMode)traceMode);
                 rtm2 = doc2.getRtmWaveInfo();
                 adaptor2 = new GraphAdaptor(axGrpVGLdr2, rtm2, traceMode);
                 axGrpVGLdr2.Haba = axGrpVGLdr2.Size.Width;
@@ -42,11 +42,11 @@ namespace VGX_LOADER
             axGrpVGLdr2.FuncGrpDraw(0);
             adaptor2.Set();
 
-            doc2.Access.SetWaveData(rtm2.m_stRtmWaveInf, traceMode);
+            doc2.Access.SetWaveData(rtm2.m_stRtmWaveInf, (global::TraceMode)traceMode);
 
             try
             {
-                doc2.OpenFile(filePath, traceMode);
+                doc2.OpenFile(filePath, (global::TraceMode)traceMode);
 
                 // データクリア時はUpdate前に移動する
                 {
@@ -297,7 +297,7 @@ namespace VGX_LOADER
                 }
 
                 //各チャネルの外観情報をセット
-                MesureGraph.GRAPH_POSITIONINF stGraphPosInf = rtm2.getGraphPosInf();
+                GRAPH_POSITIONINF stGraphPosInf = rtm2.getGraphPosInf();
                 for (int i = 0; i < VIEW_CH_MAX; i++)
                 {
                     float ScaleValue = stGraphPosInf.fChScale[i] / stGraphPosInf.nChZoom[i];
@@ -641,7 +641,7 @@ namespace VGX_LOADER
             bool ret = false;
 
             names0 = doc.GetTraceBackBankSetting(SettingFile.MainSetting.Default.Language);
-            int result = doc.ReadTraceBackBankInfo(index, this.traceMode);
+            int result = doc.ReadTraceBackBankInfo(index, (global::TraceMode)this.traceMode);
 
             if (result == 0)
             {
@@ -782,7 +782,7 @@ namespace VGX_LOADER
             OnUpdateViewTub();
 
             // トレースバック開始
-            int result2 = doc.Start(traceMode, comboBox_Bank.SelectedIndex);
+            int result2 = doc.Start((global::TraceMode)traceMode, comboBox_Bank.SelectedIndex);
             if(result2 == 0)
             {
                 // タブの切り替えと、出力、保存、計測開始ボタンを操作不可にする
@@ -812,7 +812,7 @@ namespace VGX_LOADER
             }
 
             // バンク情報取得
-            int result = doc.ReadTraceBackBankInfo(comboBox_Bank.SelectedIndex, traceMode);
+            int result = doc.ReadTraceBackBankInfo(comboBox_Bank.SelectedIndex, (global::TraceMode)traceMode);
             if (result != 0)
             {
                 Cursor.Current = Cursors.Default;
