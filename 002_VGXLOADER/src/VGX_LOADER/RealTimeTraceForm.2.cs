@@ -461,7 +461,7 @@ namespace VGX_LOADER
 				textBox_Time_A.Text = axGrpVGLdr1.YkCursolYDat.ToString();
 				textBox_Time_B.Text = axGrpVGLdr1.YkCursolYDatB.ToString();
 				
-				textBox_Time_AB.Text = (int.Parse(textBox_Time_A.Text) - int.Parse(textBox_Time_B.Text)).ToString();
+				textBox_Time_AB.Text = (int.Parse(textBox_Time_B.Text) - int.Parse(textBox_Time_A.Text)).ToString();
 				dspGagePositionEdit(lXIndex);
 				
 				

@@ -500,11 +500,11 @@ namespace VGX_LOADER
 			int graphTime = 0;
 
             int uiW = 0;                        //OCX用変換値
-            if (this.TraceMode == TRACE_MODE.RTM)    //リアルタイムトレース
+            if (this.TraceMode != TRACE_MODE.TBM)    //リアルタイム・過去トレース（選択肢に1ms,5msがない）
             {
                 uiW = ( graphPos.byGraphTime +2);
             }
-            else                                //トレースバック,過去トレース
+            else                                //トレースバック
             {
                 uiW = ( graphPos.byGraphTime );
             }
@@ -1030,7 +1030,7 @@ namespace VGX_LOADER
         private int GetAnalogMaxPeakTime(Int16 ch)
         {
             int time = 0;
-            decimal gage, max = 0;
+            decimal gage, max = decimal.MinValue;
 
             UInt32 length = this.gstSTraceTbl.Count;
             for (int i = 0; i < length; i++)

@@ -820,6 +820,11 @@ namespace VGX_LOADER
                     {
                         Common.dispWarning(Properties.Resources.WarnMsg_FileSaveErr);
                     }
+                    else
+                    {
+                        isSaved = true;
+                        data_change = false;
+                    }
                 }
                 else
                 {

@@ -135,16 +135,13 @@ namespace VGX_LOADER
                 // グラフ描画データのファイル生成
                 else if (strMessage == ".JPG")
                 {
-                    saveFilePath = saveDialog.FileName;
-                    // フォルダー情報を切り落とし
-                    string fName = Path.GetFileName(saveFilePath);
                     saveFilePath = "";
                     // グラフイメージの作成
                     Image image = adaptor.GetGraphImage();
                     // ファイル生成
                     if (image != null)
                     {
-                        image.Save(fName);
+                        image.Save(saveDialog.FileName, ImageFormat.Jpeg);
                         image.Dispose();
                     }
                     else

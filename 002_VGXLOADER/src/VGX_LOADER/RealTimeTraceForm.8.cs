@@ -842,6 +842,8 @@ namespace VGX_LOADER
             if (inf.index - 1 < 0)
             {
                 Common.dispWarning(Properties.Resources.WarnMsg_NotConnectINV);
+                mainForm.StartConnectionCheck();
+                return;
             }
 
             // 取得データを利用して、ユニークなファイル名を作成
