@@ -13,7 +13,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using CommonTable;
 
 namespace VGX_LOADER
 {

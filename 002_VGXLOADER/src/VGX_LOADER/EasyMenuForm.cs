@@ -643,6 +643,10 @@ namespace VGX_LOADER
 		/// <param name="e"></param>
 		private void Connect_button_Click(object sender, System.EventArgs e)
 		{
+            if (MdiParent is MainForm)
+            {
+               ((MainForm)MdiParent).openConnectionDialog();
+            }
 		}
 
 		/// <summary>

@@ -8,10 +8,8 @@ using System.Globalization;
 using System.Threading;
 using System.Collections.Generic;
 using Microsoft.Win32;
-using GRPVGLDRLib;
 
 //共通ライブラリ
-using CommonMath;
 using VGX_Dialog;
 
 // ボタンなどのメソッド
@@ -562,6 +560,7 @@ namespace VGX_LOADER
 
 				NewMDIChild.NKisyu = myFormIni.InvTypeIndex;
 				NewMDIChild.NInitSetVal = myFormIni.SelectTikiIndex;
+				NewMDIChild.NINVCapa = myFormIni.InvCapaIndex;	// 選んだINV容量を渡す（_Making_Inv と同じ）
 				NewMDIChild.NVolt = myFormIni.VoltageIndex;
 				NewMDIChild.NCapa = myFormIni.CapacityIndex;
 				NewMDIChild.NAmpNo = 0;
@@ -2027,6 +2026,7 @@ namespace VGX_LOADER
 
 							NewMDIChild.NKisyu = myFormIni.InvTypeIndex;
 							NewMDIChild.NInitSetVal = myFormIni.SelectTikiIndex;
+							NewMDIChild.NINVCapa = myFormIni.InvCapaIndex;	// 選んだINV容量を渡す（_Making_Inv と同じ）
 							NewMDIChild.NVolt = myFormIni.VoltageIndex;
 							NewMDIChild.NCapa = myFormIni.CapacityIndex;
 							NewMDIChild.NAmpNo = myFormFileTouch.ComboBox_INV_Target_index;
@@ -2152,34 +2152,34 @@ namespace VGX_LOADER
 						break;
 
                     case (byte)(Dialog_FileOrTouch.BUTTON_STATUS.ONLINE):			//	=2    
-						FuncCodeForm NewMDIChild = new FuncCodeForm(Main_stateSecretDecode);
-						NewMDIChild.Activated += new EventHandler(ChangeMenu_FuncCodeFormActive);
-						NewMDIChild.FormName = "Function" + make_funk_cnt;
+						FuncCodeForm OnlineMDIChild = new FuncCodeForm(Main_stateSecretDecode);	// CREATE の NewMDIChild と同じスコープのため改名
+						OnlineMDIChild.Activated += new EventHandler(ChangeMenu_FuncCodeFormActive);
+						OnlineMDIChild.FormName = "Function" + make_funk_cnt;
 						make_funk_cnt++;
-						NewMDIChild.SaveFilePath = "";
-						NewMDIChild.NAmpNo = myFormFileTouch.ComboBox_INV_Target_index;
+						OnlineMDIChild.SaveFilePath = "";
+						OnlineMDIChild.NAmpNo = myFormFileTouch.ComboBox_INV_Target_index;
 
-						switch (NewMDIChild.InitForm((int)USER_FILE_INIT_TABLE_NO.READ_INVERTER))
+						switch (OnlineMDIChild.InitForm((int)USER_FILE_INIT_TABLE_NO.READ_INVERTER))
 						{
 							case 0:
-								NewMDIChild.IsSaveFile = true;
-								NewMDIChild.FuncCodeName = NewMDIChild.FormName;
-								NewMDIChild.MdiParent = this;
-								NewMDIChild.Show();
+								OnlineMDIChild.IsSaveFile = true;
+								OnlineMDIChild.FuncCodeName = OnlineMDIChild.FormName;
+								OnlineMDIChild.MdiParent = this;
+								OnlineMDIChild.Show();
 								break;
 
 							case 3:	
-								NewMDIChild.Dispose();
+								OnlineMDIChild.Dispose();
 								Common.dispWarning(Properties.Resources.WarnMsg_UncorrespondenceExtention);
 								break;
 
 							case 4:
-								NewMDIChild.Dispose();
+								OnlineMDIChild.Dispose();
 								Common.dispInfoOK(Properties.Resources.InfoMsg_UserCancel);
 								break;
 
 							case 6:
-								NewMDIChild.Dispose();
+								OnlineMDIChild.Dispose();
 								Common.dispWarning(Properties.Resources.WarnMsg_NotGetINVModel);
 								break;
 
@@ -2325,7 +2325,7 @@ namespace VGX_LOADER
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 			foreach (Form ch in this.MdiChildren)
 			{
-				if (ch.GetType().FullName == "VGX_LOADER.DriveMonitorForm")
+				if (ch.GetType().FullName == "VGX_LOADER.FormSource.DriveMonitor.DriveMonitorForm")	// 実際の型名で探す（旧名では毎回新しい画面が開いた）
 				{
 					NewMDIChild = (DriveMonitorForm)ch;
 					ch.Activate();

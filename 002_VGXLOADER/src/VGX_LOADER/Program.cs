@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using static VGX_LOADER.Class.CINIread;
 
 namespace VGX_LOADER
 {
@@ -13,6 +14,22 @@ namespace VGX_LOADER
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+
+            // 動作モード（XLoader.INI [Mode] Mode、無ければ 0）
+            int mode;
+            try
+            {
+                cIni ini = new cIni(Application.StartupPath + "\\XLoader.INI");
+                mode = int.Parse(ini.GetIniString("Mode", "Mode"));
+            }
+            catch
+            {
+                mode = 0;
+            }
+
+            MainForm form = new MainForm(args, mode);
+            form.showOpeningDialog();
+            Application.Run(form);
         }
     }
 }

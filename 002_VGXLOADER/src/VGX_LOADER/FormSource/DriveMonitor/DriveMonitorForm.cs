@@ -12,12 +12,8 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 
 using Wrap;
-using GRPVGLDRLib;
 using VGX_LOADER;
-using VGX_LOADER.Class.CINIread;
-using VGX_LOADER.Class.Exception;
-using VGX_LOADER.Class.HWNetConfigEx;
-using VGX_LOADER.Class.Inverter;
+using static VGX_LOADER.Class.CINIread;
 using VGX_LOADER.FormSource.MainForm.SettingFile;
 using VGX_LOADER.Properties;
 
@@ -148,9 +144,7 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         private Label label2;
         #endregion
 
-        // 通信用API
-        [DllImport("FLoader.dll")]
-        private static extern unsafe int Loader_Func_ConnectionNo_Get(Int32* nAmp);
+        // 通信用API（API.Loader_Func_ConnectionNo_Get を使う）
 
         private delegate void Action();
 
@@ -208,6 +202,7 @@ namespace VGX_LOADER.FormSource.DriveMonitor
 
             // モニター表示条件ファイル
             ini = new VGX_LOADER.Class.CINIread.cIni(driveIniPath);
+            if (!File.Exists(driveIniPath)) return;   // 無い場合は Load で警告して無効化する（ここで読むと例外になる）
 
             // モニター表示条件ファイルより各種設定
             // 画面更新間隔[ms]
@@ -1665,7 +1660,7 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             }
 
             Int32 commno = -1;
-            Loader_Func_ConnectionNo_Get( & commno );
+            API.Loader_Func_ConnectionNo_Get( & commno );
             // Obtain currnet inverter
             comboBox_INV_Target.SelectedIndex = commno;
         }
@@ -1709,6 +1704,7 @@ namespace VGX_LOADER.FormSource.DriveMonitor
                             if (readData != ERR_TXT)
                             {
                                 UInt16 iData = Convert.ToUInt16(readData);
+                                prevus = iData;   // 出力側が同じ機能コードで使う値
                                 Boolean isClose = (String)dataSet.Tables[INPUT_DS].Rows[i][NORMAL_COL] == CLOSE;
                                 Boolean isCloseInverse = ioMonitorData[i].NomalFunctionCode.ToUpper() == CLOSE.ToUpper();
                                 isClose = isClose && !isCloseInverse;
