@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -77,6 +79,16 @@ namespace VGX_LOADER.Tests
         private static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)typeof(FuncCodeForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        private static TreeNode Node(FuncCodeForm w, string name)
+        {
+            return Find<TreeView>(w, "LET_treeView_FuncCode").Nodes.Find(name, true)[0];
         }
 
         private static DataGridView Grid(FuncCodeForm w)
@@ -210,6 +222,113 @@ namespace VGX_LOADER.Tests
             var saved = new WrapFuncCodeCollection();
             Assert.Equal(0, saved.readFromFile(path, 0));
             Assert.Equal(3.3, saved.getFuncCode("F07").getValue());
+        }
+
+        [Fact]
+        public void F09_CompactPrintOfTheListOnATallPage()
+        {
+            FuncCodeForm w = NewWindow();
+            Answer(On<Dialog_DetailsSet>(d => { d.PrintFlg = 1; d.Close(); }));
+            Click(w, "LET_button_Detailed");
+            using (var bitmap = new Bitmap(850, 1600))
+            using (var g = Graphics.FromImage(bitmap))
+            {
+                var page = new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1500), new Rectangle(0, 0, 850, 1600), new PageSettings());
+                Call(w, "pd_BeginPrint", null, new PrintEventArgs());
+                Call(w, "pd_PrintPage", null, page);
+                Assert.False(page.HasMorePages);
+            }
+            var items = Field<List<PrintItem>>(w, "_dataItems");
+            Assert.Contains(items, i => i._text[0] == "F03" && i._text[1] == "1500");
+        }
+
+        [Fact]
+        public void F10_GroupNodeAndSearchFilterTheList()
+        {
+            FuncCodeForm w = NewWindow();
+            Find<TreeView>(w, "LET_treeView_FuncCode").SelectedNode = Node(w, "GroupNode").Nodes.Cast<TreeNode>().First(n => n.Text.StartsWith("P"));
+            Assert.Equal(new[] { "P01", "P02", "P03", "P04", "P05", "P06", "P07", "P08" }, Shown(w));
+            Answer(On<Dialog_Retrieval>(d => { d.TextBoxRetrieval = "F0"; d.AcceptButton.PerformClick(); }));
+            w.Retrieval_Preparation_FuncCodeForm();
+            Assert.Equal(new[] { "F00", "F01", "F03", "F07", "F08", "SF00", "SF01" }, Shown(w));
+        }
+
+        [Fact]
+        public void F11_UserSetCollectsCodesAndWritesOnlyThem()
+        {
+            FuncCodeForm w = NewWindow();
+            SetValue(this, w, "F07", "6.6");
+            SetValue(this, w, "F08", "6.7");
+            Grid(w).ClearSelection();
+            Row(w, "F07").Selected = true;
+            Field<ToolStripMenuItem>(w, "User1ToolStripMenuItem").PerformClick();
+            Find<TreeView>(w, "LET_treeView_FuncCode").SelectedNode = Node(w, "User1");
+            Assert.Equal(new[] { "F07" }, Shown(w));
+            PrdAdaptor.WriteFuncCode(SIM, "F08", 50);
+            Answer(Box(DialogResult.OK));
+            Field<ToolStripMenuItem>(w, "SendUserDef_MToolStripMenuItem").PerformClick();
+            Assert.Equal(new ushort[] { 66, 50 }, new[] { PrdAdaptor.ReadFuncCode("F07"), PrdAdaptor.ReadFuncCode("F08") });
+        }
+
+        [Fact]
+        public void F12_ParameterInfoShowsTheCurrentCodesRange()
+        {
+            FuncCodeForm w = NewWindow();
+            Grid(w).CurrentCell = Row(w, "F03").Cells[2];
+            Click(w, "LET_button_FuncInfo");
+            Assert.Contains("30000", Find<TextBox>(Dialog_PrmInfo.Instance, "textBox_Info").Text);
+            Dialog_PrmInfo.Instance.Close();
+        }
+
+        [Fact]
+        public void F13_CommentOfTheFileInfoTabIsSaved()
+        {
+            string path = ParameterFile();
+            main.FuncCodeForm_Making_Inv_OpenFile(path);
+            FuncCodeForm w = Active();
+            Find<RichTextBox>(w, "FIT_richTextBox_Comment").Text = "line A";
+            w.OverwriteSaveFuncCode(path);
+            var saved = new WrapFuncCodeCollection();
+            saved.readFromFile(path, 0);
+            Assert.Equal("line A", saved.getComment());
+        }
+
+        [Fact]
+        public void F14_AutoTuningStartsAndShowsTheResults()
+        {
+            PrdAdaptor.WriteFuncCode(SIM, "P02", 37);
+            PrdAdaptor.WriteFuncCode(SIM, "P06", 123);
+            FuncCodeForm w = NewWindow();
+            Find<TabControl>(w, "FuncCode_tabControl").SelectedTab = Find<TabPage>(w, "ATT_tabPage");
+            // The simulated inverter ends its tuning (P05 back to 0) while the progress dialog polls.
+            Answer(Box(DialogResult.OK), On<VGX_FuncCode_Dialog.InfoDialog_Communicating>(d => PrdAdaptor.WriteFuncCode(SIM, "P05", 0)), Box(DialogResult.OK));
+            Click(w, "ATT_button_Start");
+            DataGridView results = Find<DataGridView>(w, "ATT_dataGridView");
+            Assert.Equal(3, results.Rows.Cast<DataGridViewRow>().Count(r => r.Cells[0].Value != null));
+            Assert.Equal("1.23", results.Rows[0].Cells[2].Value);
+        }
+
+        [Fact]
+        public void F15_DecodedSecretLevelShowsItsCodes()
+        {
+            main.SetGetMain_stateSecretDecode = FuncCodeForm.SECRET_DECODE_STATE.DECODE_1;
+            FuncCodeForm w = NewWindow();
+            Assert.Contains("y98", Shown(w));
+            Assert.DoesNotContain("y99", Shown(w));
+        }
+
+        [Fact]
+        public void F17_NewWindowCopiesTheValuesAndN80SwitchesTheView()
+        {
+            FuncCodeForm w = NewWindow();
+            SetValue(this, w, "F07", "8.8");
+            Call(main, "NewWindowToolStripMenuItem_Click", main, EventArgs.Empty);
+            FuncCodeForm copy = Active();
+            Assert.NotSame(w, copy);
+            Assert.Equal("8.8", Row(copy, "F07").Cells[3].Value);
+            // n80 = 2 (compatible mode) shows only the compatible-mode codes: the shipped definition names none.
+            main.FuncCodeForm_Making_Inv_OpenFile(ParameterFile("n80", 2));
+            Assert.Empty(Shown(Active()));
         }
     }
 }
