@@ -27,6 +27,9 @@ namespace VGX_LOADER
             if (!SimInverter.Settings.TryGetValue(type, out data))
             {
                 data.init();
+                // ボードのパラメータ・ポート番号の初期値 (通信設定画面は空欄を受け付けない)
+                data.aszParameter = "0";
+                data.aszPortNo = "0";
             }
             return 0;
         }

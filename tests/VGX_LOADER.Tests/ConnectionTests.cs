@@ -61,5 +61,35 @@ namespace VGX_LOADER.Tests
                 SimInverter.Stations[1] = null;
             }
         }
+        [Fact]
+        public void SpeedChosenInCommunicationFormComesBackWhenReopened()
+        {
+            var saved = new System.Collections.Generic.Dictionary<int, SPrdSupData_View>(SimInverter.Settings);
+            try
+            {
+                using (CommunicationForm form = new CommunicationForm(true))
+                {
+                    form.Show();
+                    ComboBox speed = (ComboBox)form.Controls.Find("Baudrate_comboBox", true)[0];
+                    Assert.Equal(5, speed.Items.Count);
+                    speed.SelectedIndex = 3;
+                    Click(form, "OK_button");
+                }
+                using (CommunicationForm form = new CommunicationForm(true))
+                {
+                    form.Show();
+                    ComboBox speed = (ComboBox)form.Controls.Find("Baudrate_comboBox", true)[0];
+                    Assert.Equal("19200bps", speed.SelectedItem);
+                }
+            }
+            finally
+            {
+                SimInverter.Settings.Clear();
+                foreach (var pair in saved)
+                {
+                    SimInverter.Settings[pair.Key] = pair.Value;
+                }
+            }
+        }
     }
 }
