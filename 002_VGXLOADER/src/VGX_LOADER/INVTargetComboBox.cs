@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using custom_task_win;
 
 namespace VGX_LOADER
 {
