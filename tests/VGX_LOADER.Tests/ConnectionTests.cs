@@ -91,5 +91,30 @@ namespace VGX_LOADER.Tests
                 }
             }
         }
+        [Fact]
+        public void InitializationDialogListsTheShippedModelsVoltagesAndCapacities()
+        {
+            using (var dialog = new VGX_Dialog.Dialog_Initialization())
+            {
+                dialog.AddComboBox_Type(0);
+                Assert.True(dialog.InitDialog());
+                Assert.StartsWith("VGX_FuncDef_1300_", System.IO.Path.GetFileName(dialog.FilePath));
+                ComboBox[] combos = dialog.Controls.OfType<ComboBox>().ToArray();
+                Assert.Equal(new object[] { "200", "400" }, combos[3].Items.Cast<object>());
+                combos[3].SelectedIndex = 1;
+                Assert.Equal(new object[] { "0.75", "1.5", "2.2", "3.7" }, combos[4].Items.Cast<object>());
+                combos[4].SelectedIndex = 2;
+                Assert.Equal(1, dialog.VoltageIndex);
+                Assert.Equal(2, dialog.CapacityIndex);
+            }
+        }
+
+        [Fact]
+        public void DateTimeDialogWritesThePcClockToTheInverter()
+        {
+            Assert.True(VGX_Dialog.Dialog_InvDateTime.SendDateTime(new DateTime(2026, 12, 18, 13, 5, 7)));
+            Assert.Equal(2026, PrdAdaptor.ReadFuncCode("X01"));
+            Assert.Equal(7, PrdAdaptor.ReadFuncCode("X06"));
+        }
     }
 }
