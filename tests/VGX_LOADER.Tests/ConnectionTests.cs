@@ -116,5 +116,25 @@ namespace VGX_LOADER.Tests
             Assert.Equal(2026, PrdAdaptor.ReadFuncCode("X01"));
             Assert.Equal(7, PrdAdaptor.ReadFuncCode("X06"));
         }
+        [Fact]
+        public void ConnectionCheckShowsTheSimulatorOnlineAndAnAbsentStationInError()
+        {
+            SimInverter.Stations[1] = new SimInverter.Station { bCheck = 1, nid = 5, szName = "Absent" };
+            try
+            {
+                using (ConnectionForm form = new ConnectionForm(false, true))
+                {
+                    form.Show();
+                    Click(form, "buttonConnectCheck");
+                    DataGridViewRowCollection rows = ((DataGridView)form.Controls["dataGridConnect"]).Rows;
+                    Assert.Equal(new object[] { "Online", "SIM-VG" }, new[] { rows[0].Cells[2].Value, rows[0].Cells[3].Value });
+                    Assert.Equal(new object[] { "Error", Properties.Resources.Str_KisyuUnknown }, new[] { rows[1].Cells[2].Value, rows[1].Cells[3].Value });
+                }
+            }
+            finally
+            {
+                SimInverter.Stations[1] = null;
+            }
+        }
     }
 }
