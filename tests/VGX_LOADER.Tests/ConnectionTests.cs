@@ -65,6 +65,8 @@ namespace VGX_LOADER.Tests
         public void SpeedChosenInCommunicationFormComesBackWhenReopened()
         {
             var saved = new System.Collections.Generic.Dictionary<int, SPrdSupData_View>(SimInverter.Settings);
+            int type = SimInverter.ConnectType;
+            SimInverter.ConnectType = 0;
             try
             {
                 using (CommunicationForm form = new CommunicationForm(true))
@@ -84,6 +86,7 @@ namespace VGX_LOADER.Tests
             }
             finally
             {
+                SimInverter.ConnectType = type;
                 SimInverter.Settings.Clear();
                 foreach (var pair in saved)
                 {

@@ -3,6 +3,7 @@ using Xunit;
 
 namespace VGX_LOADER.Tests
 {
+    [Collection("SimInverter")]
     public class CoreInverterTests
     {
         [Fact]
