@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
-using MarshalUtilLib;
-using LogUtilLib;
 
 public class RtmDoc : IDisposable
 {
@@ -27,7 +25,16 @@ public class RtmDoc : IDisposable
         Terminate = 2,
         Error = 5,
         NoData = 6,
-        TracingRecData = 4
+        TracingRecData = 4,
+
+        // トレースバック画面での呼び名
+        TraceBackTrgUnknownNumber = Nothing,
+        TraceBackTrgRun = Tracing,
+        TraceBackTrgComp = Terminate,
+        TraceBackTrgCancel = Cancel,
+        TraceBackTrgWait = TracingRecData,
+        TraceBackTrgGetFailed = Error,
+        TraceBackTrgGetFailed_NoBack = NoData
     }
 
     const string TRG_DATE_TIME = "トリガ発生日時刻";
@@ -311,6 +318,15 @@ public class RtmDoc : IDisposable
             }
         }
         return dataList.ToArray();
+    }
+
+    // 最後に読み込んだバンクのアラーム発生日時（読込みに失敗していれば空）
+    public string GetLastReadAlarmDateTime()
+    {
+        if (m_LastTraceBackError != (int)TrgAccess.CommNotifyInfo.DE_ERR_OK) {
+            return "";
+        }
+        return m_LastReadTraceBackAlarmDate + " " + m_LastReadTraceBackAlarmTime;
     }
 
     public string[] GetnameCmpLists(string langage)
