@@ -9,8 +9,8 @@
  * - historical trace: the same in the inverter's memory; once the points after the trigger are in,
  *   the recorded trace is kept (ReHistricalCommand + ReStart read it again) and read into the buffers.
  * - trace-back: reads a bank header (ReadTraceBackBankInfo) and the bank's waveform: analog channels
- *   with isHighSampling == 0 at the high sampling time, the others and digital at the low one,
- *   aligned on the trigger as RtmDoc.RelocateWaveData expects.
+ *   with isHighSampling == 0 at the high sampling time, the others and digital at the low one; the
+ *   trigger is the last of the pre-trigger points at either rate, as the trace window counts them.
  * Status words (GetTriggerStatus, GetRealTimeTraceStatus) use the bits of TriggerStatus/TraceStatus.
  */
 using System;
@@ -154,7 +154,6 @@ public unsafe class TrgAccess
 
     public int ReStart(RTM_WAVEINF inf)
     {
-        SetWaveData(inf, mode);
         if (mode == TraceMode.HIM && reload && !WatchThread()) {
             reload = false;
             Data.CreateChannelBuffer(MaxPoints * sizeof(int));
@@ -472,7 +471,7 @@ public unsafe class TrgAccess
     // 低速サンプリング時間 [ms]（番号 3～13）
     private static readonly double[] LowMs = { 0, 0, 0, 1, 2, 5, 10, 20, 30, 50, 100, 200, 500, 1000 };
 
-    // バンクの波形を読み込む。高速点はトリガが PreHigh 点目、低速点は PreLow - 1 点目
+    // バンクの波形を読み込む。トリガ前のポイント数はトリガ点を含む（トリガは高速点で PreHigh - 1、低速点で PreLow - 1 番目）
     private void RunTraceBack()
     {
         ushort k82;
@@ -493,7 +492,7 @@ public unsafe class TrgAccess
         int*[] raw = AnalogRefs(false);
         Data.Status = (int)RtmDoc.TraceBackStatus.TracingRecData;
         for (int i = 0; i < count && !stopRequest; i++) {
-            Put(raw, i, tTrg + (i - bank.PreHigh) * high, tTrg + (i - bank.PreLow + 1) * low);
+            Put(raw, i, tTrg + (i - bank.PreHigh + 1) * high, tTrg + (i - bank.PreLow + 1) * low);
         }
         Data.Count = (uint)count;
         Data.Status = (int)RtmDoc.TraceBackStatus.Terminate;

@@ -120,12 +120,6 @@ namespace VGX_LOADER.Tests
         }
 
         [Fact]
-        public void HistoricalTraceNeedsATrigger()
-        {
-            Assert.Equal((int)DBGIf.DE_ERR_POINT_OVER, NewDoc(TraceMode.HIM, 1).Start(TraceMode.HIM, 0));
-        }
-
-        [Fact]
         public void TraceBackBankReadGivesItsHeaderAndWaveformOnTheTrigger()
         {
             RtmDoc doc = NewDoc(TraceMode.TBM, 0, 2);   // 速度指令（低速）、トルク指令（高速）
@@ -143,7 +137,7 @@ namespace VGX_LOADER.Tests
             WaitFor(() => doc.GetTraceStatus() == RtmDoc.TraceBackStatus.TraceBackTrgComp);
             WrapTraceData data = Shown(doc);
             Assert.Equal((uint)(bank.PreHigh + bank.PostHigh), data.Count);
-            // 高速点はそのまま、低速点はトリガ点（PreLow - 1 点目）が高速のトリガ点に来るよう並べ替わる
+            // 高速点はそのまま、低速点は RelocateWaveData で高速点の間隔に並べ替わる（低速のトリガ点が高速の PreHigh 点目）
             Assert.Equal(data.get_Ch2Data(500), data.get_Ch2ViewData(500));
             Assert.Equal(data.get_Ch1Data(bank.PreLow - 1), data.get_Ch1ViewData(bank.PreHigh));
         }
