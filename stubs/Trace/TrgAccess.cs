@@ -106,24 +106,8 @@ public unsafe class TrgAccess
         if (kind != StartKind.TraceBack && (wave.nSamplingTime <= 0 || (kind == StartKind.HistoricalTrace && !HasTrigger()))) {
             return (int)DBGIf.DE_ERR_POINT_OVER;
         }
-        Data.CreateChannelBuffer(MaxPoints * sizeof(int));
-        DigitalData.CreateBuffer(MaxPoints);
-        DigitalGritch.CreateBuffer(MaxPoints);
-        Data.Count = 0;
-        Data.Savecount = 0;
-        Data.Status = (int)RtmDoc.TraceBackStatus.Tracing;
         lastBank = bank;
-        switch (kind) {
-            case StartKind.RealTimeTrace:
-                Run(RunRealTime);
-                break;
-            case StartKind.HistoricalTrace:
-                Run(RunHistorical);
-                break;
-            default:
-                Run(RunTraceBack);
-                break;
-        }
+        Begin(kind == StartKind.RealTimeTrace ? RunRealTime : kind == StartKind.HistoricalTrace ? (ThreadStart)RunHistorical : RunTraceBack);
         return 0;
     }
 
@@ -156,11 +140,7 @@ public unsafe class TrgAccess
     {
         if (mode == TraceMode.HIM && reload && !WatchThread()) {
             reload = false;
-            Data.CreateChannelBuffer(MaxPoints * sizeof(int));
-            DigitalData.CreateBuffer(MaxPoints);
-            Data.Count = 0;
-            Data.Status = (int)RtmDoc.TraceBackStatus.Tracing;
-            Run(ReadHistory);
+            Begin(ReadHistory);
             return 0;
         }
         return Start(mode == TraceMode.RTM ? StartKind.RealTimeTrace : mode == TraceMode.HIM ? StartKind.HistoricalTrace : StartKind.TraceBack, lastBank);
@@ -275,8 +255,14 @@ public unsafe class TrgAccess
 
     #region 模擬インバータでのトレース
 
-    private void Run(ThreadStart work)
+    private void Begin(ThreadStart work)
     {
+        Data.CreateChannelBuffer(MaxPoints * sizeof(int));
+        DigitalData.CreateBuffer(MaxPoints);
+        DigitalGritch.CreateBuffer(MaxPoints);
+        Data.Count = 0;
+        Data.Savecount = 0;
+        Data.Status = (int)RtmDoc.TraceBackStatus.Tracing;
         stopRequest = false;
         ringWrapped = false;
         error = 0;
