@@ -9,6 +9,8 @@
  * - Trace-back banks: bank 0 holds the last alarm (OC, 10 minutes before the simulator started),
  *   bank 1 the one before (OU, 2 days before), bank 2 is empty. Their waveforms are the signals at
  *   the alarm time.
+ * - Historical trace: the one recorded 1 minute before the simulator started (8000 points at 1 ms)
+ *   until a historical trace is taken; then that one.
  */
 using System;
 
@@ -49,8 +51,14 @@ internal static class SimTrace
 
     public static readonly Bank[] Banks;
 
-    /// <summary>記録済みの履歴トレース（アナログ Ch1～8 とデジタル、標本ごと）。無ければ null</summary>
-    public static int[][] History;
+    /// <summary>記録済みの履歴トレース（先頭の標本の時刻 [s]、周期 [s]、点数）。その間の信号を記録している</summary>
+    public class Record
+    {
+        public double Start, Period;
+        public int Count;
+    }
+
+    public static Record History;
 
     /// <summary>トレースバックのトリガ設定（SendTriggerInfo で送られたもの）</summary>
     public static RTM_WAVEINF TraceBackTrigger;
@@ -64,6 +72,7 @@ internal static class SimTrace
             new Bank { HasData = true, Time = now.AddDays(-2), Alarm = 30, HighIndex = 1, LowIndex = 4, PreHigh = 200, PostHigh = 800, PreLow = 11, PostLow = 40 },
             new Bank(),
         };
+        History = new Record { Start = Seconds(now.AddMinutes(-1)), Period = 0.001, Count = 8000 };
     }
 
     /// <summary>信号の時刻 [s]（その日の経過秒）</summary>

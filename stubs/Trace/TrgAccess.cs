@@ -7,7 +7,8 @@
  *   trigger (level and edge per channel, OR/AND by Data.Orand) and then fills the buffer (the trigger
  *   sample sits at index nNumOfPreTrig); without one it runs free and drops the older half when full.
  * - historical trace: the same in the inverter's memory; once the points after the trigger are in,
- *   the recorded trace is kept (ReHistricalCommand + ReStart read it again) and read into the buffers.
+ *   the inverter keeps it as its recorded trace and it is read into the buffers (ReHistricalCommand
+ *   + ReStart read the recorded trace again).
  * - trace-back: reads a bank header (ReadTraceBackBankInfo) and the bank's waveform: analog channels
  *   with isHighSampling == 0 at the high sampling time, the others and digital at the low one; the
  *   trigger is the last of the pre-trigger points at either rate, as the trace window counts them.
@@ -149,7 +150,7 @@ public unsafe class TrgAccess
     // 記録済み履歴トレースの再読込み要求
     public int ReHistricalCommand(RTM_WAVEINF inf)
     {
-        if (!Online() || SimTrace.History == null) {
+        if (!Online()) {
             return -1;
         }
         reload = true;
@@ -426,31 +427,16 @@ public unsafe class TrgAccess
         if (first < 0) {
             return;
         }
-        Data.Status = (int)RtmDoc.TraceBackStatus.TracingRecData;
-        Window(AnalogRefs(false), t0, period, first, MaxPoints);
-        int count = (int)Data.Count;
-        int*[] raw = AnalogRefs(false);
-        int[][] record = new int[raw.Length + 1][];
-        for (int ch = 0; ch <= raw.Length; ch++) {
-            record[ch] = new int[count];
-            for (int i = 0; i < count; i++) record[ch][i] = (ch < raw.Length) ? raw[ch][i] : Data.get_ChdData(i);
-        }
-        SimTrace.History = record;
-        Data.Status = (int)RtmDoc.TraceBackStatus.Terminate;
+        SimTrace.History = new SimTrace.Record { Start = t0 + first * period, Period = period, Count = MaxPoints };
+        ReadHistory();
     }
 
     // 記録済みの履歴トレースを読み込む
     private void ReadHistory()
     {
-        int[][] record = SimTrace.History;
-        int*[] raw = AnalogRefs(false);
-        int count = record[raw.Length].Length;
+        SimTrace.Record record = SimTrace.History;
         Data.Status = (int)RtmDoc.TraceBackStatus.TracingRecData;
-        for (int i = 0; i < count; i++) {
-            for (int ch = 0; ch < raw.Length; ch++) raw[ch][i] = record[ch][i];
-            Data.set_ChdData(i, record[raw.Length][i]);
-        }
-        Data.Count = (uint)count;
+        Window(AnalogRefs(false), record.Start, record.Period, 0, record.Count);
         Data.Status = (int)RtmDoc.TraceBackStatus.Terminate;
     }
 
