@@ -416,22 +416,22 @@ public partial class RealTimeTraceFileParser
         switch (mode)
         {
             case TraceMode.RTM:
-                if (trace[0].Substring(0, IdentifierRTX.Length) == IdentifierRTX)
+                if (trace[0].StartsWith(IdentifierRTX, StringComparison.Ordinal))
                 {
                     result = true;
                 }
                 break;
 
             case TraceMode.HIM:
-                if (trace[0].Substring(0, IdentifierHIX.Length) == IdentifierHIX)
+                if (trace[0].StartsWith(IdentifierHIX, StringComparison.Ordinal))
                 {
                     result = true;
                 }
                 break;
 
             case TraceMode.TBM:
-                if (trace[0].Substring(0, IdentifierTBX_Rev1.Length) == IdentifierTBX_Rev1
-                    || trace[0].Substring(0, IdentifierTBX_Rev2.Length) == IdentifierTBX_Rev2)
+                if (trace[0].StartsWith(IdentifierTBX_Rev1, StringComparison.Ordinal)
+                    || trace[0].StartsWith(IdentifierTBX_Rev2, StringComparison.Ordinal))
                 {
                     result = true;
                 }

@@ -177,5 +177,14 @@ namespace VGX_LOADER.Tests
             }
             Assert.Equal(data.get_Ch2Data(count - 1), Shown(opened).get_Ch2ViewData(count - 1));
         }
+
+        [Fact]
+        public void FileWithAShortFirstLineIsNoTraceFile()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".RT1");
+            File.WriteAllText(path, "x\n");
+            Assert.False(RealTimeTraceFileParser.EqualTraceFile(path, TraceMode.RTM));
+            Assert.False(RealTimeTraceFileParser.EqualTraceFile(path, TraceMode.TBM));
+        }
     }
 }
