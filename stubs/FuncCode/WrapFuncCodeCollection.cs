@@ -721,6 +721,27 @@ public class WrapFuncCodeCollection
         return 0;
     }
 
+    /// <summary>機能安全のパスワードを対象インバータで照合する。0: 一致, 1: 不一致, 36: 通信異常</summary>
+    public int checkFuncSafePassword(string password)
+    {
+        if (!SimInverter.IsOnline(PrdAdaptor.ReadKyoku()))
+        {
+            return ERROR_STATUS_01H;
+        }
+        return SimInverter.FuncSafePassword == password ? 0 : 1;
+    }
+
+    /// <summary>機能安全のパスワードを対象インバータに設定する。0: 正常, 36: 通信異常</summary>
+    public int changeFuncSafePassword(string password)
+    {
+        if (!SimInverter.IsOnline(PrdAdaptor.ReadKyoku()))
+        {
+            return ERROR_STATUS_01H;
+        }
+        SimInverter.FuncSafePassword = password;
+        return 0;
+    }
+
     /// <summary>機能安全の機能コードを対象インバータの不揮発メモリに保存する。0: 正常</summary>
     public int FuncSafeEEPROMWrite()
     {

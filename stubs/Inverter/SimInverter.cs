@@ -39,6 +39,9 @@ internal static class SimInverter
     /// <summary>通信種別ごとの通信設定</summary>
     public static readonly Dictionary<int, SPrdSupData_View> Settings = new Dictionary<int, SPrdSupData_View>();
 
+    /// <summary>機能安全のパスワード (未設定は空)</summary>
+    public static string FuncSafePassword = "";
+
     /// <summary>機能コードの値 (キー: 種別 &lt;&lt; 8 | 番号)</summary>
     private static readonly Dictionary<int, ushort> funcCodes = new Dictionary<int, ushort>();
 

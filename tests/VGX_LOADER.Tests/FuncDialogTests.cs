@@ -261,5 +261,64 @@ namespace VGX_LOADER.Tests
                 PrdAdaptor.WriteFuncCode(SIM, "M17", 0);
             }
         }
+
+        [Fact]
+        public void FunctionSafetyUnlocksOnlyWithThePasswordSetInTheInverter()
+        {
+            var collection = created();
+            string conflict = null, wrong = null;
+            using (var change = new Dialog_FuncSafeChangePass(collection))
+            {
+                change.Shown += (s, e) =>
+                {
+                    Find<TextBox>(change, "textBox_New").Text = "ab12";
+                    Find<TextBox>(change, "textBox_Confirm").Text = "ab13";
+                    Find<Button>(change, "button_OK").PerformClick();
+                    conflict = Find<Label>(change, "label_Message").Text;
+                    Find<TextBox>(change, "textBox_Confirm").Text = "ab12";
+                    Find<Button>(change, "button_OK").PerformClick();
+                };
+                Assert.Equal(DialogResult.OK, change.ShowDialog());
+            }
+            try
+            {
+                using (var unlock = new Dialog_FuncSafeUnlock(collection))
+                {
+                    unlock.Shown += (s, e) =>
+                    {
+                        Find<TextBox>(unlock, "textBox_Password").Text = "ab13";
+                        Find<Button>(unlock, "button_ChangePass").PerformClick();
+                        wrong = Find<Label>(unlock, "label_Message").Text;
+                        Find<TextBox>(unlock, "textBox_Password").Text = "ab12";
+                        Find<Button>(unlock, "button_OK").PerformClick();
+                    };
+                    Assert.Equal(DialogResult.OK, unlock.ShowDialog());
+                    Assert.False(unlock.GetChangeFlg());
+                }
+                Assert.Equal(new[] { Properties.Resources.WarnMsg_PasswordConflict, Properties.Resources.ErrMsg_Password }, new[] { conflict, wrong });
+            }
+            finally
+            {
+                Assert.Equal(0, collection.changeFuncSafePassword(""));
+            }
+        }
+
+        [Fact]
+        public void PasswordFormRefusesAWrongPassword()
+        {
+            string message = null;
+            using (var dialog = new Dialog_PasswordForm())
+            {
+                dialog.Shown += (s, e) =>
+                {
+                    Find<TextBox>(dialog, "textBox_password").Text = "wrong";
+                    Find<Button>(dialog, "button_OK").PerformClick();
+                    message = Find<Label>(dialog, "label_passwaord").Text;
+                    Find<Button>(dialog, "button_Cancel").PerformClick();
+                };
+                Assert.Equal(DialogResult.Cancel, dialog.ShowDialog());
+            }
+            Assert.Equal(Properties.Resources.ErrMsg_Password, message);
+        }
     }
 }

@@ -89,7 +89,7 @@ namespace VGX_Dialog
 			else
 			{
 				VgxPasswordChecker vgxPasswordChecker = new VgxPasswordChecker();
-				if (vgxPasswordChecker.Attests(this.textBox_password.Text) == CHECK_RESULT.CR_SUCCESS)
+				if (vgxPasswordChecker.Attests(this.textBox_password.Text) == PasswordChecker.AttestsResult.Succeeded)
 				{
 					base.DialogResult = DialogResult.OK;
 					base.Close();
