@@ -119,8 +119,15 @@ namespace VGX_LOADER.Tests
             Assert.False(grid.Columns[8].Visible);
             Assert.True(grid.Columns[9].Visible);
             var setting = FormSource.FuncCodeForm.SettingFile.DataGridViewSetting.Default;
-            Assert.Equal(0xFFF & ~(1 << 2), setting.DispListFlg);
-            Assert.True(setting.Flg_Print);
+            try
+            {
+                Assert.Equal(0xFFF & ~(1 << 2), setting.DispListFlg);
+                Assert.True(setting.Flg_Print);
+            }
+            finally
+            {
+                setting.Reset();
+            }
         }
 
         [Fact]
