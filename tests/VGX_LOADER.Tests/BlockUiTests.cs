@@ -26,6 +26,37 @@ namespace VGX_LOADER.Tests
             Assert.True(until());
         }
 
+        private static T find<T>(Control parent, string name = null) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T && (name == null || c.Name == name)) return (T)c;
+                T found = find<T>(c, name);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        // Closes each message box the action shows (they are modal) and counts them.
+        private static int closingMessageBoxes(Action action)
+        {
+            int count = 0;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    {
+                        count++;
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return count;
+        }
+
         [Fact]
         public void WorkerReadsTheSimulatedInverterIntoTheReadouts()
         {
@@ -62,6 +93,25 @@ namespace VGX_LOADER.Tests
             pump(() => digital.ValueBackColor == info.BlockMonitor.DigitalColor[false]);
             BlockDiagramMonitorWorker.cancelAsyncSafety(worker);
             pump(() => !worker.IsBusy);
+        }
+
+        [Fact]
+        public void SetValueDialogRefusesAValueOutsideTheLimitsAndReturnsAnAcceptedOne()
+        {
+            var info = new BlockMonitorInfo();
+            using (var dlg = new Dialog_BlockDiagramSetValue(info, item(info, "F07")))
+            {
+                dlg.Show();
+                var upDown = find<NumericUpDown>(dlg, "upDown");
+                var ok = find<Button>(dlg, "button_OK");
+                upDown.Text = "5000";
+                Assert.Equal(1, closingMessageBoxes(() => ok.PerformClick()));
+                Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
+                upDown.Text = "120";
+                ok.PerformClick();
+                Assert.Equal(DialogResult.OK, dlg.DialogResult);
+                Assert.Equal((ushort)120, dlg.ComValue);
+            }
         }
     }
 }
