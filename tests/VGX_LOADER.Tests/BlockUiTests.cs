@@ -8,7 +8,7 @@ using Xunit;
 
 namespace VGX_LOADER.Tests
 {
-    public class BlockUiTests
+    public partial class BlockUiTests
     {
         private static BlockMonitorItem item(BlockMonitorInfo info, string funcNo, int bit = -1)
         {
