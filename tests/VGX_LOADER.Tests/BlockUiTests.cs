@@ -57,6 +57,15 @@ namespace VGX_LOADER.Tests
             return count;
         }
 
+        // Reports on the thread pool: under Mono the WinForms context may post them to another test's thread.
+        private static void start(BlockDiagramMonitorWorker worker, BlockMonitorInerface monitor)
+        {
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+            worker.RunWorkerAsync(monitor);
+            SynchronizationContext.SetSynchronizationContext(context);
+        }
+
         [Fact]
         public void WorkerReadsTheSimulatedInverterIntoTheReadouts()
         {
@@ -80,11 +89,7 @@ namespace VGX_LOADER.Tests
             monitor.pickupTargetFunction(tab);
             var worker = new BlockDiagramMonitorWorker { MonitorInterval = 10, TargetKyoku = SimInverter.SIM_ID, PluralityRead = true };
             worker.ProgressChanged += (s, e) => { if (e.ProgressPercentage == (int)BlockDiagramMonitorWorker.ReadResult.Succeeded) monitor.updateData(); };
-            // Reports on the thread pool: under Mono the WinForms context may post them to another test's thread.
-            var context = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
-            worker.RunWorkerAsync(monitor);
-            SynchronizationContext.SetSynchronizationContext(context);
+            start(worker, monitor);
 
             pump(() => digital.ValueBackColor == info.BlockMonitor.DigitalColor[true]
                 && analog.ValueText == "30.00" && analog.ValueBackColor == info.BlockMonitor.Analog_OverflowColor);
@@ -93,6 +98,23 @@ namespace VGX_LOADER.Tests
             pump(() => digital.ValueBackColor == info.BlockMonitor.DigitalColor[false]);
             BlockDiagramMonitorWorker.cancelAsyncSafety(worker);
             pump(() => !worker.IsBusy);
+        }
+
+        [Fact]
+        public void WorkerReportsFailedAndStopsWhenTheInverterDoesNotAnswer()
+        {
+            var info = new BlockMonitorInfo();
+            var tab = new BlockSetInfo(1, info)[0];
+            tab.BlockList[0].selectItem(item(info, "M09"));
+            tab.BlockList[0].IsLayouted = true;
+            var monitor = new BlockMonitorInerface();
+            monitor.pickupTargetFunction(tab);
+            var worker = new BlockDiagramMonitorWorker { MonitorInterval = 10, TargetKyoku = 5, PluralityRead = false };
+            var results = new System.Collections.Concurrent.ConcurrentQueue<int>();
+            worker.ProgressChanged += (s, e) => results.Enqueue(e.ProgressPercentage);
+            start(worker, monitor);
+            pump(() => !worker.IsBusy && results.Count > 0);
+            Assert.Equal(new[] { (int)BlockDiagramMonitorWorker.ReadResult.Failed }, results.ToArray());
         }
 
         [Fact]
