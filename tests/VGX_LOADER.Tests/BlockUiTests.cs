@@ -79,9 +79,12 @@ namespace VGX_LOADER.Tests
             tab.BlockList[0].selectItem(item(info, "M14", 1));
             tab.BlockList[1].selectItem(item(info, "M09"));
             tab.BlockList[1].Threshold = "25";
+            tab.BlockList[2].selectItem(item(info, "M14", 1));
+            tab.BlockList[2].DigitalLogic = BlockDiagramDef.DigitalLogic.Negative;
             var digital = (BlockDiagramDigitalMonitorControl)tab.BlockList[0].createControl(false);
             var analog = (BlockDiagramAnalogMonitorControl)tab.BlockList[1].createControl(false);
-            foreach (var block in tab.BlockList.Take(2)) block.IsLayouted = true;
+            var negative = (BlockDiagramDigitalMonitorControl)tab.BlockList[2].createControl(false);
+            foreach (var block in tab.BlockList.Take(3)) block.IsLayouted = true;
             PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M14", 0x0002);
             PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M09", 3000);
 
@@ -91,7 +94,7 @@ namespace VGX_LOADER.Tests
             worker.ProgressChanged += (s, e) => { if (e.ProgressPercentage == (int)BlockDiagramMonitorWorker.ReadResult.Succeeded) monitor.updateData(); };
             start(worker, monitor);
 
-            pump(() => digital.ValueBackColor == info.BlockMonitor.DigitalColor[true]
+            pump(() => digital.ValueBackColor == info.BlockMonitor.DigitalColor[true] && negative.ValueBackColor == info.BlockMonitor.DigitalColor[false]
                 && analog.ValueText == "30.00" && analog.ValueBackColor == info.BlockMonitor.Analog_OverflowColor);
             Assert.Equal(30.0, analog.SetValue);
             PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M14", 0x0001);
