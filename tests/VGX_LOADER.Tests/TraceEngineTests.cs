@@ -8,6 +8,7 @@ using Xunit;
 namespace VGX_LOADER.Tests
 {
     // トレース画面と同じ順で RtmDoc を動かす：new RtmDoc、波形設定、Start、状態の監視、Stop
+    [Collection("SimInverter")]
     public class TraceEngineTests
     {
         private const int Sim = 256;
