@@ -128,6 +128,12 @@ namespace VGX_LOADER
         private void createTabs()
         {
             tabControl.createTabs(m_oMonitorInfo, m_oSetInfo);
+            // 表示したタブ名（未設定は既定の名前）を設定に持たせ、変更の有無の基準にする
+            for (int nTab = 0; nTab < tabControl.TabCount; nTab++)
+            {
+                m_oSetInfo[nTab].TabName = tabControl.TabPages[nTab].Text;
+            }
+            m_oSetInfo.resetDirty(false);
             updateTitle();
         }
 
