@@ -15,6 +15,12 @@ namespace VGX_LOADER.Tests
             return info.SelectedIni.SelectMany(g => g).First(i => i.FuncNo == funcNo && i.Bit == bit);
         }
 
+        // The readout's value label (added after the function-code label).
+        private static Label value(Control readout)
+        {
+            return readout.Controls.OfType<Label>().Last();
+        }
+
         // Runs the message loop until the condition holds (the worker reports through it).
         private static void pump(Func<bool> until)
         {
@@ -94,11 +100,11 @@ namespace VGX_LOADER.Tests
             worker.ProgressChanged += (s, e) => { if (e.ProgressPercentage == (int)BlockDiagramMonitorWorker.ReadResult.Succeeded) monitor.updateData(); };
             start(worker, monitor);
 
-            pump(() => digital.ValueBackColor == info.BlockMonitor.DigitalColor[true] && negative.ValueBackColor == info.BlockMonitor.DigitalColor[false]
-                && analog.ValueText == "30.00" && analog.ValueBackColor == info.BlockMonitor.Analog_OverflowColor);
+            pump(() => value(digital).BackColor == info.BlockMonitor.DigitalColor[true] && value(negative).BackColor == info.BlockMonitor.DigitalColor[false]
+                && value(analog).Text == "30.00" && value(analog).BackColor == info.BlockMonitor.Analog_OverflowColor);
             Assert.Equal(30.0, analog.SetValue);
             PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M14", 0x0001);
-            pump(() => digital.ValueBackColor == info.BlockMonitor.DigitalColor[false]);
+            pump(() => value(digital).BackColor == info.BlockMonitor.DigitalColor[false]);
             BlockDiagramMonitorWorker.cancelAsyncSafety(worker);
             pump(() => !worker.IsBusy);
         }

@@ -55,17 +55,7 @@ namespace VGX_LOADER
             get { return m_dSetValue; }
         }
 
-        /// <summary>値の表示文字列</summary>
-        public string ValueText
-        {
-            get { return m_oLabelValue.Text; }
-        }
 
-        /// <summary>値の背景色</summary>
-        public Color ValueBackColor
-        {
-            get { return m_oLabelValue.BackColor; }
-        }
 
         /// <summary>
         /// 読み出した値をデータフォーマットで表示し、しきい値を超えていればあふれ色にする

@@ -42,11 +42,6 @@ namespace VGX_LOADER
             get { return m_oLabelValue; }
         }
 
-        /// <summary>ON/OFF 表示色</summary>
-        public Color ValueBackColor
-        {
-            get { return m_oLabelValue.BackColor; }
-        }
 
         /// <summary>
         /// 読み出した値の項目のビットで色を変える
