@@ -33,23 +33,23 @@ namespace VGX_LOADER
             public string lfFaceName;
         }
 
-        /// <summary>トリガ状態（GetTriggerStatus のビット）。0x2000 はリングバッファの一巡</summary>
+        /// <summary>トリガ状態（GetTriggerStatus のビット、トレースライブラリの TriggerStatus と同じ値）。0x2000 はリングバッファの一巡</summary>
         public enum TRG_STATUS_CODE
         {
-            TRACE_WAIT_TRIGER = 0x0001,     // トリガ待ち
-            TRACE_NOW = 0x0002,             // トレース中
-            TRACE_START = 0x0004,           // トレース開始直後
-            TRACE_STOP = 0x0008,            // トレース停止
+            TRACE_WAIT_TRIGER = (int)TrgAccess.TriggerStatus.WaitTrigger,     // トリガ待ち
+            TRACE_NOW = (int)TrgAccess.TriggerStatus.Tracing,            // トレース中
+            TRACE_START = (int)TrgAccess.TriggerStatus.Start,           // トレース開始直後
+            TRACE_STOP = (int)TrgAccess.TriggerStatus.Stop,           // トレース停止
         }
 
-        /// <summary>トレース異常（GetRealTimeTraceStatus のビット）。詳細は 0x8000/0x4000/0x2000</summary>
+        /// <summary>トレース異常（GetRealTimeTraceStatus のビット、トレースライブラリの TraceStatus と同じ値）。詳細は 0x8000/0x4000/0x2000</summary>
         public enum RTM_ERROR_STATUS
         {
-            TRC_NACK_ERR = 0x0001,          // 否定応答
-            TRC_CMMERR_ERR = 0x0002,        // 通信異常
-            TRC_ALL_ERROR = 0x0004,         // その他の異常
-            TRC_FILE_ERR = 0x0008,          // ファイル異常
-            TRC_DISCON_ERR = 0x0010,        // データ欠落（不連続）
+            TRC_NACK_ERR = (int)TrgAccess.TraceStatus.NackError,          // 否定応答
+            TRC_CMMERR_ERR = (int)TrgAccess.TraceStatus.CommError,        // 通信異常
+            TRC_ALL_ERROR = (int)TrgAccess.TraceStatus.AllError,         // その他の異常
+            TRC_FILE_ERR = (int)TrgAccess.TraceStatus.FileError,          // ファイル異常
+            TRC_DISCON_ERR = (int)TrgAccess.TraceStatus.Discontinuous,        // データ欠落（不連続）
         }
 
         /// <summary>チャンネル数</summary>
