@@ -3,10 +3,12 @@
  * stored line and position settings (stGrpLine, stGrpPos) into the control, SetDataReference hands
  * it the view buffers, the only path by which samples reach the graph, SetTraceBackTrgPoint places
  * the trigger marker of a trace-back wave, and GetGraphImage renders the graph for save and copy.
+ * A trace whose line and position settings were never set takes the graph's own defaults first.
  * Analog channels 1-8 are entries 0-7 of the tables, digital channels 1-16 entries 8-23.
  */
 using System;
 using System.Drawing;
+using System.Reflection;
 using AxGRPVGLDRLib;
 
 namespace VGX_LOADER
@@ -23,6 +25,48 @@ namespace VGX_LOADER
             this.graph = graph;
             this.rtm = rtm;
             this.mode = mode;
+            TakeGraphDefaults();
+        }
+
+        /// <summary>
+        /// 一度も設定されていない波形設定（色も基準位置もすべて 0）は、グラフの既定の外観
+        /// （線の色・種類・太さ、グリッド・カーソル・背景の色、チャンネルの基準位置）を初期値として受け取る
+        /// </summary>
+        private void TakeGraphDefaults()
+        {
+            GRAPH_LINEINF line = rtm.getGraphLineInf();
+            GRAPH_POSITIONINF pos = rtm.getGraphPosInf();
+            bool noColor = line.dwGrpBackColor == 0 && line.dwGridLineColor == 0 && Array.TrueForAll(line.dwChLineColor, c => c == 0);
+            bool noBias = Array.TrueForAll(pos.nChYBias, b => b == 0);
+            for (int ch = 0; ch < RealTimeTraceForm.VIEW_CH_MAX; ch++)
+            {
+                if (noColor)
+                {
+                    line.dwChLineColor[ch] = (uint)ColorTranslator.ToWin32((Color)GetCh(ch, "Y{0}LnCl"));
+                    line.nChLineKind[ch] = (short)(int)GetCh(ch, "Y{0}Line");
+                    line.nChLineThickness[ch] = (short)(int)GetCh(ch, "Y{0}LnBor");
+                }
+                if (noBias)
+                {
+                    pos.nChYBias[ch] = (short)(int)GetCh(ch, "Y{0}Bias");
+                }
+            }
+            if (noColor)
+            {
+                line.dwGrpBackColor = (uint)ColorTranslator.ToWin32(graph.GrpBackColor);
+                line.dwGridLineColor = (uint)ColorTranslator.ToWin32(graph.SubXAxisCl);
+                line.nGridLineThickness = (short)graph.SubXAxisBo;
+                line.nGridLineKind = (short)graph.SubXAxisLn;
+                line.dwCurALineColor = (uint)ColorTranslator.ToWin32(graph.CursorACl);
+                line.nCurALineThickness = (short)graph.CursorABo;
+                line.nCurALineKind = (short)graph.CursorALn;
+                line.dwCurBLineColor = (uint)ColorTranslator.ToWin32(graph.CursorBCl);
+                line.nCurBLineThickness = (short)graph.CursorBBo;
+                line.nCurBLineKind = (short)graph.CursorBLn;
+                line.dwCurtriggerLineColor = (uint)ColorTranslator.ToWin32(graph.TriggerCl);
+                line.nCurtriggerLineThickness = (short)graph.TriggerBo;
+                line.nCurtriggerLineKind = (short)graph.TriggerLn;
+            }
         }
 
         /// <summary>記憶している線と表示位置の設定をグラフへ反映する</summary>
@@ -62,9 +106,20 @@ namespace VGX_LOADER
             graph.TriggerLn = line.nCurtriggerLineKind;
         }
 
-        /// <summary>トレースのビューバッファをグラフに渡す</summary>
+        /// <summary>トレースのビューバッファと、その１サンプルの時間（ms）をグラフに渡す</summary>
         public void SetDataReference(TrgAccess access)
         {
+            // 低速サンプリングのチャンネルがあれば低速側の周期（RealTimeTraceForm.getSamplingTime と同じ）
+            double sampling = rtm.m_stRtmWaveInf.nSamplingTime;
+            for (int i = 0; i < rtm.m_stRtmWaveInf.nNumOfAnalogCh; i++)
+            {
+                if (rtm.m_stRtmWaveInf.astAnalogCh[i].isHighSampling == 0 && rtm.m_stRtmWaveInf.nHighSamplingTime != 0)
+                {
+                    sampling = rtm.m_stRtmWaveInf.nHighSamplingTime;
+                    break;
+                }
+            }
+            graph.SampleTime = (float)sampling;
             graph.SetTraceData(access.Data, access.DigitalData);
         }
 
@@ -98,12 +153,22 @@ namespace VGX_LOADER
             return graph.RenderImage();
         }
 
-        private void SetCh(int ch, string format, object value)
+        /// <summary>チャンネル ch（0～7 アナログ、8～23 デジタル）のグラフのプロパティ（例 "Y{0}Bias" は AchY1Bias）</summary>
+        private PropertyInfo ChProperty(int ch, string format)
         {
             bool analog = ch < RealTimeTraceForm.ANALOG_CH_MAX;
             int no = analog ? ch + 1 : ch - RealTimeTraceForm.ANALOG_CH_MAX + 1;
-            string name = (analog ? "Ach" : "Dch") + string.Format(format, no);
-            graph.GetType().GetProperty(name).SetValue(graph, value, null);
+            return graph.GetType().GetProperty((analog ? "Ach" : "Dch") + string.Format(format, no));
+        }
+
+        private object GetCh(int ch, string format)
+        {
+            return ChProperty(ch, format).GetValue(graph, null);
+        }
+
+        private void SetCh(int ch, string format, object value)
+        {
+            ChProperty(ch, format).SetValue(graph, value, null);
         }
     }
 }
