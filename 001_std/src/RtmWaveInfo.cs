@@ -17,6 +17,10 @@ public class RtmWaveInfo : IDisposable
 			m_stRtmWaveInf.stGrpPos.nChZoom[i] = 1;				//Ｘ軸倍率（等倍）
 			m_stRtmWaveInf.stGrpLine.nChLineThickness[i] = 1;	//線の太さ
 		}
+		m_stRtmWaveInf.stAutoTrace.nSaveSizeAll = 1;		//保存全サイズ（波形詳細設定の既定 1MB）
+		if (mode == TraceMode.TBM) {
+			m_stRtmWaveInf.nSamplingIndex = 2;		//遡及トレースはインバータの設定（Time set 3）から
+		}
 	}
 
 	public TraceMode Mode
