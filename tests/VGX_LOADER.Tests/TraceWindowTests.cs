@@ -168,6 +168,24 @@ namespace VGX_LOADER.Tests
             }
         }
 
+        // 時間/目盛りの一覧は遡及トレースだけ 1ms, 5ms から始まる：過去トレースの先頭は 10ms
+        [Theory]
+        [InlineData(RealTimeTraceForm.TRACE_MODE.HIM, 10)]
+        [InlineData(RealTimeTraceForm.TRACE_MODE.TBM, 1)]
+        public void FirstTimePerDivisionMatchesTheList(RealTimeTraceForm.TRACE_MODE mode, int ms)
+        {
+            using (Boxes boxes = new Boxes())
+            using (MainForm main = new MainForm(new string[0], 0))
+            {
+                RealTimeTraceForm form = Open(main, mode);
+                ComboBox range = Field<ComboBox>(form, "comboBox_range");
+                range.SelectedIndex = 1;
+                range.SelectedIndex = 0;
+                Assert.Equal(ms + "ms", range.Text);
+                Assert.Equal(ms, Field<AxGrpVGLdr>(form, "axGrpVGLdr1").GridTime);
+            }
+        }
+
         // T3：遡及トレース：バンク一覧、バンクの波形読込、アラームのファンクションコードを開く
         [Fact]
         public void TraceBackBankIsListedReadAndItsFunctionCodesOpened()
