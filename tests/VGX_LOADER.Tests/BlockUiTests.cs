@@ -8,7 +8,7 @@ using Xunit;
 
 namespace VGX_LOADER.Tests
 {
-    public class BlockUiTests
+    public partial class BlockUiTests
     {
         private static BlockMonitorItem item(BlockMonitorInfo info, string funcNo, int bit = -1)
         {
@@ -26,6 +26,46 @@ namespace VGX_LOADER.Tests
             Assert.True(until());
         }
 
+        private static T find<T>(Control parent, string name = null) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T && (name == null || c.Name == name)) return (T)c;
+                T found = find<T>(c, name);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        // Closes each message box the action shows (they are modal) and counts them.
+        private static int closingMessageBoxes(Action action)
+        {
+            int count = 0;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    {
+                        count++;
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return count;
+        }
+
+        // Reports on the thread pool: under Mono the WinForms context may post them to another test's thread.
+        private static void start(BlockDiagramMonitorWorker worker, BlockMonitorInerface monitor)
+        {
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+            worker.RunWorkerAsync(monitor);
+            SynchronizationContext.SetSynchronizationContext(context);
+        }
+
         [Fact]
         public void WorkerReadsTheSimulatedInverterIntoTheReadouts()
         {
@@ -39,9 +79,12 @@ namespace VGX_LOADER.Tests
             tab.BlockList[0].selectItem(item(info, "M14", 1));
             tab.BlockList[1].selectItem(item(info, "M09"));
             tab.BlockList[1].Threshold = "25";
+            tab.BlockList[2].selectItem(item(info, "M14", 1));
+            tab.BlockList[2].DigitalLogic = BlockDiagramDef.DigitalLogic.Negative;
             var digital = (BlockDiagramDigitalMonitorControl)tab.BlockList[0].createControl(false);
             var analog = (BlockDiagramAnalogMonitorControl)tab.BlockList[1].createControl(false);
-            foreach (var block in tab.BlockList.Take(2)) block.IsLayouted = true;
+            var negative = (BlockDiagramDigitalMonitorControl)tab.BlockList[2].createControl(false);
+            foreach (var block in tab.BlockList.Take(3)) block.IsLayouted = true;
             PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M14", 0x0002);
             PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M09", 3000);
 
@@ -49,19 +92,51 @@ namespace VGX_LOADER.Tests
             monitor.pickupTargetFunction(tab);
             var worker = new BlockDiagramMonitorWorker { MonitorInterval = 10, TargetKyoku = SimInverter.SIM_ID, PluralityRead = true };
             worker.ProgressChanged += (s, e) => { if (e.ProgressPercentage == (int)BlockDiagramMonitorWorker.ReadResult.Succeeded) monitor.updateData(); };
-            // Reports on the thread pool: under Mono the WinForms context may post them to another test's thread.
-            var context = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
-            worker.RunWorkerAsync(monitor);
-            SynchronizationContext.SetSynchronizationContext(context);
+            start(worker, monitor);
 
-            pump(() => digital.ValueBackColor == info.BlockMonitor.DigitalColor[true]
+            pump(() => digital.ValueBackColor == info.BlockMonitor.DigitalColor[true] && negative.ValueBackColor == info.BlockMonitor.DigitalColor[false]
                 && analog.ValueText == "30.00" && analog.ValueBackColor == info.BlockMonitor.Analog_OverflowColor);
             Assert.Equal(30.0, analog.SetValue);
             PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M14", 0x0001);
             pump(() => digital.ValueBackColor == info.BlockMonitor.DigitalColor[false]);
             BlockDiagramMonitorWorker.cancelAsyncSafety(worker);
             pump(() => !worker.IsBusy);
+        }
+
+        [Fact]
+        public void WorkerReportsFailedAndStopsWhenTheInverterDoesNotAnswer()
+        {
+            var info = new BlockMonitorInfo();
+            var tab = new BlockSetInfo(1, info)[0];
+            tab.BlockList[0].selectItem(item(info, "M09"));
+            tab.BlockList[0].IsLayouted = true;
+            var monitor = new BlockMonitorInerface();
+            monitor.pickupTargetFunction(tab);
+            var worker = new BlockDiagramMonitorWorker { MonitorInterval = 10, TargetKyoku = 5, PluralityRead = false };
+            var results = new System.Collections.Concurrent.ConcurrentQueue<int>();
+            worker.ProgressChanged += (s, e) => results.Enqueue(e.ProgressPercentage);
+            start(worker, monitor);
+            pump(() => !worker.IsBusy && results.Count > 0);
+            Assert.Equal(new[] { (int)BlockDiagramMonitorWorker.ReadResult.Failed }, results.ToArray());
+        }
+
+        [Fact]
+        public void SetValueDialogRefusesAValueOutsideTheLimitsAndReturnsAnAcceptedOne()
+        {
+            var info = new BlockMonitorInfo();
+            using (var dlg = new Dialog_BlockDiagramSetValue(info, item(info, "F07")))
+            {
+                dlg.Show();
+                var upDown = find<NumericUpDown>(dlg, "upDown");
+                var ok = find<Button>(dlg, "button_OK");
+                upDown.Text = "5000";
+                Assert.Equal(1, closingMessageBoxes(() => ok.PerformClick()));
+                Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
+                upDown.Text = "120";
+                ok.PerformClick();
+                Assert.Equal(DialogResult.OK, dlg.DialogResult);
+                Assert.Equal((ushort)120, dlg.ComValue);
+            }
         }
     }
 }
