@@ -1,15 +1,13 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using GrpVGLdrLib;						// グラフ表示用ライブラリ
 
 using System.IO;						// ﾌｧｲﾙ読み込みのため
 using System.Text;						// stringBuilder
 using System.Drawing.Drawing2D;			// グラフィック オブジェクト
 
-using Melrazo.GrpVGLdr;
 
-using VGX_LOADER.FormSource.MainForm;
+using SettingFile = VGX_LOADER.FormSource.MainForm.SettingFile;
 using VGX_RTM_Dialog;
 using VGX_LOADER;
 
@@ -73,7 +71,7 @@ namespace VGX_LOADER
 
             // wave info
             traceMode = mode;
-            doc = new RtmDoc( traceMode );
+            doc = new RtmDoc( (global::TraceMode)traceMode );
 
             // mode
             switch (traceMode)
@@ -502,11 +500,11 @@ namespace VGX_LOADER
 			int graphTime = 0;
 
             int uiW = 0;                        //OCX用変換値
-            if (this.TraceMode == TRACE_MODE.RTM)    //リアルタイムトレース
+            if (this.TraceMode != TRACE_MODE.TBM)    //リアルタイム・過去トレース（選択肢に1ms,5msがない）
             {
                 uiW = ( graphPos.byGraphTime +2);
             }
-            else                                //トレースバック,過去トレース
+            else                                //トレースバック
             {
                 uiW = ( graphPos.byGraphTime );
             }
@@ -931,7 +929,7 @@ namespace VGX_LOADER
 
             if (graphLine != null)
             {
-                graphLine.nGridSubAxisLineNum = (UInt16)4;
+                graphLine.nGridSubAxisLineNum = (Int16)4;
             }
             axGrpVGLdr1.FuncGrpDraw(1);
         }
@@ -948,7 +946,7 @@ namespace VGX_LOADER
 
             if (graphLine != null)
             {
-                graphLine.nGridSubAxisLineNum = (UInt16)5;
+                graphLine.nGridSubAxisLineNum = (Int16)5;
             }
             axGrpVGLdr1.FuncGrpDraw(1);
         }
@@ -1032,7 +1030,7 @@ namespace VGX_LOADER
         private int GetAnalogMaxPeakTime(Int16 ch)
         {
             int time = 0;
-            decimal gage, max = 0;
+            decimal gage, max = decimal.MinValue;
 
             UInt32 length = this.gstSTraceTbl.Count;
             for (int i = 0; i < length; i++)

@@ -5,15 +5,12 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 using Wrap;
-using LoaderDoc;
 using VGX_RTM_Dialog;
 using AxGRPVGLDRLib;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.FileIO;
 using System.Linq;
 using VGX_LOADER.FormSource.MainForm.SettingFile;
-using COMMON;
-using Common = VGX_LOADER.FormSource.Common;
 
 /// <summary>
 /// RealTimeTraceForm.cs
@@ -109,7 +106,7 @@ namespace VGX_LOADER
                     rtm.m_stRtmWaveInf.bySaveKind = 0;
                     int grpA = axGrpVGLdr1.CursolXdat;
                     int grpB = axGrpVGLdr1.CursolXdatB;
-                    result = doc.SaveFile(saveDialog.FileName, traceMode, 0, (int)gstSTraceTbl.Count
+                    result = doc.SaveFile(saveDialog.FileName, (global::TraceMode)traceMode, 0, (int)gstSTraceTbl.Count
                                                                                  , grpA
                                                                                  , grpB
                                                                                  , data
@@ -138,16 +135,13 @@ namespace VGX_LOADER
                 // グラフ描画データのファイル生成
                 else if (strMessage == ".JPG")
                 {
-                    saveFilePath = saveDialog.FileName;
-                    // フォルダー情報を切り落とし
-                    string fName = Path.GetFileName(saveFilePath);
                     saveFilePath = "";
                     // グラフイメージの作成
                     Image image = adaptor.GetGraphImage();
                     // ファイル生成
                     if (image != null)
                     {
-                        image.Save(fName);
+                        image.Save(saveDialog.FileName, ImageFormat.Jpeg);
                         image.Dispose();
                     }
                     else
@@ -204,7 +198,7 @@ namespace VGX_LOADER
                             }
                         }
                         // レポート書き出し
-                        result = doc.SaveFile(filePath, traceMode, nCnt, (int)gstSTraceTbl.Count
+                        result = doc.SaveFile(filePath, (global::TraceMode)traceMode, nCnt, (int)gstSTraceTbl.Count
                                                                                , 0
                                                                                , 0
                                                                                , data
@@ -327,7 +321,7 @@ namespace VGX_LOADER
                 // VTR制御データの送信
                 if (traceMode == TRACE_MODE.TBM)
                 {
-                    if (doc.SendTriggerInfo(traceMode) != 0)
+                    if (doc.SendTriggerInfo((global::TraceMode)traceMode) != 0)
                     {
                         Common.dispWarning(Properties.Resources.WarnMsg_NotGetINVModel);
                         return;
@@ -730,7 +724,7 @@ namespace VGX_LOADER
             if (ret == DialogResult.OK)
             {
                 // VTRコマンド発行
-                result = doc.ReHistricalCommand(traceMode);   // サーバーに再読込コマンド発行
+                result = doc.ReHistricalCommand((global::TraceMode)traceMode);   // サーバーに再読込コマンド発行
 
                 // VTRコマンド送信にエラーがあった場合
                 if (result != 0)
@@ -772,7 +766,7 @@ namespace VGX_LOADER
                 // traceMode.RTMならReStartRTMTraceを実行
                 // // traceMode.TBMならReStartTBMTraceを実行
                 // // traceMode.HIMならReStartHISTORYTraceを実行
-                result = doc.ReStart(traceMode);
+                result = doc.ReStart((global::TraceMode)traceMode);
 
                 // REstart命令でエラーが発生した場合は、CHを完全に切断してからメッセージ表示
                 if (result != 0)
