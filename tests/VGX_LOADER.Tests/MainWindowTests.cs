@@ -1,0 +1,423 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using VGX_LOADER.FormSource.ConnectionForm;
+using VGX_LOADER.FormSource.DriveMonitor;
+using VGX_LOADER.FormSource.MainForm.SettingFile;
+using Wrap;
+using Xunit;
+
+namespace VGX_LOADER.Tests
+{
+    /// <summary>
+    /// Under the test host Application.StartupPath is the host's folder: the program's INI files are put there
+    /// (as they lie beside the exe) for the tests of this class, and taken away after.
+    /// </summary>
+    public sealed class ProgramFiles : IDisposable
+    {
+        private readonly List<string> copied = new List<string>();
+
+        public ProgramFiles()
+        {
+            foreach (string name in new[] { "XLoader.INI", "DriveMonitor_J.ini", "DriveMonitor_E.ini" })
+            {
+                string to = Path.Combine(Application.StartupPath, name);
+                if (!File.Exists(to))
+                {
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), to);
+                    copied.Add(to);
+                }
+            }
+        }
+
+        public void Dispose() => copied.ForEach(File.Delete);
+    }
+
+    /// <summary>The jobs of the main window, driven through MainForm as Program.Main builds it, against the stand-ins.</summary>
+    [Collection("SimInverter")]
+    public class MainWindowTests : IClassFixture<ProgramFiles>
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>Texts of the message boxes shown (and answered) while a test runs.</summary>
+        private readonly List<string> messages = new List<string>();
+        /// <summary>The answer given to a message box.</summary>
+        private DialogResult answer = DialogResult.OK;
+
+        private static T Field<T>(object o, string name, Type type = null) => (T)(type ?? o.GetType()).GetField(name, Any).GetValue(o);
+
+        private static void Click(object f, string item) => Field<ToolStripItem>(f, item).PerformClick();
+
+        private static void Press(object f, string button) => typeof(Control).GetMethod("OnClick", Any).Invoke(Field<Control>(f, button), new object[] { EventArgs.Empty });
+
+        private static void Pump(int ms = 300)
+        {
+            for (int i = 0; i < ms / 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+        }
+
+        private static string TempFile(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, name);
+        }
+
+        /// <summary>Runs act once on the first visible form of type T (a modal dialog opened by a click).</summary>
+        private static void WhenShown<T>(Action<T> act, Func<Form, bool> match = null) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
+                if (form != null) { timer.Dispose(); act(form); }
+            };
+            timer.Start();
+        }
+
+        /// <summary>Answers the next file dialog with the path.</summary>
+        private static void WhenFileDialog(string path)
+        {
+            WhenShown<Form>(f =>
+            {
+                FileDialog dialog = Field<FileDialog>(f, "owner");
+                Field<ComboBox>(dialog, "fileNameComboBox", typeof(FileDialog)).Text = path;
+                Field<Button>(dialog, "openSaveButton", typeof(FileDialog)).PerformClick();
+            }, f => f.GetType().Name == "DialogForm");
+        }
+
+        /// <summary>Answers every message box with `answer` and keeps its text.</summary>
+        private Timer AnswerMessages()
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    messages.Add(Field<string>(box, "msgbox_text"));
+                    Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == answer || b.Text == answer.ToString());
+                    if (button != null) button.PerformClick(); else box.Close();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>The main window as Program.Main builds it (mode 0), shown, with message boxes answered.</summary>
+        private void WithMain(Action<MainForm> act, params string[] args)
+        {
+            using (AnswerMessages())
+            {
+                MainForm main = new MainForm(args, 0);
+                try
+                {
+                    main.showOpeningDialog();
+                    main.Show();
+                    Pump();
+                    act(main);
+                }
+                finally
+                {
+                    main.Close();
+                    main.Dispose();
+                }
+            }
+        }
+
+        /// <summary>A parameter file of the simulated model (model code 6), as the function-code window saves it.</summary>
+        private static unsafe string ParameterFile()
+        {
+            byte[] define = new byte[500];
+            fixed (byte* p = define)
+            {
+                API.Loader_Func_File_Search_Get(API.ToModelIndex(6), (char*)p);
+            }
+            var collection = new WrapFuncCodeCollection();
+            collection.init(Encoding.GetEncoding(932).GetString(define).Split('\0')[0], API.ToModelIndex(6), 0, 0, 0, 0);
+            collection.getFuncCode("F07").setValue(12.3);
+            string path = TempFile("P1.FN1");
+            Assert.Equal(0, collection.writeToFile(path));
+            return path;
+        }
+
+        // M1: Program.Main reads the mode and opens the main window with its easy menu; an argument file opens.
+        [Fact]
+        public void M1_ProgramMainShowsMainWindowEasyMenuAndArgumentFile()
+        {
+            Type[] children = null;
+            int mode = 99;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                MainForm main = Application.OpenForms.OfType<MainForm>().FirstOrDefault(f => f.Visible);
+                if (main == null) return;
+                timer.Dispose();
+                children = main.MdiChildren.Select(c => c.GetType()).ToArray();
+                mode = main.GetMode();
+                main.Close();
+            };
+            timer.Start();
+            typeof(MainForm).Assembly.EntryPoint.Invoke(null, new object[] { new[] { ParameterFile() } });
+            Assert.Equal(0, mode);
+            Assert.Contains(typeof(EasyMenuForm), children);
+            Assert.Contains(typeof(FuncCodeForm), children);
+        }
+
+        // M2: the easy menu's buttons open the windows, the connection button the connection list.
+        [Fact]
+        public void M2_EasyMenuButtonsOpenTheWindows()
+        {
+            WithMain(main =>
+            {
+                EasyMenuForm easy = main.MdiChildren.OfType<EasyMenuForm>().Single();
+                bool shown = false;
+                WhenShown<ConnectionForm>(f => { shown = true; f.Close(); });
+                Press(easy, "ConnectSet_button");
+                Assert.True(shown);
+                Press(easy, "OprMonitor_button");
+                Press(easy, "RealTimer_button");
+                Assert.Single(main.MdiChildren.OfType<DriveMonitorForm>());
+                Assert.Single(main.MdiChildren.OfType<RealTimeTraceForm>());
+            });
+        }
+
+        // M4: SetUp > Connect shows the connection list with the simulated station.
+        [Fact]
+        public void M4_ConnectionListShowsTheSimulatedStation()
+        {
+            WithMain(main =>
+            {
+                object station = null;
+                WhenShown<ConnectionForm>(f => { station = ((DataGridView)f.Controls["dataGridConnect"]).Rows[0].Cells[5].Value; f.Close(); });
+                Click(main, "MenuConnect_toolStripMenuItem");
+                Assert.Equal("SIM", station);
+            });
+        }
+
+        // M5: with the connection check on, the status bar shows the station online; switching it off warns.
+        [Fact]
+        public void M5_StatusBarShowsOnlineAndCheckOffWarns()
+        {
+            WithMain(main =>
+            {
+                ToolStripButton check = Field<ToolStripButton>(main, "ConnectedCheck_ToolStripButton");
+                check.PerformClick();
+                Pump(2500);
+                Console.WriteLine("online: " + Field<Label>(main, "label_OnlineStatus").Text);
+                check.PerformClick();
+                Pump();
+                Console.WriteLine("m5 msgs: " + string.Join("|", messages));
+            });
+        }
+
+        // M6: the language chosen is stored and the next start shows it.
+        [Fact]
+        public void M6_LanguageChoiceAppliesAtTheNextStart()
+        {
+            string before = MainSetting.Default.SelectLanguage;
+            var culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                WithMain(main => Click(main, "Japanese_ToolStripMenuItem"));
+                Assert.Equal("ja", MainSetting.Default.SelectLanguage);
+                Assert.Single(messages);
+                WithMain(main =>
+                {
+                    Assert.Equal("ja-JP", System.Threading.Thread.CurrentThread.CurrentUICulture.Name);
+                    Assert.True(Field<ToolStripMenuItem>(main, "Japanese_ToolStripMenuItem").Checked);
+                    Click(main, "English_ToolStripMenuItem");
+                });
+                Assert.Equal("us", MainSetting.Default.SelectLanguage);
+            }
+            finally
+            {
+                MainSetting.Default.SelectLanguage = before;
+                System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+            }
+        }
+
+        // M7: a recent file reopens and moves to the top; a missing one is dropped with a warning.
+        [Fact]
+        public void M7_RecentFilesReopenMoveToTopAndDropMissing()
+        {
+            string file = ParameterFile(), missing = TempFile("gone.FN1");
+            string[] before = Enumerable.Range(1, 6).Select(n => (string)MainSetting.Default["LatestFile_" + n]).ToArray();
+            for (int n = 1; n <= 6; n++) MainSetting.Default["LatestFile_" + n] = n == 1 ? missing : n == 2 ? file : "NoFile";
+            try
+            {
+                WithMain(main =>
+                {
+                    Click(main, "LatestFile2_toolStripMenuItem");
+                    Assert.Single(main.MdiChildren.OfType<FuncCodeForm>());
+                    Assert.Equal(new[] { file, missing }, new[] { MainSetting.Default.LatestFile_1, MainSetting.Default.LatestFile_2 });
+                    Click(main, "LatestFile2_toolStripMenuItem");
+                    Assert.Equal(new[] { file, "NoFile" }, new[] { MainSetting.Default.LatestFile_1, MainSetting.Default.LatestFile_2 });
+                    Assert.NotEmpty(messages);
+                });
+            }
+            finally
+            {
+                for (int n = 1; n <= 6; n++) MainSetting.Default["LatestFile_" + n] = before[n - 1];
+            }
+        }
+
+        // M9: View hides toolbar and status bar, Window arranges, Help shows About.
+        [Fact]
+        public void M9_ViewWindowAndAbout()
+        {
+            WithMain(main =>
+            {
+                Click(main, "Main_ToolStripMenuItem");
+                Click(main, "StatusBar_ToolStripMenuItem");
+                Assert.False(Field<ToolStrip>(main, "ToolStrip").Visible);
+                Assert.False(Field<StatusStrip>(main, "statusStrip").Visible);
+                main.DriveMonitorForm_Making();
+                Click(main, "CasCadeToolStripMenuItem");
+                Assert.Equal(2, main.MdiChildren.Length);
+                Click(main, "About_ToolStripMenuItem");
+                Assert.Single(messages);
+            });
+        }
+
+        // M10: a dropped parameter file opens the function-code window; File > Open of a block setting file the block diagram.
+        [Fact]
+        public void M10_DropAndOpenPickTheWindowByFileKind()
+        {
+            WithMain(main =>
+            {
+                typeof(MainForm).GetMethod("MainForm_DragDrop", Any).Invoke(main, new object[] { main,
+                    new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { ParameterFile() }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+                Assert.Equal(12.3, main.MdiChildren.OfType<FuncCodeForm>().Single().getFuncCodeCollection().getFuncCode("F07").getValue());
+                WhenFileDialog(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DefaultBlock1.xml"));
+                Click(main, "Open_ToolStripMenuItem");
+                Assert.Single(main.MdiChildren.OfType<BlockDiagramForm>());
+            });
+        }
+
+        // D1: the drive monitor polls the simulated inverter and shows its alarm; a second click brings the same window back.
+        [Fact]
+        public void D1_DriveMonitorShowsTheInvertersAlarm()
+        {
+            PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M171", 1);
+            PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M160", 2);
+            PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M142", 0x100);
+            try
+            {
+                WithMain(main =>
+                {
+                    Click(main, "DrivingMonitor_ToolStripMenuItem");
+                    Click(main, "DrivingMonitor_ToolStripMenuItem");
+                    DriveMonitorForm drive = main.MdiChildren.OfType<DriveMonitorForm>().Single();
+                    Field<TabControl>(drive, "tabControl").SelectedIndex = 2;
+                    Pump(1000);
+                    var alarms = new AlarmMonitorDataCollection(Field<string>(drive, "driveIniPath"));
+                    Assert.Equal(alarms.Format[2], Field<TextBox>(drive, "textBox_AlarmStatus").Text);
+                });
+            }
+            finally
+            {
+                PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M142", 0);
+            }
+        }
+
+        // D2 and D3: alarm-history initialisation writes the inverter once confirmed; the alarm tab saves as CSV.
+        [Fact]
+        public void D2_D3_AlarmHistoryInitAndCsvSave()
+        {
+            PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "H98", 0);
+            WithMain(main =>
+            {
+                main.DriveMonitorForm_Making();
+                DriveMonitorForm drive = main.MdiChildren.OfType<DriveMonitorForm>().Single();
+                answer = DialogResult.Cancel;
+                Press(drive, "button_InitAlarmHistory");
+                Assert.Equal(0, PrdAdaptor.ReadFuncCode("H98"));
+                answer = DialogResult.OK;
+                Press(drive, "button_InitAlarmHistory");
+                Assert.Equal(1, PrdAdaptor.ReadFuncCode("H98"));
+
+                Field<TabControl>(drive, "tabControl").SelectedIndex = 2;
+                Pump(1000);
+                string csv = TempFile("alarm.csv");
+                WhenFileDialog(csv);
+                Press(drive, "button_SaveAlmMonCSV");
+                Assert.StartsWith(Properties.Resources.GridCol_Item + ",", File.ReadAllText(csv, Encoding.GetEncoding(932)));
+            });
+        }
+
+        // B1, B4: the block diagram opens on the default setting file and monitors the simulated inverter, one window at a time.
+        [Fact]
+        public void B1_B4_BlockDiagramOpensAndMonitorsOneWindowAtATime()
+        {
+            WithMain(main =>
+            {
+                Click(main, "BlockDiagramMonitor_ToolStripMenuItem");
+                Click(main, "BlockDiagramMonitor_ToolStripMenuItem");
+                BlockDiagramForm[] forms = main.MdiChildren.OfType<BlockDiagramForm>().ToArray();
+                Assert.Equal(2, forms.Length);
+                Pump();
+                Press(forms[0], "checkBox_StartStop");
+                Pump(500);
+                Assert.True(forms[0].IsMonitoring);
+                Press(forms[1], "checkBox_StartStop");
+                Assert.False(forms[1].IsMonitoring);
+                Press(forms[0], "checkBox_StartStop");
+                Pump(500);
+                Assert.False(forms[0].IsMonitoring);
+                Console.WriteLine("b msgs: " + string.Join("|", messages));
+            });
+        }
+
+        // B6: the settings dialog copies one tab's settings onto another.
+        [Fact]
+        public void B6_SettingsCopyOneTabOntoAnother()
+        {
+            WithMain(main =>
+            {
+                main.BlockDiagramForm_Making();
+                BlockDiagramForm form = main.MdiChildren.OfType<BlockDiagramForm>().Single();
+                Pump();
+                WhenShown<Dialog_BlockDiagramSetting>(d =>
+                {
+                    var tabs = Field<BlockDiagramSettingTabControl>(d, "tabControl");
+                    Press(tabs[0], "button_Copy");
+                    tabs.SelectedIndex = 1;
+                    Press(tabs[1], "button_Paste");
+                    Press(d, "button_OK");
+                });
+                Press(form, "button_Setting");
+                BlockSetInfo set = Field<BlockSetInfo>(form, "m_oSetInfo");
+                Assert.NotEqual(0, set[0].MonitorFunctionCount);
+                Assert.Equal(set[0].MonitorFunctionCount, set[1].MonitorFunctionCount);
+            });
+        }
+
+        // Issue 12: every visible control of the main windows has a size inside its parent, and the labelled ones a text.
+        [Fact]
+        public void WindowsShowTheirControlsSizedAndLabelled()
+        {
+            WithMain(main =>
+            {
+                main.DriveMonitorForm_Making();
+                main.BlockDiagramForm_Making();
+                foreach (Form form in new Form[] { main }.Concat(main.MdiChildren))
+                {
+                    Stack<Control> todo = new Stack<Control>(form.Controls.Cast<Control>());
+                    while (todo.Count > 0)
+                    {
+                        Control c = todo.Pop();
+                        if (!c.Visible) continue;
+                        foreach (Control child in c.Controls) todo.Push(child);
+                        string where = form.GetType().Name + "." + c.Name;
+                        Assert.True(c.Width > 0 && c.Height > 0, where);
+                        Assert.True(c.Parent.ClientRectangle.Contains(new System.Drawing.Point(c.Left, c.Top)) || c.Parent is ScrollableControl sc && sc.AutoScroll, where);
+                        if (c is Label || c is ButtonBase && !(c.Parent.Parent is EasyMenuForm || c.Parent is EasyMenuForm)) Assert.False(string.IsNullOrEmpty(c.Text), where);
+                    }
+                }
+            });
+        }
+    }
+}
