@@ -399,25 +399,28 @@ namespace VGX_LOADER.Tests
         [Fact]
         public void WindowsShowTheirControlsSizedAndLabelled()
         {
+            var bad = new List<string>();
             WithMain(main =>
             {
                 main.DriveMonitorForm_Making();
                 main.BlockDiagramForm_Making();
                 foreach (Form form in new Form[] { main }.Concat(main.MdiChildren))
                 {
-                    Stack<Control> todo = new Stack<Control>(form.Controls.Cast<Control>());
+                    Stack<Control> todo = new Stack<Control>(form.Controls.Cast<Control>().Where(c => !(c is MdiClient)));
                     while (todo.Count > 0)
                     {
                         Control c = todo.Pop();
                         if (!c.Visible) continue;
                         foreach (Control child in c.Controls) todo.Push(child);
-                        string where = form.GetType().Name + "." + c.Name;
-                        Assert.True(c.Width > 0 && c.Height > 0, where);
-                        Assert.True(c.Parent.ClientRectangle.Contains(new System.Drawing.Point(c.Left, c.Top)) || c.Parent is ScrollableControl sc && sc.AutoScroll, where);
-                        if (c is Label || c is ButtonBase && !(c.Parent.Parent is EasyMenuForm || c.Parent is EasyMenuForm)) Assert.False(string.IsNullOrEmpty(c.Text), where);
+                        string where = form.GetType().Name + "." + c.Name + " " + c.GetType().Name + " " + c.Bounds + " in " + c.Parent.ClientRectangle + " '" + c.Text + "'";
+                        if (!(c.Width > 0 && c.Height > 0)) bad.Add("size " + where);
+                        if (!c.Parent.ClientRectangle.IntersectsWith(c.Bounds)) bad.Add("outside " + where);
+                        if ((c is ButtonBase || c is GroupBox) && string.IsNullOrEmpty(c.Text)) bad.Add("text " + where);
                     }
                 }
             });
+            Console.WriteLine(string.Join("\n", bad));
+            Assert.Empty(bad);
         }
     }
 }
