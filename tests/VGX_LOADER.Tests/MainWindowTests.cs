@@ -184,6 +184,27 @@ namespace VGX_LOADER.Tests
             });
         }
 
+        // M3: SetUp > Comm stores the pre-check flag, which the toolbar then shows; its button opens the connection list.
+        [Fact]
+        public void M3_CommunicationSettingsStoreThePreCheck()
+        {
+            WithMain(main =>
+            {
+                bool list = false, was = Field<ToolStripButton>(main, "ConnectedCheck_ToolStripButton").Checked;
+                WhenShown<CommunicationForm>(f =>
+                {
+                    WhenShown<ConnectionForm>(c => { list = true; c.Close(); });
+                    Press(f, "ConnectionSetup_button");
+                    Field<CheckBox>(f, "ConnectedCheckcheckBox").Checked = !was;
+                    Press(f, "OK_button");
+                });
+                Click(main, "CommSet_ToolStripMenuItem");
+                Assert.True(list);
+                Assert.Equal(!was, Field<ToolStripButton>(main, "ConnectedCheck_ToolStripButton").Checked);
+                API.Loader_Com_ConectCheckSet(was);
+            });
+        }
+
         // M4: SetUp > Connect shows the connection list with the simulated station.
         [Fact]
         public void M4_ConnectionListShowsTheSimulatedStation()
@@ -264,6 +285,19 @@ namespace VGX_LOADER.Tests
             }
         }
 
+        // M8: SetUp > Date/Time opens the dialog that sends the clock to the inverter.
+        [Fact]
+        public void M8_DateTimeDialogOpensFromSetUp()
+        {
+            WithMain(main =>
+            {
+                bool shown = false;
+                WhenShown<Dialog_InvDateTime>(d => { shown = true; d.Close(); });
+                Click(main, "DateTime_ToolStripMenuItem");
+                Assert.True(shown);
+            });
+        }
+
         // M9: View hides toolbar and status bar, Window arranges, Help shows About.
         [Fact]
         public void M9_ViewWindowAndAbout()
@@ -294,6 +328,30 @@ namespace VGX_LOADER.Tests
                 WhenFileDialog(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DefaultBlock1.xml"));
                 Click(main, "Open_ToolStripMenuItem");
                 Assert.Single(main.MdiChildren.OfType<BlockDiagramForm>());
+            });
+        }
+
+        // M11: Save As and Save of the active function-code window write the file; Print preview shows the list.
+        [Fact]
+        public void M11_SaveAsSaveAndPreviewOfTheActiveWindow()
+        {
+            WithMain(main =>
+            {
+                main.GetType().GetMethod("FileOpen", Any).Invoke(main, new object[] { ParameterFile() });
+                FuncCodeForm func = main.MdiChildren.OfType<FuncCodeForm>().Single();
+                func.Activate();
+                string saved = TempFile("P2.FN1");
+                WhenFileDialog(saved);
+                Click(main, "SaveAs_ToolStripMenuItem");
+                func.getFuncCodeCollection().getFuncCode("F07").setValue(20.0);
+                Click(main, "Save_ToolStripMenuItem");
+                var read = new WrapFuncCodeCollection();
+                Assert.Equal(0, read.readFromFile(saved, 0));
+                Assert.Equal(20.0, read.getFuncCode("F07").getValue());
+                bool preview = false;
+                WhenShown<PrintPreviewDialog>(d => { preview = true; d.Close(); });
+                Click(main, "PrintPreview_ToolStripMenuItem");
+                Assert.True(preview);
             });
         }
 
