@@ -37,9 +37,13 @@ namespace VGX_LOADER.Tests
         public void Dispose() => copied.ForEach(File.Delete);
     }
 
+    /// <summary>The main window switches the process's language and definition files: its tests run apart from all others.</summary>
+    [CollectionDefinition("MainWindow", DisableParallelization = true)]
+    public class MainWindowCollection { }
+
     /// <summary>The jobs of the main window, driven through MainForm as Program.Main builds it, against the stand-ins.</summary>
-    [Collection("SimInverter")]
-    public class MainWindowTests : IClassFixture<ProgramFiles>
+    [Collection("MainWindow")]
+    public class MainWindowTests : IClassFixture<ProgramFiles>, IDisposable
     {
         private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
@@ -104,6 +108,21 @@ namespace VGX_LOADER.Tests
             };
             timer.Start();
             return timer;
+        }
+
+        private static readonly string[] Saved = Enumerable.Range(1, 6).Select(n => "LatestFile_" + n).Concat(new[] { "SelectLanguage", "Language" }).ToArray();
+        private readonly object[] settings = Saved.Select(k => MainSetting.Default[k]).ToArray();
+        private readonly System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+        private readonly int country = API.TargetCountry;
+        private readonly bool check = SimInverter.ConnectCheck;
+
+        /// <summary>Puts back the language, recent files, definition files and connection check the main window changes.</summary>
+        public void Dispose()
+        {
+            for (int i = 0; i < Saved.Length; i++) MainSetting.Default[Saved[i]] = settings[i];
+            System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+            API.TargetCountry = country;
+            SimInverter.ConnectCheck = check;
         }
 
         /// <summary>The main window as Program.Main builds it (mode 0), shown, with message boxes answered.</summary>
@@ -201,7 +220,6 @@ namespace VGX_LOADER.Tests
                 Click(main, "CommSet_ToolStripMenuItem");
                 Assert.True(list);
                 Assert.Equal(!was, Field<ToolStripButton>(main, "ConnectedCheck_ToolStripButton").Checked);
-                API.Loader_Com_ConectCheckSet(was);
             });
         }
 
@@ -222,15 +240,19 @@ namespace VGX_LOADER.Tests
         [Fact]
         public void M5_StatusBarShowsOnlineAndCheckOffWarns()
         {
+            SimInverter.ConnectCheck = false;
             WithMain(main =>
             {
-                ToolStripButton check = Field<ToolStripButton>(main, "ConnectedCheck_ToolStripButton");
-                check.PerformClick();
-                Pump(2500);
-                Console.WriteLine("online: " + Field<Label>(main, "label_OnlineStatus").Text);
-                check.PerformClick();
-                Pump();
-                Console.WriteLine("m5 msgs: " + string.Join("|", messages));
+                Label status = Field<Label>(main, "label_OnlineStatus");
+                Pump(1500);
+                string unchecked_ = status.Text;
+                Click(main, "ConnectedCheck_ToolStripButton");
+                Pump(1500);
+                Assert.Equal(string.Format(Properties.Resources.Str_StatusHeader, 1) + new ConnectViewDataLine { nState = 2 }.getDispState(), status.Text);
+                Assert.NotEqual(unchecked_, status.Text);
+                Assert.Empty(messages);
+                Click(main, "ConnectedCheck_ToolStripButton");
+                Assert.Single(messages);
             });
         }
 
@@ -238,26 +260,16 @@ namespace VGX_LOADER.Tests
         [Fact]
         public void M6_LanguageChoiceAppliesAtTheNextStart()
         {
-            string before = MainSetting.Default.SelectLanguage;
-            var culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
-            try
+            WithMain(main => Click(main, "English_ToolStripMenuItem"));
+            Assert.Equal("us", MainSetting.Default.SelectLanguage);
+            Assert.Single(messages);
+            WithMain(main =>
             {
-                WithMain(main => Click(main, "Japanese_ToolStripMenuItem"));
-                Assert.Equal("ja", MainSetting.Default.SelectLanguage);
-                Assert.Single(messages);
-                WithMain(main =>
-                {
-                    Assert.Equal("ja-JP", System.Threading.Thread.CurrentThread.CurrentUICulture.Name);
-                    Assert.True(Field<ToolStripMenuItem>(main, "Japanese_ToolStripMenuItem").Checked);
-                    Click(main, "English_ToolStripMenuItem");
-                });
-                Assert.Equal("us", MainSetting.Default.SelectLanguage);
-            }
-            finally
-            {
-                MainSetting.Default.SelectLanguage = before;
-                System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
-            }
+                Assert.Equal("en", System.Threading.Thread.CurrentThread.CurrentUICulture.Name);
+                Assert.True(Field<ToolStripMenuItem>(main, "English_ToolStripMenuItem").Checked);
+                Click(main, "Japanese_ToolStripMenuItem");
+            });
+            Assert.Equal("ja", MainSetting.Default.SelectLanguage);
         }
 
         // M7: a recent file reopens and moves to the top; a missing one is dropped with a warning.
@@ -265,24 +277,16 @@ namespace VGX_LOADER.Tests
         public void M7_RecentFilesReopenMoveToTopAndDropMissing()
         {
             string file = ParameterFile(), missing = TempFile("gone.FN1");
-            string[] before = Enumerable.Range(1, 6).Select(n => (string)MainSetting.Default["LatestFile_" + n]).ToArray();
             for (int n = 1; n <= 6; n++) MainSetting.Default["LatestFile_" + n] = n == 1 ? missing : n == 2 ? file : "NoFile";
-            try
+            WithMain(main =>
             {
-                WithMain(main =>
-                {
-                    Click(main, "LatestFile2_toolStripMenuItem");
-                    Assert.Single(main.MdiChildren.OfType<FuncCodeForm>());
-                    Assert.Equal(new[] { file, missing }, new[] { MainSetting.Default.LatestFile_1, MainSetting.Default.LatestFile_2 });
-                    Click(main, "LatestFile2_toolStripMenuItem");
-                    Assert.Equal(new[] { file, "NoFile" }, new[] { MainSetting.Default.LatestFile_1, MainSetting.Default.LatestFile_2 });
-                    Assert.NotEmpty(messages);
-                });
-            }
-            finally
-            {
-                for (int n = 1; n <= 6; n++) MainSetting.Default["LatestFile_" + n] = before[n - 1];
-            }
+                Click(main, "LatestFile2_toolStripMenuItem");
+                Assert.Single(main.MdiChildren.OfType<FuncCodeForm>());
+                Assert.Equal(new[] { file, missing }, new[] { MainSetting.Default.LatestFile_1, MainSetting.Default.LatestFile_2 });
+                Click(main, "LatestFile2_toolStripMenuItem");
+                Assert.Equal(new[] { file, "NoFile" }, new[] { MainSetting.Default.LatestFile_1, MainSetting.Default.LatestFile_2 });
+                Assert.NotEmpty(messages);
+            });
         }
 
         // M8: SetUp > Date/Time opens the dialog that sends the clock to the inverter.
