@@ -429,7 +429,6 @@ namespace VGX_LOADER.Tests
                 Press(forms[0], "checkBox_StartStop");
                 Pump(500);
                 Assert.False(forms[0].IsMonitoring);
-                Console.WriteLine("b msgs: " + string.Join("|", messages));
             });
         }
 
@@ -481,7 +480,6 @@ namespace VGX_LOADER.Tests
                     }
                 }
             });
-            Console.WriteLine(string.Join("\n", bad));
             Assert.Empty(bad);
         }
     }
