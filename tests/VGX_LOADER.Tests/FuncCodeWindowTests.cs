@@ -37,7 +37,7 @@ namespace VGX_LOADER.Tests
                     }
                     else if (f.GetType().Name == "MessageBoxForm")
                     {
-                        messages.Add(f.Controls.OfType<Label>().Select(l => l.Text).FirstOrDefault() ?? f.Text);
+                        messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
                         f.DialogResult = DialogResult.OK;
                     }
                 }
@@ -315,6 +315,21 @@ namespace VGX_LOADER.Tests
             FuncCodeForm w = NewWindow();
             Assert.Contains("y98", Shown(w));
             Assert.DoesNotContain("y99", Shown(w));
+        }
+
+        [Fact]
+        public void F16_FunctionSafetyCodesChangeOnlyWhenUnlocked()
+        {
+            SimInverter.FuncSafePassword = "abc";
+            FuncCodeForm w = NewWindow();
+            Grid(w).CurrentCell = Row(w, "SF01").Cells[3];
+            int warned = messages.Count;
+            w.LET_SetFactoryValue();
+            Assert.Equal(Properties.Resources.WarnMsg_ReadOnly, messages[warned]);
+            Answer(On<Dialog_FuncSafeUnlock>(d => { Find<TextBox>(d, "textBox_Password").Text = "abc"; Click(d, "button_OK"); }));
+            w.FuncSafeUnlock();
+            w.LET_SetFactoryValue();
+            Assert.Equal(warned + 1, messages.Count);
         }
 
         [Fact]
