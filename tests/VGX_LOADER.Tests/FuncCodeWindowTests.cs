@@ -24,6 +24,11 @@ namespace VGX_LOADER.Tests
 
         public FuncCodeWindowTests()
         {
+            // The simulated inverter as the new data describes it (model, 200 V, region 0, 0.75 kW); other tests change them.
+            PrdAdaptor.WriteFuncCode(SIM, "K37", 0x1300);
+            PrdAdaptor.WriteFuncCode(SIM, "u96", 2);
+            PrdAdaptor.WriteFuncCode(SIM, "u97", 0);
+            PrdAdaptor.WriteFuncCode(SIM, "u98", 1);
             main.Show();
             // Answers the modal forms the job opens (each step once); progress dialogs close by themselves.
             timer.Tick += (s, e) =>
