@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using VGX_LOADER.FormSource.ConnectionForm;
 using VGX_LOADER.FormSource.DriveMonitor;
 using VGX_LOADER.FormSource.MainForm.SettingFile;
+using VGX_Dialog;
 using Wrap;
 using Xunit;
 
