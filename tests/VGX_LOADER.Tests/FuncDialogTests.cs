@@ -10,6 +10,8 @@ using Xunit;
 
 namespace VGX_LOADER.Tests
 {
+    // Shares the simulated inverter, the Singleton flags and modal message loops with the other window tests.
+    [Collection("SimInverter")]
     public class FuncDialogTests
     {
         private const short SIM = 256;
