@@ -329,5 +329,29 @@ namespace VGX_LOADER.Tests
             }
             Assert.Equal(Properties.Resources.ErrMsg_Password, message);
         }
+
+        [Fact]
+        public void CompareDialogGivesFileChoiceAndHidesHardwareBoxWhenNotDecoded()
+        {
+            using (var dialog = new Dialog_Comp(new DataGridView(), 0, true, false, true, (int)Define.STATE_SERCET_DECODE.OFF))
+            {
+                Assert.Equal(2, dialog.CmpFlg);
+                dialog.Shown += (s, e) => Find<Button>(dialog, "button_File").PerformClick();
+                dialog.ShowDialog();
+                Assert.Equal(new object[] { (byte)1, true, true, false },
+                    new object[] { dialog.CmpFlg, dialog.IsCheckedReadOnly, dialog.IsCheckedHWAdjustment, Find<CheckBox>(dialog, "checkBox_HWAdjustment").Visible });
+            }
+        }
+
+        [Fact]
+        public void UserSetDialogGivesTheBitsOfTheChosenSets()
+        {
+            using (var dialog = new Dialog_SelectWriteUserDef(false, "A,B,C,D,E"))
+            {
+                Find<CheckBox>(dialog, "checkBox_User2").Checked = true;
+                Find<CheckBox>(dialog, "checkBox_User4").Checked = true;
+                Assert.Equal(new object[] { "B", 0x0A }, new object[] { Find<CheckBox>(dialog, "checkBox_User2").Text, dialog.NSelectUserDef });
+            }
+        }
     }
 }
