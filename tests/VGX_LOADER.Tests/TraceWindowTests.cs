@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AxGRPVGLDRLib;
+using VGX_LOADER.FormSource.MainForm.SettingFile;
 using VGX_RTM_Dialog;
 using Xunit;
 
@@ -186,24 +187,34 @@ namespace VGX_LOADER.Tests
             }
         }
 
-        // T3：遡及トレース：バンク一覧、バンクの波形読込、アラームのファンクションコードを開く
+        // T3：遡及トレース：バンク一覧、バンクの波形読込、アラームのファンクションコードを開く。
+        // 同梱の機種ファイルはバンク項目名が日本語なので、日本語の設定で動かす
         [Fact]
         public void TraceBackBankIsListedReadAndItsFunctionCodesOpened()
         {
             using (Boxes boxes = new Boxes())
             using (MainForm main = new MainForm(new string[0], 0))
             {
-                RealTimeTraceForm form = Open(main, RealTimeTraceForm.TRACE_MODE.TBM);
-                Settings(form, 1);
-                Field<TabControl>(form, "tabControl_Setting").SelectedTab = Field<TabPage>(form, "tabPage_Bank");
-                Click(form, "button_TraceBackUpdate");
-                Assert.Contains(Field<ListView>(form, "listView1").Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "OC");
-                Click(form, "button_ReadTraceBackWaveInfo");
-                WaitFor(() => Field<TabControl>(form, "tabControl_Setting").Enabled);
-                Assert.True(Data(form).Count > 0);
-                Assert.True(Field<AxGrpVGLdr>(form, "axGrpVGLdr1").TrgPntX > 0);
-                Click(form, "button_FuncCodeInfo");
-                Assert.True(main.MdiChildren.Any(c => c.GetType().Name == "FuncCodeForm"), string.Join("|", boxes.Texts));
+                string language = MainSetting.Default.Language;
+                MainSetting.Default.Language = "ja";
+                try
+                {
+                    RealTimeTraceForm form = Open(main, RealTimeTraceForm.TRACE_MODE.TBM);
+                    Settings(form, 1);
+                    Field<TabControl>(form, "tabControl_Setting").SelectedTab = Field<TabPage>(form, "tabPage_Bank");
+                    Click(form, "button_TraceBackUpdate");
+                    Assert.Contains(Field<ListView>(form, "listView1").Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "OC");
+                    Click(form, "button_ReadTraceBackWaveInfo");
+                    WaitFor(() => Field<TabControl>(form, "tabControl_Setting").Enabled);
+                    Assert.True(Data(form).Count > 0);
+                    Assert.True(Field<AxGrpVGLdr>(form, "axGrpVGLdr1").TrgPntX > 0);
+                    Click(form, "button_FuncCodeInfo");
+                    Assert.True(main.MdiChildren.Any(c => c.GetType().Name == "FuncCodeForm"), string.Join("|", boxes.Texts));
+                }
+                finally
+                {
+                    MainSetting.Default.Language = language;
+                }
             }
         }
 
