@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using VGX_Dialog;
 using VGX_LOADER.FormSource.ConnectionForm;
 using VGX_LOADER.FormSource.DriveMonitor;
 using VGX_LOADER.FormSource.MainForm.SettingFile;
@@ -289,17 +290,18 @@ namespace VGX_LOADER.Tests
             });
         }
 
-        // M8: SetUp > Date/Time opens the dialog that sends the clock to the inverter.
+        // M8: SetUp > Date/Time sends the PC clock to the inverter.
         [Fact]
-        public void M8_DateTimeDialogOpensFromSetUp()
+        public void M8_DateTimeIsSentToTheInverter()
         {
+            PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "X01", 0);
             WithMain(main =>
             {
-                bool shown = false;
-                WhenShown<Dialog_InvDateTime>(d => { shown = true; d.Close(); });
+                WhenShown<Dialog_InvDateTime>(d => { d.Controls.OfType<Button>().First(b => b.Text == "Send").PerformClick(); d.Close(); });
                 Click(main, "DateTime_ToolStripMenuItem");
-                Assert.True(shown);
             });
+            Assert.Equal(DateTime.Now.Year, PrdAdaptor.ReadFuncCode("X01"));
+            Assert.Single(messages);
         }
 
         // M9: View hides toolbar and status bar, Window arranges, Help shows About.
