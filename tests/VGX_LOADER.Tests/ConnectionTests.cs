@@ -63,5 +63,83 @@ namespace VGX_LOADER.Tests
                 SimInverter.Stations[1] = null;
             }
         }
+        [Fact]
+        public void SpeedChosenInCommunicationFormComesBackWhenReopened()
+        {
+            var saved = new System.Collections.Generic.Dictionary<int, SPrdSupData_View>(SimInverter.Settings);
+            int type = SimInverter.ConnectType;
+            SimInverter.ConnectType = 0;
+            try
+            {
+                using (CommunicationForm form = new CommunicationForm(true))
+                {
+                    form.Show();
+                    ComboBox speed = (ComboBox)form.Controls.Find("Baudrate_comboBox", true)[0];
+                    Assert.Equal(5, speed.Items.Count);
+                    speed.SelectedIndex = 3;
+                    Click(form, "OK_button");
+                }
+                using (CommunicationForm form = new CommunicationForm(true))
+                {
+                    form.Show();
+                    ComboBox speed = (ComboBox)form.Controls.Find("Baudrate_comboBox", true)[0];
+                    Assert.Equal("19200bps", speed.SelectedItem);
+                }
+            }
+            finally
+            {
+                SimInverter.ConnectType = type;
+                SimInverter.Settings.Clear();
+                foreach (var pair in saved)
+                {
+                    SimInverter.Settings[pair.Key] = pair.Value;
+                }
+            }
+        }
+        [Fact]
+        public void InitializationDialogListsTheShippedModelsVoltagesAndCapacities()
+        {
+            using (var dialog = new VGX_Dialog.Dialog_Initialization())
+            {
+                dialog.AddComboBox_Type(0);
+                Assert.True(dialog.InitDialog());
+                Assert.StartsWith("VGX_FuncDef_1300_", System.IO.Path.GetFileName(dialog.FilePath));
+                ComboBox[] combos = dialog.Controls.OfType<ComboBox>().ToArray();
+                Assert.Equal(new object[] { "200", "400" }, combos[3].Items.Cast<object>());
+                combos[3].SelectedIndex = 1;
+                Assert.Equal(new object[] { "0.75", "1.5", "2.2", "3.7" }, combos[4].Items.Cast<object>());
+                combos[4].SelectedIndex = 2;
+                Assert.Equal(1, dialog.VoltageIndex);
+                Assert.Equal(2, dialog.CapacityIndex);
+            }
+        }
+
+        [Fact]
+        public void DateTimeDialogWritesThePcClockToTheInverter()
+        {
+            Assert.True(VGX_Dialog.Dialog_InvDateTime.SendDateTime(new DateTime(2026, 12, 18, 13, 5, 7)));
+            Assert.Equal(2026, PrdAdaptor.ReadFuncCode("X01"));
+            Assert.Equal(7, PrdAdaptor.ReadFuncCode("X06"));
+        }
+        [Fact]
+        public void ConnectionCheckShowsTheSimulatorOnlineAndAnAbsentStationInError()
+        {
+            SimInverter.Stations[1] = new SimInverter.Station { bCheck = 1, nid = 5, szName = "Absent" };
+            try
+            {
+                using (ConnectionForm form = new ConnectionForm(false, true))
+                {
+                    form.Show();
+                    Click(form, "buttonConnectCheck");
+                    DataGridViewRowCollection rows = ((DataGridView)form.Controls["dataGridConnect"]).Rows;
+                    Assert.Equal(new object[] { "Online", "SIM-VG" }, new[] { rows[0].Cells[2].Value, rows[0].Cells[3].Value });
+                    Assert.Equal(new object[] { "Error", Properties.Resources.Str_KisyuUnknown }, new[] { rows[1].Cells[2].Value, rows[1].Cells[3].Value });
+                }
+            }
+            finally
+            {
+                SimInverter.Stations[1] = null;
+            }
+        }
     }
 }
