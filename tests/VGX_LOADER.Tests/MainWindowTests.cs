@@ -9,7 +9,6 @@ using VGX_Dialog;
 using VGX_LOADER.FormSource.ConnectionForm;
 using VGX_LOADER.FormSource.DriveMonitor;
 using VGX_LOADER.FormSource.MainForm.SettingFile;
-using VGX_Dialog;
 using Wrap;
 using Xunit;
 
