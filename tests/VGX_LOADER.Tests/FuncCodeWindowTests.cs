@@ -19,8 +19,9 @@ namespace VGX_LOADER.Tests
         private readonly MainForm main = new MainForm(new string[0], 0);
         private readonly Timer timer = new Timer { Interval = 50 };
         private readonly List<Func<Form, bool>> steps = new List<Func<Form, bool>>();
-        /// <summary>Texts of message boxes no step expected (closed with OK).</summary>
+        /// <summary>Texts of message boxes no step expected (closed with OK), names of other forms left open 5 s (cancelled).</summary>
         private readonly List<string> messages = new List<string>();
+        private readonly Dictionary<Form, int> waiting = new Dictionary<Form, int>();
 
         public FuncCodeWindowTests()
         {
@@ -44,6 +45,11 @@ namespace VGX_LOADER.Tests
                     {
                         messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
                         f.DialogResult = DialogResult.OK;
+                    }
+                    else if ((waiting[f] = waiting.TryGetValue(f, out int n) ? n + 1 : 1) > 100)
+                    {
+                        messages.Add(f.GetType().Name);
+                        f.DialogResult = DialogResult.Cancel;
                     }
                 }
             };
