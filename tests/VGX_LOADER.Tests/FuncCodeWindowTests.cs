@@ -191,6 +191,21 @@ namespace VGX_LOADER.Tests
             Assert.Equal(new object[] { 5.0, "" }, new object[] { w.getFuncCodeCollection().getFuncCode("F07").getValue(), Row(w, "F07").Cells[0].Value });
         }
 
+        [Theory]
+        [InlineData("1700", 1700.0)]
+        [InlineData("99999", 1500.0)]     // out of range: warned and kept
+        public void F04_GridEditTakesValuesInsideTheRangeOnly(string typed, double value)
+        {
+            FuncCodeForm w = NewWindow();
+            DataGridView grid = Grid(w);
+            grid.CurrentCell = Row(w, "F03").Cells[3];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = typed;
+            grid.EndEdit();
+            grid.CurrentCell = Row(w, "F07").Cells[3];
+            Assert.Equal(value, w.getFuncCodeCollection().getFuncCode("F03").getValue());
+        }
+
         [Fact]
         public void F05_WriteOfTheChangedCodesReadsBackFromTheInverter()
         {
