@@ -8,7 +8,7 @@ using Xunit;
 
 namespace VGX_LOADER.Tests
 {
-    public partial class BlockUiTests
+    public class BlockUiTests
     {
         private static BlockMonitorItem item(BlockMonitorInfo info, string funcNo, int bit = -1)
         {
@@ -143,6 +143,29 @@ namespace VGX_LOADER.Tests
                 Assert.Equal(DialogResult.OK, dlg.DialogResult);
                 Assert.Equal((ushort)120, dlg.ComValue);
             }
+        }
+
+        [Fact]
+        public void SettingsDialogRegistersAnItemOnATabAndSavesAFileThatReadsBack()
+        {
+            var info = new BlockMonitorInfo();
+            var set = new BlockSetInfo(1, info);
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            using (var dlg = new Dialog_BlockDiagramSetting(info, set, 1))
+            {
+                dlg.Show();
+                find<TextBox>(dlg, "textBox_TabName").Text = "Drive";
+                var grid = find<BlockSetBlockDataGridView>(dlg.Controls.OfType<TabControl>().Single().SelectedTab);
+                grid.Rows[0].Selected = true;
+                var items = grid.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).SelectMany(g => g.DropDownItems.OfType<ToolStripMenuItem>());
+                items.First(m => (m.Tag as BlockSetMenuStripItemTag)?.Data.FuncNo == "M09").PerformClick();
+                Assert.True(dlg.saveFile(path));
+                Assert.False(set[1].BlockList[0].IsRegisted);
+            }
+            var read = new BlockSetInfo(1, new BlockMonitorInfo());
+            Assert.True(read.readFromFile(path));
+            Assert.Equal("Drive", read.getDisplayTabName(1));
+            Assert.Equal("M09", read[1].BlockList[0].FuncNo);
         }
     }
 }
