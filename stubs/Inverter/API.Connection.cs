@@ -26,7 +26,10 @@ namespace VGX_LOADER
             }
         }
 
-        /// <summary>表示用の格納領域から接続テーブルを設定する (局番 0 の行は未登録)</summary>
+        /// <summary>
+        /// 表示用の格納領域から接続テーブルを設定する (局番 0 の行は未登録)。接続状態はライブラリが持つもので、
+        /// 局番が変わらない局は今の状態のまま、変わった局は次の状態確認 (Loader_Com_StateReady) まで不明
+        /// </summary>
         public static unsafe int Loader_Com_ConectSetSet(ref stConnectedSetData_View table)
         {
             fixed (stConnectedSetData_View* p = &table)
@@ -39,11 +42,12 @@ namespace VGX_LOADER
                         SimInverter.Stations[i] = null;
                         continue;
                     }
+                    SimInverter.Station current = SimInverter.Stations[i];
                     SimInverter.Stations[i] = new SimInverter.Station
                     {
                         bCheck = entry->bCheck,
                         nid = entry->nid,
-                        nState = entry->nState,
+                        nState = (current != null && current.nid == entry->nid) ? current.nState : 0,
                         byKisyuCode = entry->byKisyuCode,
                         byGenerationCode = entry->byGenerationCode,
                         szName = new string(entry->szName),

@@ -56,6 +56,8 @@ namespace VGX_LOADER.Tests
                 ConnectViewDataLine line = new ConnectionApi().getData().dataLines[1];
                 Assert.Equal(5, line.nID);
                 Assert.Equal("Line 2", line.szName);
+                // The displayed "Unknown" state is not written back: the simulator stays online.
+                Assert.True(SimInverter.IsOnline(SimInverter.SIM_ID));
             }
             finally
             {
