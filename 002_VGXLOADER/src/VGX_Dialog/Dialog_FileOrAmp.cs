@@ -4,7 +4,6 @@
  * button pressed (Dialog_FileOrTouch.BUTTON_STATUS), -1 when the dialog was closed without one.
  */
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace VGX_Dialog
@@ -18,7 +17,12 @@ namespace VGX_Dialog
             Touch,
         }
 
-        private ComboBox comboBox_INV_Target = new ComboBox();
+        private Label label_Target;
+        private ComboBox comboBox_INV_Target;
+        private Button button_Create;
+        private Button button_Read;
+        private Button button_Online;
+        private Button button_Cancel;
 
         /// <summary>押されたボタン (Dialog_FileOrTouch.BUTTON_STATUS, 押されなければ -1)</summary>
         public int ButtonState = -1;
@@ -29,34 +33,55 @@ namespace VGX_Dialog
             get { return comboBox_INV_Target.SelectedIndex; }
         }
 
-        public Dialog_FileOrAmp(AmpOrTouch target)
+        private void InitializeComponent()
         {
-            bool isTouch = (target == AmpOrTouch.Touch);
-            Label label = new Label { Location = new Point(12, 15), Size = new Size(130, 16) };
-            label.Text = isTouch ? VGX_LOADER.Properties.Resources.Str_TPTargetNo : VGX_LOADER.Properties.Resources.Str_INVTargetNo;
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Dialog_FileOrAmp));
+            label_Target = new Label();
+            comboBox_INV_Target = new ComboBox();
+            button_Create = new Button();
+            button_Read = new Button();
+            button_Online = new Button();
+            button_Cancel = new Button();
+            SuspendLayout();
+            resources.ApplyResources(label_Target, "label_Target");
+            label_Target.Name = "label_Target";
             comboBox_INV_Target.DropDownStyle = ComboBoxStyle.DropDownList;
-            comboBox_INV_Target.Location = new Point(148, 12);
-            comboBox_INV_Target.Size = new Size(180, 20);
-
-            string[] texts = { "New", "Open file",
-                isTouch ? VGX_LOADER.Properties.Resources.Str_TPReadbutton : VGX_LOADER.Properties.Resources.Str_INVReadbutton };
-            for (int i = 0; i < texts.Length; i++)
-            {
-                Button button = new Button { Text = texts[i], Location = new Point(12, 44 + i * 30), Size = new Size(316, 24), Tag = i };
-                button.Click += new EventHandler(button_Click);
-                Controls.Add(button);
-            }
-            Button cancel = new Button { Text = "Cancel", Location = new Point(253, 138), Size = new Size(75, 23), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[] { label, comboBox_INV_Target, cancel });
-
-            CancelButton = cancel;
-            ClientSize = new Size(340, 173);
+            resources.ApplyResources(comboBox_INV_Target, "comboBox_INV_Target");
+            comboBox_INV_Target.Name = "comboBox_INV_Target";
+            resources.ApplyResources(button_Create, "button_Create");
+            button_Create.Name = "button_Create";
+            button_Create.Tag = (int)Dialog_FileOrTouch.BUTTON_STATUS.CREATE;
+            button_Create.Click += new EventHandler(button_Click);
+            resources.ApplyResources(button_Read, "button_Read");
+            button_Read.Name = "button_Read";
+            button_Read.Tag = (int)Dialog_FileOrTouch.BUTTON_STATUS.READ;
+            button_Read.Click += new EventHandler(button_Click);
+            resources.ApplyResources(button_Online, "button_Online");
+            button_Online.Name = "button_Online";
+            button_Online.Tag = (int)Dialog_FileOrTouch.BUTTON_STATUS.ONLINE;
+            button_Online.Click += new EventHandler(button_Click);
+            button_Cancel.DialogResult = DialogResult.Cancel;
+            resources.ApplyResources(button_Cancel, "button_Cancel");
+            button_Cancel.Name = "button_Cancel";
+            CancelButton = button_Cancel;
+            resources.ApplyResources(this, "$this");
+            Controls.AddRange(new Control[] { label_Target, comboBox_INV_Target, button_Create, button_Read, button_Online, button_Cancel });
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
+            Name = "Dialog_FileOrAmp";
             ShowIcon = false;
             ShowInTaskbar = false;
-            Text = "Function code";
+            ResumeLayout(false);
+            PerformLayout();
+        }
+
+        public Dialog_FileOrAmp(AmpOrTouch target)
+        {
+            InitializeComponent();
+            bool isTouch = (target == AmpOrTouch.Touch);
+            label_Target.Text = isTouch ? VGX_LOADER.Properties.Resources.Str_TPTargetNo : VGX_LOADER.Properties.Resources.Str_INVTargetNo;
+            button_Online.Text = isTouch ? VGX_LOADER.Properties.Resources.Str_TPReadbutton : VGX_LOADER.Properties.Resources.Str_INVReadbutton;
         }
 
         /// <summary>対象インバータの一覧を設定する (先頭を選ぶ)</summary>

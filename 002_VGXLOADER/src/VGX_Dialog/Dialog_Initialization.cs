@@ -5,7 +5,6 @@
  * lists, a region change reloads the voltages, a voltage change reloads the capacities.
  */
 using System;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
@@ -13,15 +12,21 @@ namespace VGX_Dialog
 {
     public class Dialog_Initialization : Form
     {
-        private ComboBox comboBox_Type = new ComboBox();
-        private ComboBox comboBox_Select = new ComboBox();
-        private ComboBox comboBox_INVCapa = new ComboBox();
-        private ComboBox comboBox_Voltage = new ComboBox();
-        private ComboBox comboBox_Capacity = new ComboBox();
-        private Label label_NowFileData = new Label();
-        private Button FIT_button_Change = new Button();
-        private Button button_OK = new Button();
-        private Button button_Cancel = new Button();
+        private Label label_Type;
+        private Label label_Select;
+        private Label label_INVCapa;
+        private Label label_Voltage;
+        private Label label_Capacity;
+        private Label label_File;
+        private ComboBox comboBox_Type;
+        private ComboBox comboBox_Select;
+        private ComboBox comboBox_INVCapa;
+        private ComboBox comboBox_Voltage;
+        private ComboBox comboBox_Capacity;
+        private Label label_NowFileData;
+        private Button FIT_button_Change;
+        private Button button_OK;
+        private Button button_Cancel;
 
         /// <summary>最後に受け付けた機種 (定義ファイルが見つからない時に戻す)</summary>
         private int indexMode = -1;
@@ -36,48 +41,75 @@ namespace VGX_Dialog
         public int VoltageIndex { get { return comboBox_Voltage.SelectedIndex; } }
         public int CapacityIndex { get { return comboBox_Capacity.SelectedIndex; } }
 
-        public Dialog_Initialization()
+        private void InitializeComponent()
         {
-            string[] names = { "Model", "Region", "Inverter capacity", "Voltage (V)", "Capacity (kW)", "Definition file" };
-            ComboBox[] combos = { comboBox_Type, comboBox_Select, comboBox_INVCapa, comboBox_Voltage, comboBox_Capacity };
-            for (int i = 0; i < names.Length; i++)
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Dialog_Initialization));
+            label_Type = new Label();
+            label_Select = new Label();
+            label_INVCapa = new Label();
+            label_Voltage = new Label();
+            label_Capacity = new Label();
+            label_File = new Label();
+            comboBox_Type = new ComboBox();
+            comboBox_Select = new ComboBox();
+            comboBox_INVCapa = new ComboBox();
+            comboBox_Voltage = new ComboBox();
+            comboBox_Capacity = new ComboBox();
+            label_NowFileData = new Label();
+            FIT_button_Change = new Button();
+            button_OK = new Button();
+            button_Cancel = new Button();
+            SuspendLayout();
+            label_Type.Name = "label_Type";
+            label_Select.Name = "label_Select";
+            label_INVCapa.Name = "label_INVCapa";
+            label_Voltage.Name = "label_Voltage";
+            label_Capacity.Name = "label_Capacity";
+            label_File.Name = "label_File";
+            foreach (Label label in new Label[] { label_Type, label_Select, label_INVCapa, label_Voltage, label_Capacity, label_File })
             {
-                Controls.Add(new Label { Text = names[i], Location = new Point(12, 15 + i * 28), Size = new Size(110, 16) });
+                resources.ApplyResources(label, label.Name);
             }
-            for (int i = 0; i < combos.Length; i++)
+            comboBox_Type.Name = "comboBox_Type";
+            comboBox_Select.Name = "comboBox_Select";
+            comboBox_INVCapa.Name = "comboBox_INVCapa";
+            comboBox_Voltage.Name = "comboBox_Voltage";
+            comboBox_Capacity.Name = "comboBox_Capacity";
+            foreach (ComboBox combo in new ComboBox[] { comboBox_Type, comboBox_Select, comboBox_INVCapa, comboBox_Voltage, comboBox_Capacity })
             {
-                combos[i].DropDownStyle = ComboBoxStyle.DropDownList;
-                combos[i].Location = new Point(128, 12 + i * 28);
-                combos[i].Size = new Size(200, 20);
-                combos[i].TabIndex = i;
-                Controls.Add(combos[i]);
+                combo.DropDownStyle = ComboBoxStyle.DropDownList;
+                resources.ApplyResources(combo, combo.Name);
             }
-            label_NowFileData.Location = new Point(128, 155);
-            label_NowFileData.Size = new Size(200, 16);
             label_NowFileData.AutoEllipsis = true;
-            FIT_button_Change.Text = "Change...";
-            FIT_button_Change.Location = new Point(253, 176);
-            FIT_button_Change.Size = new Size(75, 23);
+            resources.ApplyResources(label_NowFileData, "label_NowFileData");
+            label_NowFileData.Name = "label_NowFileData";
+            resources.ApplyResources(FIT_button_Change, "FIT_button_Change");
+            FIT_button_Change.Name = "FIT_button_Change";
             FIT_button_Change.Click += new EventHandler(FIT_button_Change_Click);
-            button_OK.Text = "OK";
             button_OK.DialogResult = DialogResult.OK;
-            button_OK.Location = new Point(172, 214);
-            button_OK.Size = new Size(75, 23);
-            button_Cancel.Text = "Cancel";
+            resources.ApplyResources(button_OK, "button_OK");
+            button_OK.Name = "button_OK";
             button_Cancel.DialogResult = DialogResult.Cancel;
-            button_Cancel.Location = new Point(253, 214);
-            button_Cancel.Size = new Size(75, 23);
-            Controls.AddRange(new Control[] { label_NowFileData, FIT_button_Change, button_OK, button_Cancel });
-
+            resources.ApplyResources(button_Cancel, "button_Cancel");
+            button_Cancel.Name = "button_Cancel";
             AcceptButton = button_OK;
             CancelButton = button_Cancel;
-            ClientSize = new Size(340, 249);
+            resources.ApplyResources(this, "$this");
+            Controls.AddRange(new Control[] { label_Type, comboBox_Type, label_Select, comboBox_Select, label_INVCapa, comboBox_INVCapa,
+                label_Voltage, comboBox_Voltage, label_Capacity, comboBox_Capacity, label_File, label_NowFileData, FIT_button_Change, button_OK, button_Cancel });
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
+            Name = "Dialog_Initialization";
             ShowIcon = false;
             ShowInTaskbar = false;
-            Text = "New";
+            ResumeLayout(false);
+            PerformLayout();
+        }
+
+        public Dialog_Initialization()
+        {
+            InitializeComponent();
         }
 
         /// <summary>機種の一覧を設定し、type の機種を選ぶ (InitDialog で一覧を作る)</summary>

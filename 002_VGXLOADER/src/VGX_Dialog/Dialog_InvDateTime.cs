@@ -4,7 +4,6 @@
  * every second.
  */
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace VGX_Dialog
@@ -14,28 +13,45 @@ namespace VGX_Dialog
         /// <summary>インバータの時計 (年・月・日・時・分・秒) の機能コード</summary>
         public static readonly string[] CLOCK_CODES = { "X01", "X02", "X03", "X04", "X05", "X06" };
 
-        private Label label_PcDateTime = new Label();
+        private Label label_Pc;
+        private Label label_PcDateTime;
+        private Button button_Send;
+        private Button button_Close;
         private Timer timerClock = new Timer();
 
-        public Dialog_InvDateTime()
+        private void InitializeComponent()
         {
-            Label label = new Label { Text = "PC date and time", Location = new Point(12, 15), Size = new Size(110, 16) };
-            label_PcDateTime.Location = new Point(128, 15);
-            label_PcDateTime.Size = new Size(160, 16);
-            Button send = new Button { Text = "Send", Location = new Point(132, 48), Size = new Size(75, 23) };
-            send.Click += new EventHandler(button_Send_Click);
-            Button close = new Button { Text = "Close", Location = new Point(213, 48), Size = new Size(75, 23), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[] { label, label_PcDateTime, send, close });
-            CancelButton = close;
-            ClientSize = new Size(300, 83);
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Dialog_InvDateTime));
+            label_Pc = new Label();
+            label_PcDateTime = new Label();
+            button_Send = new Button();
+            button_Close = new Button();
+            SuspendLayout();
+            resources.ApplyResources(label_Pc, "label_Pc");
+            label_Pc.Name = "label_Pc";
+            resources.ApplyResources(label_PcDateTime, "label_PcDateTime");
+            label_PcDateTime.Name = "label_PcDateTime";
+            resources.ApplyResources(button_Send, "button_Send");
+            button_Send.Name = "button_Send";
+            button_Send.Click += new EventHandler(button_Send_Click);
+            button_Close.DialogResult = DialogResult.Cancel;
+            resources.ApplyResources(button_Close, "button_Close");
+            button_Close.Name = "button_Close";
+            CancelButton = button_Close;
+            resources.ApplyResources(this, "$this");
+            Controls.AddRange(new Control[] { label_Pc, label_PcDateTime, button_Send, button_Close });
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
+            Name = "Dialog_InvDateTime";
             ShowIcon = false;
             ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            Text = "Date and time";
+            ResumeLayout(false);
+        }
 
+        public Dialog_InvDateTime()
+        {
+            InitializeComponent();
             ShowPcDateTime(this, EventArgs.Empty);
             timerClock.Interval = 1000;
             timerClock.Tick += new EventHandler(ShowPcDateTime);

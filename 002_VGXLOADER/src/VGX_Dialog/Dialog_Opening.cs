@@ -13,26 +13,33 @@ namespace VGX_Dialog
         /// <summary>表示している起動画面 (なければ null)</summary>
         private static Dialog_Opening current;
 
+        private Label label_Start;
         private Timer timerClose = new Timer();
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Dialog_Opening));
+            label_Start = new Label();
+            SuspendLayout();
+            label_Start.BackColor = Color.Transparent;
+            resources.ApplyResources(label_Start, "label_Start");
+            label_Start.Name = "label_Start";
+            label_Start.TextAlign = ContentAlignment.MiddleCenter;
+            resources.ApplyResources(this, "$this");
+            BackgroundImageLayout = ImageLayout.Stretch;
+            Controls.Add(label_Start);
+            FormBorderStyle = FormBorderStyle.None;
+            Name = "Dialog_Opening";
+            ShowInTaskbar = false;
+            TopMost = true;
+            ResumeLayout(false);
+        }
 
         public Dialog_Opening()
         {
-            Label label = new Label
-            {
-                Text = VGX_LOADER.Properties.Resources.InfoMsg_Loader_Start,
-                TextAlign = ContentAlignment.MiddleCenter,
-                BackColor = Color.Transparent,
-                Location = new Point(0, 150),
-                Size = new Size(400, 30),
-            };
-            Controls.Add(label);
+            InitializeComponent();
+            label_Start.Text = VGX_LOADER.Properties.Resources.InfoMsg_Loader_Start;
             BackgroundImage = VGX_LOADER.Properties.Resources.Splash;
-            BackgroundImageLayout = ImageLayout.Stretch;
-            ClientSize = new Size(400, 200);
-            FormBorderStyle = FormBorderStyle.None;
-            StartPosition = FormStartPosition.CenterScreen;
-            ShowInTaskbar = false;
-            TopMost = true;
 
             // 数秒で閉じる
             timerClose.Interval = 3000;

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace VGX_LOADER.FormSource.ConnectionForm
@@ -9,15 +8,61 @@ namespace VGX_LOADER.FormSource.ConnectionForm
     /// </summary>
     public class ConnectInputDialog : Form
     {
-        private TextBox textBoxName = new TextBox();
-        private ComboBox comboBoxCode = new ComboBox();
-        private Button buttonOK = new Button();
-        private Button buttonCancel = new Button();
+        private Label labelNo;
+        private Label labelName;
+        private Label labelCode;
+        private TextBox textBoxName;
+        private ComboBox comboBoxCode;
+        private Button buttonOK;
+        private Button buttonCancel;
 
         private readonly int simCode;
 
         /// <summary>OK で閉じたか</summary>
         public bool isOK;
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ConnectInputDialog));
+            labelNo = new Label();
+            labelName = new Label();
+            labelCode = new Label();
+            textBoxName = new TextBox();
+            comboBoxCode = new ComboBox();
+            buttonOK = new Button();
+            buttonCancel = new Button();
+            SuspendLayout();
+            resources.ApplyResources(labelNo, "labelNo");
+            labelNo.Name = "labelNo";
+            resources.ApplyResources(labelName, "labelName");
+            labelName.Name = "labelName";
+            resources.ApplyResources(labelCode, "labelCode");
+            labelCode.Name = "labelCode";
+            resources.ApplyResources(textBoxName, "textBoxName");
+            textBoxName.MaxLength = 64;
+            textBoxName.Name = "textBoxName";
+            resources.ApplyResources(comboBoxCode, "comboBoxCode");
+            comboBoxCode.DropDownStyle = ComboBoxStyle.DropDownList;
+            comboBoxCode.Name = "comboBoxCode";
+            resources.ApplyResources(buttonOK, "buttonOK");
+            buttonOK.Name = "buttonOK";
+            buttonOK.Click += new EventHandler(buttonOK_Click);
+            resources.ApplyResources(buttonCancel, "buttonCancel");
+            buttonCancel.DialogResult = DialogResult.Cancel;
+            buttonCancel.Name = "buttonCancel";
+            AcceptButton = buttonOK;
+            CancelButton = buttonCancel;
+            resources.ApplyResources(this, "$this");
+            Controls.AddRange(new Control[] { labelNo, labelName, textBoxName, labelCode, comboBoxCode, buttonOK, buttonCancel });
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = "ConnectInputDialog";
+            ShowIcon = false;
+            ShowInTaskbar = false;
+            ResumeLayout(false);
+            PerformLayout();
+        }
 
         /// <param name="no">接続番号</param>
         /// <param name="name">接続機器名称</param>
@@ -25,44 +70,17 @@ namespace VGX_LOADER.FormSource.ConnectionForm
         /// <param name="isTP">TP 接続か</param>
         public ConnectInputDialog(string no, string name, int code, bool isTP)
         {
+            InitializeComponent();
             simCode = isTP ? 2 : 256;
 
-            Label labelNo = new Label { Text = "No. " + no, Location = new Point(12, 12), Size = new Size(200, 20) };
-            Label labelName = new Label { Text = "Name", Location = new Point(12, 40), Size = new Size(60, 20) };
-            Label labelCode = new Label { Text = "Station", Location = new Point(12, 70), Size = new Size(60, 20) };
-            textBoxName.Location = new Point(80, 38);
-            textBoxName.Size = new Size(160, 20);
-            textBoxName.MaxLength = 64;
+            labelNo.Text += no;
             textBoxName.Text = name;
-            comboBoxCode.Location = new Point(80, 68);
-            comboBoxCode.Size = new Size(80, 20);
-            comboBoxCode.DropDownStyle = ComboBoxStyle.DropDownList;
             for (int i = 1; i < simCode; i++)
             {
                 comboBoxCode.Items.Add(i.ToString());
             }
             comboBoxCode.Items.Add(ConnectionForm.SIM_CODE);
             comboBoxCode.SelectedIndex = Math.Max(0, Math.Min(code, simCode) - 1);
-
-            buttonOK.Text = "OK";
-            buttonOK.Location = new Point(84, 104);
-            buttonOK.Size = new Size(75, 23);
-            buttonOK.Click += new EventHandler(buttonOK_Click);
-            buttonCancel.Text = "Cancel";
-            buttonCancel.Location = new Point(165, 104);
-            buttonCancel.Size = new Size(75, 23);
-            buttonCancel.DialogResult = DialogResult.Cancel;
-
-            Controls.AddRange(new Control[] { labelNo, labelName, textBoxName, labelCode, comboBoxCode, buttonOK, buttonCancel });
-            AcceptButton = buttonOK;
-            CancelButton = buttonCancel;
-            ClientSize = new Size(252, 139);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowIcon = false;
-            ShowInTaskbar = false;
-            Text = "Connected device";
         }
 
         /// <summary>接続機器名称</summary>
