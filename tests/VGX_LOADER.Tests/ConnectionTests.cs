@@ -143,5 +143,27 @@ namespace VGX_LOADER.Tests
                 SimInverter.Stations[1] = null;
             }
         }
+        [Fact]
+        public void DeletedStationIsGoneAtOnceAndBackOnCancel()
+        {
+            SimInverter.Stations[1] = new SimInverter.Station { nid = 5, szName = "Spare" };
+            try
+            {
+                using (ConnectionForm form = new ConnectionForm(false, true))
+                {
+                    form.Show();
+                    DataGridView grid = (DataGridView)form.Controls["dataGridConnect"];
+                    grid.CurrentCell = grid.Rows[1].Cells[4];
+                    Click(form, "buttonDelete");
+                    Assert.Null(SimInverter.Stations[1]);
+                    Click(form, "buttonCancel");
+                }
+                Assert.Equal("Spare", new ConnectionApi().getData().dataLines[1].szName);
+            }
+            finally
+            {
+                SimInverter.Stations[1] = null;
+            }
+        }
     }
 }
