@@ -47,12 +47,22 @@ namespace VGX_LOADER.Tests
             st.nPort = 3;
             st.nBoo = 19200;
             st.aszPortNo = "COM3";
+            int type = api.getType();
+            try
+            {
             api.setSetting(2, new CommunicationViewData(st));
             api.setType(2);
 
             var other = new CommunicationAPI();
             CommunicationViewData got = other.getSetting(other.getType());
             Assert.Equal(new object[] { 3, 19200, "COM3" }, new object[] { got.nPort, got.nBoo, got.aszPortNo });
+            }
+            finally
+            {
+                // Later tests open the communication dialog, which takes nBoo as a list index.
+                api.setType(type);
+                SimInverter.Settings.Remove(2);
+            }
         }
     }
 }
