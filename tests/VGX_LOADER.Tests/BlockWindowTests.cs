@@ -144,7 +144,9 @@ namespace VGX_LOADER.Tests
                 Assert.Equal(new[] { "M09", "M11" }, set[1].BlockList.Take(2).Select(b => b.FuncNo));
                 Assert.Equal("50", set[1].BlockList[0].Threshold);
                 Assert.Equal("M13", set[1].ConditionList[0].FuncNo);
-                Assert.Equal("Drive", Field<BlockDiagramTabControl>(form, "tabControl").TabPages[1].Text);
+                BlockDiagramTabPage shown = Field<BlockDiagramTabControl>(form, "tabControl")[1];
+                Assert.Equal("Drive", shown.Parent.Text);
+                Assert.Equal(new Size(40, 30), Field<PictureBox>(shown, "pictureBox").Image.Size);
                 var read = new BlockSetInfo(9, new BlockMonitorInfo());
                 Assert.True(read.readFromFile(path));
                 Assert.Equal(set.writeXml().OuterXml, read.writeXml().OuterXml);
@@ -161,8 +163,8 @@ namespace VGX_LOADER.Tests
             });
         }
 
-        // B3: the layout editor opened from the settings dialog places a readout where the menu opened, drags one and
-        // removes one; the window shows the result.
+        // B3: the layout editor opened from the settings dialog places a readout where the menu opened, drags one,
+        // moves the chosen one by keys and removes one; the window shows the result.
         [Fact]
         public void B3_LayoutEditorPlacesDragsAndRemovesReadouts()
         {
@@ -180,10 +182,11 @@ namespace VGX_LOADER.Tests
                         RightClick(picture, new Point(150, 170));
                         MenuItem(Field<ToolStripMenuItem>(l, "menuItem_Assign"), "M11").PerformClick();
                         var readout = Readout(picture, "M09");
-                        m09 = readout.Location + new Size(20, 10);
+                        m09 = readout.Location + new Size(30, 10);
                         Call(readout, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
                         Call(readout, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 25, 15, 0));
                         Call(readout, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 25, 15, 0));
+                        Call(l, "OnKeyDown", new KeyEventArgs(Keys.Right | Keys.Control));
                         Press(l, "button_OK");
                     });
                     Press(page, "button_Layout");
