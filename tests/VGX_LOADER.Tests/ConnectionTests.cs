@@ -56,6 +56,8 @@ namespace VGX_LOADER.Tests
                 ConnectViewDataLine line = new ConnectionApi().getData().dataLines[1];
                 Assert.Equal(5, line.nID);
                 Assert.Equal("Line 2", line.szName);
+                // The displayed "Unknown" state is not written back: the simulator stays online.
+                Assert.True(SimInverter.IsOnline(SimInverter.SIM_ID));
             }
             finally
             {
@@ -135,6 +137,28 @@ namespace VGX_LOADER.Tests
                     Assert.Equal(new object[] { "Online", "SIM-VG" }, new[] { rows[0].Cells[2].Value, rows[0].Cells[3].Value });
                     Assert.Equal(new object[] { "Error", Properties.Resources.Str_KisyuUnknown }, new[] { rows[1].Cells[2].Value, rows[1].Cells[3].Value });
                 }
+            }
+            finally
+            {
+                SimInverter.Stations[1] = null;
+            }
+        }
+        [Fact]
+        public void DeletedStationIsGoneAtOnceAndBackOnCancel()
+        {
+            SimInverter.Stations[1] = new SimInverter.Station { nid = 5, szName = "Spare" };
+            try
+            {
+                using (ConnectionForm form = new ConnectionForm(false, true))
+                {
+                    form.Show();
+                    DataGridView grid = (DataGridView)form.Controls["dataGridConnect"];
+                    grid.CurrentCell = grid.Rows[1].Cells[4];
+                    Click(form, "buttonDelete");
+                    Assert.Null(SimInverter.Stations[1]);
+                    Click(form, "buttonCancel");
+                }
+                Assert.Equal("Spare", new ConnectionApi().getData().dataLines[1].szName);
             }
             finally
             {
