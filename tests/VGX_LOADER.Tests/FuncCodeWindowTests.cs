@@ -280,6 +280,18 @@ namespace VGX_LOADER.Tests
         }
 
         [Fact]
+        public void F10_ErrorNodeListsTheCodesInError()
+        {
+            Answer(On<ErrorDialog_WriteReadErr>(d => d.Close()));
+            main.FuncCodeForm_Making_Inv_OpenFile(ParameterFile("F03", 99999));
+            FuncCodeForm w = Active();
+            Assert.Empty(messages);
+            Find<TreeView>(w, "LET_treeView_FuncCode").SelectedNode = Node(w, "InvErrNode");
+            Assert.Equal(new[] { "F03" }, Shown(w));
+            Assert.Equal(255, Row(w, "F03").Cells[3].Style.ForeColor.A);
+        }
+
+        [Fact]
         public void F11_UserSetCollectsCodesAndWritesOnlyThem()
         {
             FuncCodeForm w = NewWindow();

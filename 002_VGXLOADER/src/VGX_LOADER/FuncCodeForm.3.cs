@@ -1078,7 +1078,7 @@ namespace VGX_LOADER
             {
                 WrapFuncCode fc = funcCodeCollection.getFuncCode(i);
                 if (LET_dataGridView.Rows[i].Cells[3].Style.ForeColor
-                    == Color.FromArgb(0, 255, 0, 255))
+                    == Color.FromArgb(255, 255, 0, 255))
                 {
                     if (vgbit == 2
                         && !isVG5Node(fc.getCode()) ||

@@ -820,7 +820,7 @@ namespace VGX_LOADER
             }
             else if (item.getErrorFlg() == 1)//エラー時ピンク表示
             {
-                LET_dataGridView.Rows[row_no].Cells[3].Style.ForeColor = Color.FromArgb(0, 255, 0, 255);
+                LET_dataGridView.Rows[row_no].Cells[3].Style.ForeColor = Color.FromArgb(255, 255, 0, 255);
             }
             else if (item.getChangeFlg() == 1)//変更時青表示
             {
