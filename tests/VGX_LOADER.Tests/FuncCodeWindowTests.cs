@@ -371,6 +371,15 @@ namespace VGX_LOADER.Tests
         }
 
         [Fact]
+        public void F17_TraceBackFunctionCodesOpenReadOnly()
+        {
+            PrdAdaptor.WriteFuncCode(SIM, "F03", 2100);
+            main.CreateFuncCodeFormByInverterRead(0, true);
+            FuncCodeForm w = Active();
+            Assert.Equal(new object[] { "2100", true, false }, new object[] { Row(w, "F03").Cells[3].Value, Grid(w).ReadOnly, Find<Button>(w, "LET_button_Writ").Enabled });
+        }
+
+        [Fact]
         public void F17_NewWindowCopiesTheValuesAndN80SwitchesTheView()
         {
             FuncCodeForm w = NewWindow();
