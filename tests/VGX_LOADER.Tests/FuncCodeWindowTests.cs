@@ -128,7 +128,7 @@ namespace VGX_LOADER.Tests
         /// <summary>File > New with the initial choices of Dialog_Initialization.</summary>
         private FuncCodeForm NewWindow()
         {
-            Answer(f => { if (f.GetType().Name != "Dialog_Initialization") return false; f.AcceptButton.PerformClick(); return true; });
+            Answer(On<Dialog_Initialization>(d => d.AcceptButton.PerformClick()));
             Call(main, "New_ToolStripButton_Click", main, EventArgs.Empty);
             return Active();
         }
