@@ -1,5 +1,5 @@
 using System.Globalization;
-using System.Resources;
+using System.ComponentModel;
 using System.Threading;
 using VGX_LOADER.Properties;
 using VGX_RTM_Dialog;
@@ -20,7 +20,7 @@ namespace VGX_LOADER.Tests
             {
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(culture);
                 Assert.Equal(warning, Resources.Str_Warning);
-                var mainForm = new ResourceManager("VGX_LOADER.MainForm", typeof(Resources).Assembly);
+                var mainForm = new ComponentResourceManager(typeof(MainForm));
                 Assert.Equal(fileMenu, mainForm.GetString("File_ToolStripMenuItem.Text"));
                 using (var dialog = new ErrorDialog_MonitorOutside())
                 {
