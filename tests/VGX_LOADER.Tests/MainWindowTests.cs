@@ -15,27 +15,24 @@ using Xunit;
 namespace VGX_LOADER.Tests
 {
     /// <summary>
-    /// Under the test host Application.StartupPath is the host's folder: the program's INI files are put there
-    /// (as they lie beside the exe) for the tests of this class, and taken away after.
+    /// Under the test host Application.StartupPath is the host's folder: the program's INI files are put there, as they
+    /// lie beside the exe. They stay (test runs of other checkouts share the folder); a changed file is replaced whole.
     /// </summary>
-    public sealed class ProgramFiles : IDisposable
+    public sealed class ProgramFiles
     {
-        private readonly List<string> copied = new List<string>();
-
         public ProgramFiles()
         {
             foreach (string name in new[] { "XLoader.INI", "DriveMonitor_J.ini", "DriveMonitor_E.ini" })
             {
-                string to = Path.Combine(Application.StartupPath, name);
-                if (!File.Exists(to))
+                string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), to = Path.Combine(Application.StartupPath, name);
+                if (!File.Exists(to) || File.ReadAllText(to) != File.ReadAllText(from))
                 {
-                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), to);
-                    copied.Add(to);
+                    string temp = to + "." + Path.GetRandomFileName();
+                    File.Copy(from, temp);
+                    if (File.Exists(to)) File.Replace(temp, to, null); else File.Move(temp, to);
                 }
             }
         }
-
-        public void Dispose() => copied.ForEach(File.Delete);
     }
 
     /// <summary>The main window switches the process's language and definition files: its tests run apart from all others.</summary>
