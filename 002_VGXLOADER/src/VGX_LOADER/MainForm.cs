@@ -3863,6 +3863,13 @@ namespace VGX_LOADER
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
+			// 閉じずに破棄されたときも接続確認スレッドを止める
+			if (disposing && threadConnectionCheck != null)
+			{
+				threadConnectionCheck.Interrupt();
+				threadConnectionCheck.Join();
+				threadConnectionCheck = null;
+			}
 			if (disposing && (components != null))
 			{
 				components.Dispose();
