@@ -16,8 +16,18 @@ namespace VGX_LOADER.Tests
 {
     // トレース画面（T1～T7）：MainForm が作るとおりに開き、画面のボタンで動かす（相手はシミュレータ）
     [Collection("SimInverter")]
-    public class TraceWindowTests
+    public class TraceWindowTests : IDisposable
     {
+        // MainForm は表示言語（スレッドの UI カルチャと定義ファイルの切替先）を設定するので、テストの後で元に戻す
+        private readonly System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+        private readonly int country = API.TargetCountry;
+
+        public void Dispose()
+        {
+            System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+            API.TargetCountry = country;
+        }
+
         private static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
@@ -203,7 +213,7 @@ namespace VGX_LOADER.Tests
                     Settings(form, 1);
                     Field<TabControl>(form, "tabControl_Setting").SelectedTab = Field<TabPage>(form, "tabPage_Bank");
                     Click(form, "button_TraceBackUpdate");
-                    Assert.Contains(Field<ListView>(form, "listView1").Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "OC");
+                    Assert.True(Field<ListView>(form, "listView1").Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == "OC"), string.Join("|", boxes.Texts) + " inv " + Field<RtmWaveInfo>(form, "rtm").m_stRtmWaveInf.astAnalogCh[0].nInvNo + " list " + string.Join(",", API.GetConnectionInverterList()) + " online " + SimInverter.IsOnline(256));
                     Click(form, "button_ReadTraceBackWaveInfo");
                     WaitFor(() => Field<TabControl>(form, "tabControl_Setting").Enabled);
                     Assert.True(Data(form).Count > 0);
