@@ -16,8 +16,8 @@ namespace VGX_LOADER.Tests
     public class FuncCodeWindowTests : IDisposable
     {
         private const short SIM = 256;
-        // MainForm sets the thread's UI culture; it is put back for the tests that run on this thread next.
-        private readonly System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+        // MainForm sets the definition files' language; it is put back for the tests that run next.
+        private readonly int country = API.TargetCountry;
         private readonly MainForm main = new MainForm(new string[0], 0);
         private readonly Timer timer = new Timer { Interval = 50 };
         private readonly List<Func<Form, bool>> steps = new List<Func<Form, bool>>();
@@ -62,7 +62,7 @@ namespace VGX_LOADER.Tests
         {
             timer.Dispose();
             main.Dispose();
-            System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+            API.TargetCountry = country;
         }
 
         private void Answer(params Func<Form, bool>[] answers)
