@@ -213,7 +213,7 @@ namespace VGX_LOADER.Tests
                     Settings(form, 1);
                     Field<TabControl>(form, "tabControl_Setting").SelectedTab = Field<TabPage>(form, "tabPage_Bank");
                     Click(form, "button_TraceBackUpdate");
-                    Assert.True(Field<ListView>(form, "listView1").Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == "OC"), string.Join("|", boxes.Texts) + " inv " + Field<RtmWaveInfo>(form, "rtm").m_stRtmWaveInf.astAnalogCh[0].nInvNo + " list " + string.Join(",", API.GetConnectionInverterList()) + " online " + SimInverter.IsOnline(256));
+                    Assert.Contains(Field<ListView>(form, "listView1").Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "OC");
                     Click(form, "button_ReadTraceBackWaveInfo");
                     WaitFor(() => Field<TabControl>(form, "tabControl_Setting").Enabled);
                     Assert.True(Data(form).Count > 0);
