@@ -91,8 +91,8 @@ public class WrapFuncCode
     /// <summary>表示 (1: 表示する)</summary>
     public byte getDispFlg() { return (byte)Int("Disp"); }
     public ushort getDataFormat() { return (ushort)Int("Format"); }
-    /// <summary>属性 (上位バイト: 小数点以下桁数)</summary>
-    public ushort getZokusei() { return (ushort)(Int("Decimal") << 8); }
+    /// <summary>属性 (上位バイト: 小数点以下桁数, 下位バイト: データフォーマット)</summary>
+    public ushort getZokusei() { return (ushort)((Int("Decimal") << 8) | Int("Format")); }
     /// <summary>属性を定義ファイルから読んだか (1: 読んだ)</summary>
     public int getZokuseiReadFlg() { return 1; }
     /// <summary>通信 (0: 通常, 1: 通信専用, 2: HW, 3: 機能安全)</summary>

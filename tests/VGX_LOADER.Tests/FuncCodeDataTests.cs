@@ -44,7 +44,7 @@ namespace VGX_LOADER.Tests
             Assert.Equal(6u, collection.getModelCode());
             Assert.Equal(62, collection.getSizeAllFuncCode());
             WrapFuncCode f07 = collection.getFuncCode("F07");
-            Assert.Equal(new object[] { "F", 5.0, 5.0, 0.0, 3600.0, 0.1, "s", 1 << 8 },
+            Assert.Equal(new object[] { "F", 5.0, 5.0, 0.0, 3600.0, 0.1, "s", (1 << 8) | 3 },
                 new object[] { f07.getInitial(), f07.getValue(), f07.getDefaltValue(), f07.getMinValue(), f07.getMaxValue(), f07.getStep(), f07.getUnit(), (int)f07.getZokusei() });
             Assert.Equal(32767.0, collection.getFuncCode("F44").getValue());
             Assert.Equal("0: HD,1: MD,2: LD", collection.getFuncCode("F80").getListContents());
