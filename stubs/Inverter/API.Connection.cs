@@ -65,21 +65,17 @@ namespace VGX_LOADER
 
         /// <summary>
         /// チェックされた局に状態を問い合わせる。シミュレータの局はオンライン (機種 1, 世代 3)、
-        /// 他の局は応答なしで異常、チェックのない局は不明
+        /// 他の局は応答なしで異常 (チェックのない局は問い合わせず、状態はそのまま)
         /// </summary>
         public static int Loader_Com_StateReady()
         {
             foreach (SimInverter.Station s in SimInverter.Stations)
             {
-                if (s == null)
+                if (s == null || s.bCheck != 1)
                 {
                     continue;
                 }
-                if (s.bCheck != 1)
-                {
-                    s.nState = (int)Common.CONNECT_STATUS.CONNECT_DISABLE;
-                }
-                else if (s.nid == SimInverter.SIM_ID)
+                if (s.nid == SimInverter.SIM_ID)
                 {
                     s.nState = SimInverter.STATE_ONLINE;
                     s.byKisyuCode = 1;
