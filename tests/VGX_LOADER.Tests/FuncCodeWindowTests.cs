@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -17,11 +19,17 @@ namespace VGX_LOADER.Tests
         private readonly MainForm main = new MainForm(new string[0], 0);
         private readonly Timer timer = new Timer { Interval = 50 };
         private readonly List<Func<Form, bool>> steps = new List<Func<Form, bool>>();
-        /// <summary>Texts of message boxes no step expected (closed with OK).</summary>
+        /// <summary>Texts of message boxes no step expected (closed with OK), names of other forms left open 5 s (cancelled).</summary>
         private readonly List<string> messages = new List<string>();
+        private readonly Dictionary<Form, int> waiting = new Dictionary<Form, int>();
 
         public FuncCodeWindowTests()
         {
+            // The simulated inverter as the new data describes it (model, 200 V, region 0, 0.75 kW); other tests change them.
+            PrdAdaptor.WriteFuncCode(SIM, "K37", 0x1300);
+            PrdAdaptor.WriteFuncCode(SIM, "u96", 2);
+            PrdAdaptor.WriteFuncCode(SIM, "u97", 0);
+            PrdAdaptor.WriteFuncCode(SIM, "u98", 1);
             main.Show();
             // Answers the modal forms the job opens (each step once); progress dialogs close by themselves.
             timer.Tick += (s, e) =>
@@ -35,8 +43,13 @@ namespace VGX_LOADER.Tests
                     }
                     else if (f.GetType().Name == "MessageBoxForm")
                     {
-                        messages.Add(f.Controls.OfType<Label>().Select(l => l.Text).FirstOrDefault() ?? f.Text);
+                        messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
                         f.DialogResult = DialogResult.OK;
+                    }
+                    else if ((waiting[f] = waiting.TryGetValue(f, out int n) ? n + 1 : 1) > 100)
+                    {
+                        messages.Add(f.GetType().Name);
+                        f.DialogResult = DialogResult.Cancel;
                     }
                 }
             };
@@ -77,6 +90,16 @@ namespace VGX_LOADER.Tests
         private static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)typeof(FuncCodeForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        private static TreeNode Node(FuncCodeForm w, string name)
+        {
+            return Find<TreeView>(w, "LET_treeView_FuncCode").Nodes.Find(name, true)[0];
         }
 
         private static DataGridView Grid(FuncCodeForm w)
@@ -168,6 +191,21 @@ namespace VGX_LOADER.Tests
             Assert.Equal(new object[] { 5.0, "" }, new object[] { w.getFuncCodeCollection().getFuncCode("F07").getValue(), Row(w, "F07").Cells[0].Value });
         }
 
+        [Theory]
+        [InlineData("1700", 1700.0)]
+        [InlineData("99999", 1500.0)]     // out of range: warned and kept
+        public void F04_GridEditTakesValuesInsideTheRangeOnly(string typed, double value)
+        {
+            FuncCodeForm w = NewWindow();
+            DataGridView grid = Grid(w);
+            grid.CurrentCell = Row(w, "F03").Cells[3];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = typed;
+            grid.EndEdit();
+            grid.CurrentCell = Row(w, "F07").Cells[3];
+            Assert.Equal(value, w.getFuncCodeCollection().getFuncCode("F03").getValue());
+        }
+
         [Fact]
         public void F05_WriteOfTheChangedCodesReadsBackFromTheInverter()
         {
@@ -210,6 +248,149 @@ namespace VGX_LOADER.Tests
             var saved = new WrapFuncCodeCollection();
             Assert.Equal(0, saved.readFromFile(path, 0));
             Assert.Equal(3.3, saved.getFuncCode("F07").getValue());
+        }
+
+        [Fact]
+        public void F09_CompactPrintOfTheListOnATallPage()
+        {
+            FuncCodeForm w = NewWindow();
+            Answer(On<Dialog_DetailsSet>(d => { d.PrintFlg = 1; d.Close(); }));
+            Click(w, "LET_button_Detailed");
+            using (var bitmap = new Bitmap(850, 1600))
+            using (var g = Graphics.FromImage(bitmap))
+            {
+                var page = new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1500), new Rectangle(0, 0, 850, 1600), new PageSettings());
+                Call(w, "pd_BeginPrint", null, new PrintEventArgs());
+                Call(w, "pd_PrintPage", null, page);
+                Assert.False(page.HasMorePages);
+            }
+            var items = Field<List<PrintItem>>(w, "_dataItems");
+            Assert.Contains(items, i => i._text[0] == "F03" && i._text[1] == "1500");
+        }
+
+        [Fact]
+        public void F10_GroupNodeAndSearchFilterTheList()
+        {
+            FuncCodeForm w = NewWindow();
+            Find<TreeView>(w, "LET_treeView_FuncCode").SelectedNode = Node(w, "GroupNode").Nodes.Cast<TreeNode>().First(n => n.Text.StartsWith("P"));
+            Assert.Equal(new[] { "P01", "P02", "P03", "P04", "P05", "P06", "P07", "P08" }, Shown(w));
+            Answer(On<Dialog_Retrieval>(d => { d.TextBoxRetrieval = "F0"; d.AcceptButton.PerformClick(); }));
+            w.Retrieval_Preparation_FuncCodeForm();
+            Assert.Equal(new[] { "F00", "F01", "F03", "F07", "F08", "SF00", "SF01" }, Shown(w));
+        }
+
+        [Fact]
+        public void F10_ErrorNodeListsTheCodesInError()
+        {
+            Answer(On<ErrorDialog_WriteReadErr>(d => d.Close()));
+            main.FuncCodeForm_Making_Inv_OpenFile(ParameterFile("F03", 99999));
+            FuncCodeForm w = Active();
+            Assert.Empty(messages);
+            Find<TreeView>(w, "LET_treeView_FuncCode").SelectedNode = Node(w, "InvErrNode");
+            Assert.Equal(new[] { "F03" }, Shown(w));
+            Assert.Equal(255, Row(w, "F03").Cells[3].Style.ForeColor.A);
+        }
+
+        [Fact]
+        public void F11_UserSetCollectsCodesAndWritesOnlyThem()
+        {
+            FuncCodeForm w = NewWindow();
+            SetValue(this, w, "F07", "6.6");
+            SetValue(this, w, "F08", "6.7");
+            Grid(w).ClearSelection();
+            Row(w, "F07").Selected = true;
+            Field<ToolStripMenuItem>(w, "User1ToolStripMenuItem").PerformClick();
+            Find<TreeView>(w, "LET_treeView_FuncCode").SelectedNode = Node(w, "User1");
+            Assert.Equal(new[] { "F07" }, Shown(w));
+            PrdAdaptor.WriteFuncCode(SIM, "F08", 50);
+            Answer(Box(DialogResult.OK));
+            Field<ToolStripMenuItem>(w, "SendUserDef_MToolStripMenuItem").PerformClick();
+            Assert.Equal(new ushort[] { 66, 50 }, new[] { PrdAdaptor.ReadFuncCode("F07"), PrdAdaptor.ReadFuncCode("F08") });
+        }
+
+        [Fact]
+        public void F12_ParameterInfoShowsTheCurrentCodesRange()
+        {
+            FuncCodeForm w = NewWindow();
+            Grid(w).CurrentCell = Row(w, "F03").Cells[2];
+            Click(w, "LET_button_FuncInfo");
+            Assert.Contains("30000", Find<TextBox>(Dialog_PrmInfo.Instance, "textBox_Info").Text);
+            Dialog_PrmInfo.Instance.Close();
+        }
+
+        [Fact]
+        public void F13_CommentOfTheFileInfoTabIsSaved()
+        {
+            string path = ParameterFile();
+            main.FuncCodeForm_Making_Inv_OpenFile(path);
+            FuncCodeForm w = Active();
+            Find<RichTextBox>(w, "FIT_richTextBox_Comment").Text = "line A";
+            w.OverwriteSaveFuncCode(path);
+            var saved = new WrapFuncCodeCollection();
+            saved.readFromFile(path, 0);
+            Assert.Equal("line A", saved.getComment());
+        }
+
+        [Fact]
+        public void F14_AutoTuningStartsAndShowsTheResults()
+        {
+            PrdAdaptor.WriteFuncCode(SIM, "P02", 37);
+            PrdAdaptor.WriteFuncCode(SIM, "P06", 123);
+            FuncCodeForm w = NewWindow();
+            Find<TabControl>(w, "FuncCode_tabControl").SelectedTab = Find<TabPage>(w, "ATT_tabPage");
+            // The simulated inverter ends its tuning (P05 back to 0) while the progress dialog polls.
+            Answer(Box(DialogResult.OK), On<VGX_FuncCode_Dialog.InfoDialog_Communicating>(d => PrdAdaptor.WriteFuncCode(SIM, "P05", 0)), Box(DialogResult.OK));
+            Click(w, "ATT_button_Start");
+            DataGridView results = Find<DataGridView>(w, "ATT_dataGridView");
+            Assert.Equal(3, results.Rows.Cast<DataGridViewRow>().Count(r => r.Cells[0].Value != null));
+            Assert.Equal("1.23", results.Rows[0].Cells[2].Value);
+        }
+
+        [Fact]
+        public void F15_DecodedSecretLevelShowsItsCodes()
+        {
+            main.SetGetMain_stateSecretDecode = FuncCodeForm.SECRET_DECODE_STATE.DECODE_1;
+            FuncCodeForm w = NewWindow();
+            Assert.Contains("y98", Shown(w));
+            Assert.DoesNotContain("y99", Shown(w));
+        }
+
+        [Fact]
+        public void F16_FunctionSafetyCodesChangeOnlyWhenUnlocked()
+        {
+            SimInverter.FuncSafePassword = "abc";
+            FuncCodeForm w = NewWindow();
+            Grid(w).CurrentCell = Row(w, "SF01").Cells[3];
+            int warned = messages.Count;
+            w.LET_SetFactoryValue();
+            Assert.Equal(Properties.Resources.WarnMsg_ReadOnly, messages[warned]);
+            Answer(On<Dialog_FuncSafeUnlock>(d => { Find<TextBox>(d, "textBox_Password").Text = "abc"; Click(d, "button_OK"); }));
+            w.FuncSafeUnlock();
+            w.LET_SetFactoryValue();
+            Assert.Equal(warned + 1, messages.Count);
+        }
+
+        [Fact]
+        public void F17_TraceBackFunctionCodesOpenReadOnly()
+        {
+            PrdAdaptor.WriteFuncCode(SIM, "F03", 2100);
+            main.CreateFuncCodeFormByInverterRead(0, true);
+            FuncCodeForm w = Active();
+            Assert.Equal(new object[] { "2100", true, false }, new object[] { Row(w, "F03").Cells[3].Value, Grid(w).ReadOnly, Find<Button>(w, "LET_button_Writ").Enabled });
+        }
+
+        [Fact]
+        public void F17_NewWindowCopiesTheValuesAndN80SwitchesTheView()
+        {
+            FuncCodeForm w = NewWindow();
+            SetValue(this, w, "F07", "8.8");
+            Call(main, "NewWindowToolStripMenuItem_Click", main, EventArgs.Empty);
+            FuncCodeForm copy = Active();
+            Assert.NotSame(w, copy);
+            Assert.Equal("8.8", Row(copy, "F07").Cells[3].Value);
+            // n80 = 2 (compatible mode) shows only the compatible-mode codes: the shipped definition names none.
+            main.FuncCodeForm_Making_Inv_OpenFile(ParameterFile("n80", 2));
+            Assert.Empty(Shown(Active()));
         }
     }
 }

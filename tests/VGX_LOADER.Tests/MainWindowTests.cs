@@ -5,37 +5,34 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using VGX_Dialog;
 using VGX_LOADER.FormSource.ConnectionForm;
 using VGX_LOADER.FormSource.DriveMonitor;
 using VGX_LOADER.FormSource.MainForm.SettingFile;
-using VGX_Dialog;
 using Wrap;
 using Xunit;
 
 namespace VGX_LOADER.Tests
 {
     /// <summary>
-    /// Under the test host Application.StartupPath is the host's folder: the program's INI files are put there
-    /// (as they lie beside the exe) for the tests of this class, and taken away after.
+    /// Under the test host Application.StartupPath is the host's folder: the program's INI files are put there, as they
+    /// lie beside the exe. They stay (test runs of other checkouts share the folder); a changed file is replaced whole.
     /// </summary>
-    public sealed class ProgramFiles : IDisposable
+    public sealed class ProgramFiles
     {
-        private readonly List<string> copied = new List<string>();
-
         public ProgramFiles()
         {
             foreach (string name in new[] { "XLoader.INI", "DriveMonitor_J.ini", "DriveMonitor_E.ini" })
             {
-                string to = Path.Combine(Application.StartupPath, name);
-                if (!File.Exists(to))
+                string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), to = Path.Combine(Application.StartupPath, name);
+                if (!File.Exists(to) || File.ReadAllText(to) != File.ReadAllText(from))
                 {
-                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), to);
-                    copied.Add(to);
+                    string temp = to + "." + Path.GetRandomFileName();
+                    File.Copy(from, temp);
+                    if (File.Exists(to)) File.Replace(temp, to, null); else File.Move(temp, to);
                 }
             }
         }
-
-        public void Dispose() => copied.ForEach(File.Delete);
     }
 
     /// <summary>The main window switches the process's language and definition files: its tests run apart from all others.</summary>
@@ -290,17 +287,18 @@ namespace VGX_LOADER.Tests
             });
         }
 
-        // M8: SetUp > Date/Time opens the dialog that sends the clock to the inverter.
+        // M8: SetUp > Date/Time sends the PC clock to the inverter.
         [Fact]
-        public void M8_DateTimeDialogOpensFromSetUp()
+        public void M8_DateTimeIsSentToTheInverter()
         {
+            PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "X01", 0);
             WithMain(main =>
             {
-                bool shown = false;
-                WhenShown<Dialog_InvDateTime>(d => { shown = true; d.Close(); });
+                WhenShown<Dialog_InvDateTime>(d => { d.Controls.OfType<Button>().First(b => b.Text == "Send").PerformClick(); d.Close(); });
                 Click(main, "DateTime_ToolStripMenuItem");
-                Assert.True(shown);
             });
+            Assert.Equal(DateTime.Now.Year, PrdAdaptor.ReadFuncCode("X01"));
+            Assert.Single(messages);
         }
 
         // M9: View hides toolbar and status bar, Window arranges, Help shows About.
