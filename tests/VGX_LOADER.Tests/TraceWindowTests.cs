@@ -18,13 +18,11 @@ namespace VGX_LOADER.Tests
     [Collection("SimInverter")]
     public class TraceWindowTests : IDisposable
     {
-        // MainForm は表示言語（スレッドの UI カルチャと定義ファイルの切替先）を設定するので、テストの後で元に戻す
-        private readonly System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+        // MainForm は定義ファイルの切替先を表示言語に合わせるので、テストの後で元に戻す（他は FreshState が戻す）
         private readonly int country = API.TargetCountry;
 
         public void Dispose()
         {
-            System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
             API.TargetCountry = country;
         }
 
@@ -205,26 +203,18 @@ namespace VGX_LOADER.Tests
             using (Boxes boxes = new Boxes())
             using (MainForm main = new MainForm(new string[0], 0))
             {
-                string language = MainSetting.Default.Language;
                 MainSetting.Default.Language = "ja";
-                try
-                {
-                    RealTimeTraceForm form = Open(main, RealTimeTraceForm.TRACE_MODE.TBM);
-                    Settings(form, 1);
-                    Field<TabControl>(form, "tabControl_Setting").SelectedTab = Field<TabPage>(form, "tabPage_Bank");
-                    Click(form, "button_TraceBackUpdate");
-                    Assert.Contains(Field<ListView>(form, "listView1").Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "OC");
-                    Click(form, "button_ReadTraceBackWaveInfo");
-                    WaitFor(() => Field<TabControl>(form, "tabControl_Setting").Enabled);
-                    Assert.True(Data(form).Count > 0);
-                    Assert.True(Field<AxGrpVGLdr>(form, "axGrpVGLdr1").TrgPntX > 0);
-                    Click(form, "button_FuncCodeInfo");
-                    Assert.True(main.MdiChildren.Any(c => c.GetType().Name == "FuncCodeForm"), string.Join("|", boxes.Texts));
-                }
-                finally
-                {
-                    MainSetting.Default.Language = language;
-                }
+                RealTimeTraceForm form = Open(main, RealTimeTraceForm.TRACE_MODE.TBM);
+                Settings(form, 1);
+                Field<TabControl>(form, "tabControl_Setting").SelectedTab = Field<TabPage>(form, "tabPage_Bank");
+                Click(form, "button_TraceBackUpdate");
+                Assert.Contains(Field<ListView>(form, "listView1").Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "OC");
+                Click(form, "button_ReadTraceBackWaveInfo");
+                WaitFor(() => Field<TabControl>(form, "tabControl_Setting").Enabled);
+                Assert.True(Data(form).Count > 0);
+                Assert.True(Field<AxGrpVGLdr>(form, "axGrpVGLdr1").TrgPntX > 0);
+                Click(form, "button_FuncCodeInfo");
+                Assert.True(main.MdiChildren.Any(c => c.GetType().Name == "FuncCodeForm"), string.Join("|", boxes.Texts));
             }
         }
 
