@@ -13,8 +13,8 @@ using Xunit.Sdk;
 namespace VGX_LOADER.Tests
 {
     /// <summary>
-    /// Each test leaves the process as a fresh start of the program finds it: the UI language of the thread, the
-    /// stored main settings and the simulated inverter and trace (their static state) are put back after every test.
+    /// Each test leaves the process as a fresh start of the program finds it: the UI language of the thread and of the
+    /// definition files, the stored settings, the block window's last file and the simulated inverter and trace (their static state) are put back after every test.
     /// The stored settings of a run go to a folder beside the tests, emptied at its start (not the user's, shared with other runs), and the
     /// program's INI files lie beside the host exe (Application.StartupPath) for the whole run.
     /// </summary>
@@ -40,6 +40,10 @@ namespace VGX_LOADER.Tests
         {
             Thread.CurrentThread.CurrentUICulture = Culture;
             MainSetting.Default.Reset();
+            FormSource.EasyMenuForm.EasyMenuFormSettings.Default.Reset();
+            FormSource.FuncCodeForm.SettingFile.DataGridViewSetting.Default.Reset();
+            API.TargetCountry = 0;
+            File.Delete(BlockDiagramPath.combine("BlockBeforeInfo.ini"));
             typeof(SimInverter).TypeInitializer.Invoke(null, null);
             typeof(SimTrace).TypeInitializer.Invoke(null, null);
         }
