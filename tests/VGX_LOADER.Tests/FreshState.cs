@@ -1,10 +1,8 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Threading;
-using System.Windows.Forms;
 using VGX_LOADER.FormSource.MainForm.SettingFile;
 using Xunit.Sdk;
 
@@ -13,10 +11,10 @@ using Xunit.Sdk;
 namespace VGX_LOADER.Tests
 {
     /// <summary>
-    /// Each test leaves the process as a fresh start of the program finds it: the UI language of the thread and of the
-    /// definition files, the stored settings, the block window's last file and the simulated inverter and trace (their static state) are put back after every test.
-    /// The stored settings of a run go to a folder beside the tests, emptied at its start (not the user's, shared with other runs), and the
-    /// program's INI files lie beside the host exe (Application.StartupPath) for the whole run.
+    /// Test collections run in a random order, so each test leaves the process as a fresh start of the program finds it:
+    /// the UI language of the thread and of the definition files, the stored settings, the block window's last file and
+    /// the simulated inverter and trace (their static state) are put back after every test. The stored settings of a run
+    /// go to a folder beside the tests, emptied at its start (not the user's one, which other test runs share).
     /// </summary>
     [AttributeUsage(AttributeTargets.Assembly)]
     public sealed class FreshState : BeforeAfterTestAttribute
@@ -29,11 +27,6 @@ namespace VGX_LOADER.Tests
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
-            foreach (string name in new[] { "XLoader.INI", "DriveMonitor_J.ini", "DriveMonitor_E.ini" })
-            {
-                string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), to = Path.Combine(Application.StartupPath, name);
-                if (!File.Exists(to) || !File.ReadAllBytes(to).SequenceEqual(File.ReadAllBytes(from))) File.Copy(from, to, true);
-            }
         }
 
         public override void After(MethodInfo methodUnderTest)
