@@ -86,12 +86,12 @@ namespace VGX_LOADER.Tests
             }
         }
 
-        private static void WaitFor(Func<bool> done, Func<string> why = null)
+        private static void WaitFor(Func<bool> done)
         {
             Stopwatch clock = Stopwatch.StartNew();
             while (!done())
             {
-                Assert.True(clock.Elapsed.TotalSeconds < 30, why == null ? "timed out" : why());
+                Assert.True(clock.Elapsed.TotalSeconds < 30, "timed out");
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
@@ -249,9 +249,9 @@ namespace VGX_LOADER.Tests
             }
         }
 
-        // T5：線の設定（Dialog_CursorSelect でグリッドを選び Dialog_LineSet で色を変える）、ピーク検出
+        // T5：線の設定（Dialog_CursorSelect でグリッドを選び Dialog_LineSet で線の種類を変える）、ピーク検出
         [Fact]
-        public void GridColourIsChosenAndPeakFound()
+        public void GridLineKindIsChosenAndPeakFound()
         {
             using (Boxes boxes = new Boxes())
             using (MainForm main = new MainForm(new string[0], 0))
@@ -280,7 +280,7 @@ namespace VGX_LOADER.Tests
             }
         }
 
-        // T6：RT1 に保存して開き直すと同じサンプル、JPG は選んだ場所に JPEG で、コピーはグラフの画像
+        // T6：RT1 に保存して開き直すと同じサンプル、JPG は選んだ場所に JPEG で保存される
         [Fact]
         public void TraceSavedAsRt1OpensWithTheSameSamples()
         {
