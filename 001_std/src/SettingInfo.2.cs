@@ -129,11 +129,16 @@ public partial class SettingInfo
 		}
 	}
 
-	//機種の波形データファイル（アプリケーションのフォルダ）、無ければ null
+	//機種の波形データファイル（アプリケーションのフォルダ、日本向け以外は 名前_E.ini があればそれ）、無ければ null
 	private string getModelFile(int i)
 	{
 		string name = m_invInfo[i].m_kisyuInfo.szFileName;
-		return (name == "") ? null : Utility.GetApplicationDirectoryPath() + "\\" + name;
+		if (name == "") {
+			return null;
+		}
+		string file = Utility.GetApplicationDirectoryPath() + "\\" + name;
+		string english = System.IO.Path.ChangeExtension(file, null) + "_E" + System.IO.Path.GetExtension(file);
+		return (VGX_LOADER.API.TargetCountry != 0 && System.IO.File.Exists(english)) ? english : file;
 	}
 
 	//ネイティブ文字列（NUL終端、new string(sbyte*) と同じ既定のエンコーディング）

@@ -203,7 +203,6 @@ namespace VGX_LOADER.Tests
             using (Boxes boxes = new Boxes())
             using (MainForm main = new MainForm(new string[0], 0))
             {
-                MainSetting.Default.Language = "ja";
                 RealTimeTraceForm form = Open(main, RealTimeTraceForm.TRACE_MODE.TBM);
                 Settings(form, 1);
                 Field<TabControl>(form, "tabControl_Setting").SelectedTab = Field<TabPage>(form, "tabPage_Bank");
