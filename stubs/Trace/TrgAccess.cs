@@ -104,7 +104,7 @@ public unsafe class TrgAccess
         if (!Online()) {
             return -1;
         }
-        if (kind != StartKind.TraceBack && (wave.nSamplingTime <= 0 || (kind == StartKind.HistoricalTrace && !HasTrigger()))) {
+        if (kind != StartKind.TraceBack && (SamplingMs() <= 0 || (kind == StartKind.HistoricalTrace && !HasTrigger()))) {
             return (int)DBGIf.DE_ERR_POINT_OVER;
         }
         lastBank = bank;
@@ -384,11 +384,21 @@ public unsafe class TrgAccess
         }
     }
 
+    // サンプリング周期 [ms]：「時間設定」(インデックス 0～2) はインバータの K82 から求める
+    private double SamplingMs()
+    {
+        ushort k82;
+        if (wave.nSamplingIndex > 2 || !SimInverter.Read(wave.astAnalogCh[0].nInvNo, KindK, 82, out k82)) {
+            return wave.nSamplingTime;
+        }
+        return (wave.nSamplingIndex < 2 ? wave.GetHighSamplingTime_us(wave.nSamplingIndex, k82) : wave.GetLowSamplingTime_us(k82)) / 1000.0;
+    }
+
     private void RunRealTime()
     {
         int*[] raw = AnalogRefs(false);
         int pre = wave.nNumOfPreTrig;
-        double period = wave.nSamplingTime / 1000.0, t0 = SimTrace.Seconds(DateTime.Now);
+        double period = SamplingMs() / 1000.0, t0 = SimTrace.Seconds(DateTime.Now);
         bool free = !HasTrigger();
         Sample(pre, period, t0, n => Window(raw, t0, period, Math.Max(n - pre, 0), (int)Math.Min(n, pre)), (n, trg) => {
             if (n == trg && !free) {
@@ -417,7 +427,7 @@ public unsafe class TrgAccess
     private void RunHistorical()
     {
         int pre = wave.nNumOfPreTrig;
-        double period = wave.nSamplingTime / 1000.0, t0 = SimTrace.Seconds(DateTime.Now);
+        double period = SamplingMs() / 1000.0, t0 = SimTrace.Seconds(DateTime.Now);
         long first = -1;
         Sample(pre, period, t0, n => { }, (n, trg) => {
             if (n - trg + pre + 1 < MaxPoints) return true;
