@@ -41,6 +41,13 @@ namespace VGX_LOADER
             return MessageBox.Show(infomation, "FRENIC Loader", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
         }
 
+        /// <summary>
+        /// 開発用 : 例外を標準エラーへ出力する
+        /// </summary>
+        public static void ErrPrint(Exception ex) {
+            Console.Error.WriteLine(ex.ToString());
+        }
+
         public static String ToUnicode(byte[] str)
         {
             // Code page 932 is Shift_JIS. The text stops at the first NUL, so a padded buffer

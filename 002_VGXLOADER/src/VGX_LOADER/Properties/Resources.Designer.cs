@@ -1966,6 +1966,12 @@ namespace VGX_LOADER.Properties {
             }
         }
 
+        internal static string ViewChanger {
+            get {
+                return ResourceManager.GetString("ViewChanger", resourceCulture);
+            }
+        }
+
         internal static string WarnMsg_AlarmFound {
             get {
                 return ResourceManager.GetString("WarnMsg_AlarmFound", resourceCulture);
