@@ -108,7 +108,7 @@ namespace VGX_LOADER.Tests
             return timer;
         }
 
-        private static readonly string[] Saved = Enumerable.Range(1, 6).Select(n => "LatestFile_" + n).Concat(new[] { "SelectLanguage", "Language" }).ToArray();
+        private static readonly string[] Saved = Enumerable.Range(1, 6).Select(n => "LatestFile_" + n).Concat(new[] { "SelectLanguage", "Language", "TouchPanelFlg" }).ToArray();
         private readonly object[] settings = Saved.Select(k => MainSetting.Default[k]).ToArray();
         private readonly System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
         private readonly int country = API.TargetCountry;
@@ -138,6 +138,7 @@ namespace VGX_LOADER.Tests
                 }
                 finally
                 {
+                    foreach (FuncCodeForm f in main.MdiChildren.OfType<FuncCodeForm>()) f.IsSaveFile = false;   // no save prompt on close
                     main.Close();
                     main.Dispose();
                 }
@@ -198,6 +199,26 @@ namespace VGX_LOADER.Tests
                 Press(easy, "RealTimer_button");
                 Assert.Single(main.MdiChildren.OfType<DriveMonitorForm>());
                 Assert.Single(main.MdiChildren.OfType<RealTimeTraceForm>());
+            });
+        }
+
+        // F1 from the main window: File > New and the touch panel's Create make the window with the INV capacity chosen.
+        [Fact]
+        public void NewAndTouchPanelCreateUseTheChosenInvCapacity()
+        {
+            WithMain(main =>
+            {
+                Action<VGX_Dialog.Dialog_Initialization> choose = d =>
+                {
+                    Field<ComboBox>(d, "comboBox_INVCapa").SelectedIndex = 2;
+                    Field<Button>(d, "button_OK").PerformClick();
+                };
+                WhenShown(choose);
+                Click(main, "New_ToolStripMenuItem");
+                MainSetting.Default.TouchPanelFlg = true;
+                WhenShown<Dialog_FileOrTouch>(d => { WhenShown(choose); d.Controls.OfType<Button>().First(b => 0.Equals(b.Tag)).PerformClick(); });
+                Click(main, "FuncCodeSet_ToolStripMenuItem");
+                Assert.Equal(new[] { 2, 2 }, main.MdiChildren.OfType<FuncCodeForm>().Select(f => f.NINVCapa));
             });
         }
 

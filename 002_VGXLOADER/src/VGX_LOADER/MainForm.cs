@@ -2018,7 +2018,7 @@ namespace VGX_LOADER
 						Dialog_Initialization myFormIni = new Dialog_Initialization();
 						myFormIni.StartPosition = FormStartPosition.CenterParent;
 						myFormIni.AddComboBox_Type(0);
-						if (myFormIni.ShowDialog() == DialogResult.OK && myFormIni.FilePath != "")
+						if (myFormIni.InitDialog() && myFormIni.ShowDialog() == DialogResult.OK && myFormIni.FilePath != "")	// 他の作成経路と同じく InitDialog で一覧を作ってから表示する
 						{
 							// ウィンドウを生成.インスタンスはMDIChild[]に
 							FuncCodeForm NewMDIChild = new FuncCodeForm(Main_stateSecretDecode);
