@@ -16,14 +16,22 @@ namespace VGX_LOADER.Tests
     public class FuncCodeWindowTests : IDisposable
     {
         private const short SIM = 256;
+        // MainForm sets the definition files' language; it is put back for the tests that run next.
+        private readonly int country = API.TargetCountry;
         private readonly MainForm main = new MainForm(new string[0], 0);
         private readonly Timer timer = new Timer { Interval = 50 };
         private readonly List<Func<Form, bool>> steps = new List<Func<Form, bool>>();
-        /// <summary>Texts of message boxes no step expected (closed with OK).</summary>
+        /// <summary>Texts of message boxes no step expected (closed with OK), names of other forms left open 5 s (cancelled).</summary>
         private readonly List<string> messages = new List<string>();
+        private readonly Dictionary<Form, int> waiting = new Dictionary<Form, int>();
 
         public FuncCodeWindowTests()
         {
+            // The simulated inverter as the new data describes it (model, 200 V, region 0, 0.75 kW); other tests change them.
+            PrdAdaptor.WriteFuncCode(SIM, "K37", 0x1300);
+            PrdAdaptor.WriteFuncCode(SIM, "u96", 2);
+            PrdAdaptor.WriteFuncCode(SIM, "u97", 0);
+            PrdAdaptor.WriteFuncCode(SIM, "u98", 1);
             main.Show();
             // Answers the modal forms the job opens (each step once); progress dialogs close by themselves.
             timer.Tick += (s, e) =>
@@ -40,6 +48,11 @@ namespace VGX_LOADER.Tests
                         messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
                         f.DialogResult = DialogResult.OK;
                     }
+                    else if ((waiting[f] = waiting.TryGetValue(f, out int n) ? n + 1 : 1) > 100)
+                    {
+                        messages.Add(f.GetType().Name);
+                        f.DialogResult = DialogResult.Cancel;
+                    }
                 }
             };
             timer.Start();
@@ -49,6 +62,7 @@ namespace VGX_LOADER.Tests
         {
             timer.Dispose();
             main.Dispose();
+            API.TargetCountry = country;
         }
 
         private void Answer(params Func<Form, bool>[] answers)
@@ -114,7 +128,7 @@ namespace VGX_LOADER.Tests
         /// <summary>File > New with the initial choices of Dialog_Initialization.</summary>
         private FuncCodeForm NewWindow()
         {
-            Answer(f => { if (f.GetType().Name != "Dialog_Initialization") return false; f.AcceptButton.PerformClick(); return true; });
+            Answer(On<Dialog_Initialization>(d => d.AcceptButton.PerformClick()));
             Call(main, "New_ToolStripButton_Click", main, EventArgs.Empty);
             return Active();
         }
@@ -178,6 +192,21 @@ namespace VGX_LOADER.Tests
             SetValue(this, w, "F07", "9.0");
             w.LET_SetFactoryValue();
             Assert.Equal(new object[] { 5.0, "" }, new object[] { w.getFuncCodeCollection().getFuncCode("F07").getValue(), Row(w, "F07").Cells[0].Value });
+        }
+
+        [Theory]
+        [InlineData("1700", 1700.0)]
+        [InlineData("99999", 1500.0)]     // out of range: warned and kept
+        public void F04_GridEditTakesValuesInsideTheRangeOnly(string typed, double value)
+        {
+            FuncCodeForm w = NewWindow();
+            DataGridView grid = Grid(w);
+            grid.CurrentCell = Row(w, "F03").Cells[3];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = typed;
+            grid.EndEdit();
+            grid.CurrentCell = Row(w, "F07").Cells[3];
+            Assert.Equal(value, w.getFuncCodeCollection().getFuncCode("F03").getValue());
         }
 
         [Fact]
@@ -251,6 +280,18 @@ namespace VGX_LOADER.Tests
             Answer(On<Dialog_Retrieval>(d => { d.TextBoxRetrieval = "F0"; d.AcceptButton.PerformClick(); }));
             w.Retrieval_Preparation_FuncCodeForm();
             Assert.Equal(new[] { "F00", "F01", "F03", "F07", "F08", "SF00", "SF01" }, Shown(w));
+        }
+
+        [Fact]
+        public void F10_ErrorNodeListsTheCodesInError()
+        {
+            Answer(On<ErrorDialog_WriteReadErr>(d => d.Close()));
+            main.FuncCodeForm_Making_Inv_OpenFile(ParameterFile("F03", 99999));
+            FuncCodeForm w = Active();
+            Assert.Empty(messages);
+            Find<TreeView>(w, "LET_treeView_FuncCode").SelectedNode = Node(w, "InvErrNode");
+            Assert.Equal(new[] { "F03" }, Shown(w));
+            Assert.Equal(255, Row(w, "F03").Cells[3].Style.ForeColor.A);
         }
 
         [Fact]
@@ -330,6 +371,15 @@ namespace VGX_LOADER.Tests
             w.FuncSafeUnlock();
             w.LET_SetFactoryValue();
             Assert.Equal(warned + 1, messages.Count);
+        }
+
+        [Fact]
+        public void F17_TraceBackFunctionCodesOpenReadOnly()
+        {
+            PrdAdaptor.WriteFuncCode(SIM, "F03", 2100);
+            main.CreateFuncCodeFormByInverterRead(0, true);
+            FuncCodeForm w = Active();
+            Assert.Equal(new object[] { "2100", true, false }, new object[] { Row(w, "F03").Cells[3].Value, Grid(w).ReadOnly, Find<Button>(w, "LET_button_Writ").Enabled });
         }
 
         [Fact]

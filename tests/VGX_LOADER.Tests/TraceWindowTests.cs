@@ -16,8 +16,16 @@ namespace VGX_LOADER.Tests
 {
     // トレース画面（T1～T7）：MainForm が作るとおりに開き、画面のボタンで動かす（相手はシミュレータ）
     [Collection("SimInverter")]
-    public class TraceWindowTests
+    public class TraceWindowTests : IDisposable
     {
+        // MainForm は定義ファイルの切替先を表示言語に合わせるので、テストの後で元に戻す（他は FreshState が戻す）
+        private readonly int country = API.TargetCountry;
+
+        public void Dispose()
+        {
+            API.TargetCountry = country;
+        }
+
         private static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
@@ -78,12 +86,12 @@ namespace VGX_LOADER.Tests
             }
         }
 
-        private static void WaitFor(Func<bool> done, Func<string> why = null)
+        private static void WaitFor(Func<bool> done)
         {
             Stopwatch clock = Stopwatch.StartNew();
             while (!done())
             {
-                Assert.True(clock.Elapsed.TotalSeconds < 30, why == null ? "timed out" : why());
+                Assert.True(clock.Elapsed.TotalSeconds < 30, "timed out");
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
@@ -195,26 +203,17 @@ namespace VGX_LOADER.Tests
             using (Boxes boxes = new Boxes())
             using (MainForm main = new MainForm(new string[0], 0))
             {
-                string language = MainSetting.Default.Language;
-                MainSetting.Default.Language = "ja";
-                try
-                {
-                    RealTimeTraceForm form = Open(main, RealTimeTraceForm.TRACE_MODE.TBM);
-                    Settings(form, 1);
-                    Field<TabControl>(form, "tabControl_Setting").SelectedTab = Field<TabPage>(form, "tabPage_Bank");
-                    Click(form, "button_TraceBackUpdate");
-                    Assert.Contains(Field<ListView>(form, "listView1").Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "OC");
-                    Click(form, "button_ReadTraceBackWaveInfo");
-                    WaitFor(() => Field<TabControl>(form, "tabControl_Setting").Enabled);
-                    Assert.True(Data(form).Count > 0);
-                    Assert.True(Field<AxGrpVGLdr>(form, "axGrpVGLdr1").TrgPntX > 0);
-                    Click(form, "button_FuncCodeInfo");
-                    Assert.True(main.MdiChildren.Any(c => c.GetType().Name == "FuncCodeForm"), string.Join("|", boxes.Texts));
-                }
-                finally
-                {
-                    MainSetting.Default.Language = language;
-                }
+                RealTimeTraceForm form = Open(main, RealTimeTraceForm.TRACE_MODE.TBM);
+                Settings(form, 1);
+                Field<TabControl>(form, "tabControl_Setting").SelectedTab = Field<TabPage>(form, "tabPage_Bank");
+                Click(form, "button_TraceBackUpdate");
+                Assert.Contains(Field<ListView>(form, "listView1").Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "OC");
+                Click(form, "button_ReadTraceBackWaveInfo");
+                WaitFor(() => Field<TabControl>(form, "tabControl_Setting").Enabled);
+                Assert.True(Data(form).Count > 0);
+                Assert.True(Field<AxGrpVGLdr>(form, "axGrpVGLdr1").TrgPntX > 0);
+                Click(form, "button_FuncCodeInfo");
+                Assert.True(main.MdiChildren.Any(c => c.GetType().Name == "FuncCodeForm"), string.Join("|", boxes.Texts));
             }
         }
 
@@ -249,9 +248,9 @@ namespace VGX_LOADER.Tests
             }
         }
 
-        // T5：線の設定（Dialog_CursorSelect でグリッドを選び Dialog_LineSet で色を変える）、ピーク検出
+        // T5：線の設定（Dialog_CursorSelect でグリッドを選び Dialog_LineSet で線の種類を変える）、ピーク検出
         [Fact]
-        public void GridColourIsChosenAndPeakFound()
+        public void GridLineKindIsChosenAndPeakFound()
         {
             using (Boxes boxes = new Boxes())
             using (MainForm main = new MainForm(new string[0], 0))
@@ -280,7 +279,7 @@ namespace VGX_LOADER.Tests
             }
         }
 
-        // T6：RT1 に保存して開き直すと同じサンプル、JPG は選んだ場所に JPEG で、コピーはグラフの画像
+        // T6：RT1 に保存して開き直すと同じサンプル、JPG は選んだ場所に JPEG で保存される
         [Fact]
         public void TraceSavedAsRt1OpensWithTheSameSamples()
         {
