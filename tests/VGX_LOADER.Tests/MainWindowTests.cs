@@ -191,10 +191,12 @@ namespace VGX_LOADER.Tests
             WithMain(main =>
             {
                 EasyMenuForm easy = main.MdiChildren.OfType<EasyMenuForm>().Single();
-                bool shown = false;
-                WhenShown<ConnectionForm>(f => { shown = true; f.Close(); });
+                int shown = 0;
+                WhenShown<ConnectionForm>(f => { shown++; f.Close(); });
                 Press(easy, "ConnectSet_button");
-                Assert.True(shown);
+                WhenShown<Dialog_FileOrAmp>(f => { shown++; f.Close(); });
+                Press(easy, "FuncCode_button");
+                Assert.Equal(2, shown);
                 Press(easy, "OprMonitor_button");
                 Press(easy, "RealTimer_button");
                 Assert.Single(main.MdiChildren.OfType<DriveMonitorForm>());
