@@ -291,6 +291,7 @@ namespace VGX_LOADER.Tests
                 Click(main, "Japanese_ToolStripMenuItem");
             });
             Assert.Equal("ja", MainSetting.Default.SelectLanguage);
+            WithMain(main => Assert.Equal("ファイル(&F)", Field<ToolStripMenuItem>(main, "File_ToolStripMenuItem").Text));
         }
 
         // M7: a recent file reopens and moves to the top; a missing one is dropped with a warning.
