@@ -119,10 +119,13 @@ namespace VGX_LOADER
             return 0;
         }
 
-        /// <summary>局番の機器の状態 (bit0 アラーム, bit1 運転中, bit2 処理中; シミュレータは 0)。0: 応答あり, 1: 応答なし</summary>
+        /// <summary>局番の機器の状態 (bit0 アラーム: M142 の bit8)。0: 応答あり, 1: 応答なし</summary>
         public static unsafe int Loader_Func_Amp_Connect_Check(int id, byte* status)
         {
-            *status = 0;
+            byte kind, no;
+            ushort m142;
+            PrdAdaptor.ParseFuncCode("M142", out kind, out no);
+            *status = (byte)(SimInverter.Read(id, kind, no, out m142) && (m142 & 0x100) != 0 ? 1 : 0);
             return SimInverter.IsOnline(id) ? 0 : 1;
         }
 

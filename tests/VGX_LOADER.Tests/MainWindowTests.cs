@@ -272,8 +272,12 @@ namespace VGX_LOADER.Tests
                 Assert.Equal(string.Format(Properties.Resources.Str_StatusHeader, 1) + new ConnectViewDataLine { nState = 2 }.getDispState(), status.Text);
                 Assert.NotEqual(unchecked_, status.Text);
                 Assert.Empty(messages);
+                PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M142", 0x100);
+                Pump(2500);
+                PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M142", 0);
+                Assert.Equal(new[] { string.Format(Properties.Resources.WarnMsg_AlarmFound, SimInverter.SIM_ID) }, messages);
                 Click(main, "ConnectedCheck_ToolStripButton");
-                Assert.Single(messages);
+                Assert.Equal(2, messages.Count);
             });
         }
 
