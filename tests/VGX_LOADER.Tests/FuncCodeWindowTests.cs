@@ -254,6 +254,17 @@ namespace VGX_LOADER.Tests
         }
 
         [Fact]
+        public void F08_CloseWritesTheEditToTheInverterAndCloses()
+        {
+            FuncCodeForm w = NewWindow();
+            SetValue(this, w, "F08", "4.4");
+            Answer(On<Dialog_SaveConfirmation>(d => { d.CheckBox_Inv = true; d.CheckBox_File = false; Click(d, "button_Yes"); }));
+            w.Close();
+            Assert.Equal(44, PrdAdaptor.ReadFuncCode("F08"));
+            Assert.True(w.IsDisposed);
+        }
+
+        [Fact]
         public void F09_CompactPrintOfTheListOnATallPage()
         {
             FuncCodeForm w = NewWindow();

@@ -614,7 +614,7 @@ namespace VGX_LOADER
                 }
             }
 
-            if (vMain.NCancelFlg == 0)
+            if (vMain.NCancelFlg != 0)
             {
                 nWrtFlg = -1;
             }
