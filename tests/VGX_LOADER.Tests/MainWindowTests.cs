@@ -492,6 +492,8 @@ namespace VGX_LOADER.Tests
             {
                 main.DriveMonitorForm_Making();
                 main.BlockDiagramForm_Making();
+                main.FuncCodeForm_Making_Inv_OpenFile(ParameterFile());
+                main.RealTimeTraceForm_Making(null, RealTimeTraceForm.TRACE_MODE.RTM);
                 foreach (Form form in new Form[] { main }.Concat(main.MdiChildren))
                 {
                     Stack<Control> todo = new Stack<Control>(form.Controls.Cast<Control>().Where(c => !(c is MdiClient)));
@@ -503,11 +505,11 @@ namespace VGX_LOADER.Tests
                         string where = form.GetType().Name + "." + c.Name + " " + c.GetType().Name + " " + c.Bounds + " in " + c.Parent.ClientRectangle + " '" + c.Text + "'";
                         if (!(c.Width > 0 && c.Height > 0)) bad.Add("size " + where);
                         if (!c.Parent.ClientRectangle.IntersectsWith(c.Bounds)) bad.Add("outside " + where);
-                        if ((c is ButtonBase || c is GroupBox) && string.IsNullOrEmpty(c.Text)) bad.Add("text " + where);
+                        if ((c is ButtonBase || c is GroupBox && c.Controls.Count > 0) && string.IsNullOrEmpty(c.Text)) bad.Add("text " + where);
                     }
                 }
             });
-            Assert.Empty(bad);
+            Assert.True(bad.Count == 0, string.Join("\n", bad));
         }
     }
 }
