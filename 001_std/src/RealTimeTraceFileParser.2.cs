@@ -20,6 +20,37 @@ public partial class RealTimeTraceFileParser
         return Identifier + "," + E_HeaderComment;
     }
 
+    // ヘッダ行から基本・チャンネル・バンク・アナログ／デジタルチャンネル情報まで（CSV とトレースファイルで同じ）
+    private List<string> CreateInfoLines(string[] bank)
+    {
+        List<string> lines = new List<string>();
+        lines.Add(CreateHeader());
+        lines.Add(ToTag(BaseInfomationTag));
+        lines.Add(BaseInfoLineComment);
+        lines.Add(CreateBaseInfo());
+        lines.Add("");
+
+        lines.Add(ToTag(ChannelInfomationTag));
+        lines.Add(ChannelInfoComment);
+        lines.Add(CreateChannelInfo());
+        lines.Add("");
+
+        lines.Add(ToTag(BankInfomationTag));
+        lines.Add(BankInfoComment);
+        lines.Add(CreateBankInfo(bank));
+        lines.Add("");
+
+        lines.Add(ToTag(ChannelInfomationAnalogTag));
+        lines.Add(AnalogChannelInfomationComment);
+        lines.Add(CreateAnnalogChannelInfo());
+
+        lines.Add(ToTag(ChannelInfomationDigitalTag));
+        lines.Add(DigitalChannelInfomationComment);
+        lines.Add(CreateDigitalChannelInfo());
+        lines.Add("");
+        return lines;
+    }
+
     // offset : ヘッダ行の前にあるバイト数（このプログラムが書いたファイルは 0）
     private string[] ReadRTX(string path, TraceMode mode, int offset)
     {
@@ -76,30 +107,7 @@ public partial class RealTimeTraceFileParser
 
         try
         {
-            lines.Add(CreateHeader());
-            lines.Add(ToTag(BaseInfomationTag));
-            lines.Add(BaseInfoLineComment);
-            lines.Add(CreateBaseInfo());
-            lines.Add("");
-
-            lines.Add(ToTag(ChannelInfomationTag));
-            lines.Add(ChannelInfoComment);
-            lines.Add(CreateChannelInfo());
-            lines.Add("");
-
-            lines.Add(ToTag(BankInfomationTag));
-            lines.Add(BankInfoComment);
-            lines.Add(CreateBankInfo(bank));
-            lines.Add("");
-
-            lines.Add(ToTag(ChannelInfomationAnalogTag));
-            lines.Add(AnalogChannelInfomationComment);
-            lines.Add(CreateAnnalogChannelInfo());
-
-            lines.Add(ToTag(ChannelInfomationDigitalTag));
-            lines.Add(DigitalChannelInfomationComment);
-            lines.Add(CreateDigitalChannelInfo());
-            lines.Add("");
+            lines.AddRange(CreateInfoLines(bank));
 
             lines.Add(ToTag(WaveDispInfomationTag));
             lines.Add(WaveDispInfomationComment);

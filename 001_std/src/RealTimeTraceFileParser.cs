@@ -833,31 +833,7 @@ public partial class RealTimeTraceFileParser
         List<string> lines = null;
         Path = path;
 
-        lines = new List<string>();
-        lines.Add(CreateHeader());
-        lines.Add(ToTag(BaseInfomationTag));
-        lines.Add(BaseInfoLineComment);
-        lines.Add(CreateBaseInfo());
-        lines.Add("");
-
-        lines.Add(ToTag(ChannelInfomationTag));
-        lines.Add(ChannelInfoComment);
-        lines.Add(CreateChannelInfo());
-        lines.Add("");
-
-        lines.Add(ToTag(BankInfomationTag));
-        lines.Add(BankInfoComment);
-        lines.Add(CreateBankInfo(data));
-        lines.Add("");
-
-        lines.Add(ToTag(ChannelInfomationAnalogTag));
-        lines.Add(AnalogChannelInfomationComment);
-        lines.Add(CreateAnnalogChannelInfo());
-
-        lines.Add(ToTag(ChannelInfomationDigitalTag));
-        lines.Add(DigitalChannelInfomationComment);
-        lines.Add(CreateDigitalChannelInfo());
-        lines.Add("");
+        lines = CreateInfoLines(data);
 
         lines.Add(ToTag(WaveDispInfomationTag));
         lines.Add(WaveDispInfomationComment);
