@@ -351,46 +351,7 @@ namespace VGX_LOADER
                 Cursor.Current = Cursors.WaitCursor;
 
                 //更新
-                for (int i = 0; i <= this.grid_no; i++)
-                {
-                    WrapFuncCode vFCode = this.funcCodeCollection.getFuncCode(i);
-
-                    DataGridViewRow row = this.LET_dataGridView.Rows[i];
-
-
-                    switch (nWrtFlg)
-                    {
-                        case 0:
-                            //全画面
-                            UpdateFuncCodeDataGridViewRow(row, vFCode);
-                            row.Cells[20].Value = vFCode.getChangeFlg();
-                            row.Cells[19].Value = row.Cells[3].Value;
-                            break;
-                        case 2:
-                            //暗黙値変更だけを更新
-                            if (vFCode.getValue() != vFCode.getDefaltValue())
-                            {
-                                UpdateFuncCodeDataGridViewRow(row, vFCode);
-                                row.Cells[20].Value = vFCode.getChangeFlg();
-                                row.Cells[19].Value = row.Cells[3].Value;
-                            }
-                            break;
-                        case 3:
-                            //ユーザ定義だけを更新
-                            if ((vFCode.getUserDefineBitArray() & bitArrayTargetUserDef) != 0)
-                            {
-                                UpdateFuncCodeDataGridViewRow(row, vFCode);
-                                row.Cells[20].Value = vFCode.getChangeFlg();
-                                row.Cells[19].Value = row.Cells[3].Value;
-                            }
-                            break;
-                        case 1:
-                            UpdateFuncCodeDataGridViewRow(row, vFCode);
-                            row.Cells[20].Value = vFCode.getChangeFlg();
-                            row.Cells[19].Value = row.Cells[3].Value;
-                            break;
-                    }
-                }
+                UpdateWrittenRows();
 
                 if (vMain.NCancelFlg == ERROR_FUNCTION_DATA_WRITTING)
                 {
@@ -456,17 +417,7 @@ namespace VGX_LOADER
             InvReadWriteErrDlg(Resources.IDD_InvWriteErr_Title);
 
             //書き込み結果をLETに反映する (その組の行だけ)
-            for (int i = 0; i <= this.grid_no; i++)
-            {
-                WrapFuncCode vFCode = this.funcCodeCollection.getFuncCode(i);
-                if ((vFCode.getUserDefineBitArray() & userBit) != 0)
-                {
-                    DataGridViewRow row = this.LET_dataGridView.Rows[i];
-                    UpdateFuncCodeDataGridViewRow(row, vFCode);
-                    row.Cells[20].Value = vFCode.getChangeFlg();
-                    row.Cells[19].Value = row.Cells[3].Value;
-                }
-            }
+            UpdateWrittenRows();
             treeView_Upload();
         }
 
@@ -480,6 +431,53 @@ namespace VGX_LOADER
         /// <summary>
         /// インバータ書き込みサブスレッド
         /// </summary>
+        /// <summary>
+        /// 書き込み結果をLETに反映する (nWrtFlg の書込み方法で書いた行)
+        /// </summary>
+        private void UpdateWrittenRows()
+        {
+            for (int i = 0; i <= this.grid_no; i++)
+            {
+                WrapFuncCode vFCode = this.funcCodeCollection.getFuncCode(i);
+
+                DataGridViewRow row = this.LET_dataGridView.Rows[i];
+
+
+                switch (nWrtFlg)
+                {
+                    case 0:
+                        //全画面
+                        UpdateFuncCodeDataGridViewRow(row, vFCode);
+                        row.Cells[20].Value = vFCode.getChangeFlg();
+                        row.Cells[19].Value = row.Cells[3].Value;
+                        break;
+                    case 2:
+                        //暗黙値変更だけを更新
+                        if (vFCode.getValue() != vFCode.getDefaltValue())
+                        {
+                            UpdateFuncCodeDataGridViewRow(row, vFCode);
+                            row.Cells[20].Value = vFCode.getChangeFlg();
+                            row.Cells[19].Value = row.Cells[3].Value;
+                        }
+                        break;
+                    case 3:
+                        //ユーザ定義だけを更新
+                        if ((vFCode.getUserDefineBitArray() & bitArrayTargetUserDef) != 0)
+                        {
+                            UpdateFuncCodeDataGridViewRow(row, vFCode);
+                            row.Cells[20].Value = vFCode.getChangeFlg();
+                            row.Cells[19].Value = row.Cells[3].Value;
+                        }
+                        break;
+                    case 1:
+                        UpdateFuncCodeDataGridViewRow(row, vFCode);
+                        row.Cells[20].Value = vFCode.getChangeFlg();
+                        row.Cells[19].Value = row.Cells[3].Value;
+                        break;
+                }
+            }
+        }
+
         public unsafe void InverterWriting_SubThread()
         {
             //メイン制御クラス
@@ -574,45 +572,7 @@ namespace VGX_LOADER
             //書き込み結果をLETに反映する
 
             //更新
-            for (int i = 0; i <= this.grid_no; i++)
-            {
-                WrapFuncCode vFCode = this.funcCodeCollection.getFuncCode(i);
-
-                DataGridViewRow row = this.LET_dataGridView.Rows[i];
-
-                switch (nWrtFlg)
-                {
-                    case 0:
-                        //全画面
-                        UpdateFuncCodeDataGridViewRow(row, vFCode);
-                        row.Cells[20].Value = vFCode.getChangeFlg();
-                        row.Cells[19].Value = row.Cells[3].Value;
-                        break;
-                    case 2:
-                        //暗黙値変更だけを更新
-                        if (vFCode.getValue() != vFCode.getDefaltValue())
-                        {
-                            UpdateFuncCodeDataGridViewRow(row, vFCode);
-                            row.Cells[20].Value = vFCode.getChangeFlg();
-                            row.Cells[19].Value = row.Cells[3].Value;
-                        }
-                        break;
-                    case 3:
-                        //ユーザ定義だけを更新
-                        if ((vFCode.getUserDefineBitArray() & bitArrayTargetUserDef) != 0)
-                        {
-                            UpdateFuncCodeDataGridViewRow(row, vFCode);
-                            row.Cells[20].Value = vFCode.getChangeFlg();
-                            row.Cells[19].Value = row.Cells[3].Value;
-                        }
-                        break;
-                    case 1:
-                        UpdateFuncCodeDataGridViewRow(row, vFCode);
-                        row.Cells[20].Value = vFCode.getChangeFlg();
-                        row.Cells[19].Value = row.Cells[3].Value;
-                        break;
-                }
-            }
+            UpdateWrittenRows();
 
             if (vMain.NCancelFlg != 0)
             {
