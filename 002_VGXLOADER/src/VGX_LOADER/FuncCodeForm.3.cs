@@ -670,8 +670,17 @@ namespace VGX_LOADER
             {
                 return false;
             }
-            return Array.IndexOf(API.DefineFile.Read(path, true).Get("VG5"), code.TrimEnd("0123456789".ToCharArray())) >= 0;
+            // 定義ファイルは行・ノードごとに読み直さず、ファイルが変わった時だけ読む
+            if (path != vg5DefinePath)
+            {
+                vg5Initials = API.DefineFile.Read(path, true).Get("VG5");
+                vg5DefinePath = path;
+            }
+            return Array.IndexOf(vg5Initials, code.TrimEnd("0123456789".ToCharArray())) >= 0;
         }
+
+        private string vg5DefinePath;
+        private string[] vg5Initials;
 
         private int FilterAllList()
         {
