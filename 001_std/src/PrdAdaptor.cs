@@ -101,7 +101,7 @@ public partial class PrdAdaptor
     /// <summary>
     /// 機能コードの頭文字と種別 (アドレス上位) の対応。SettingInfo.GetAnalogAddress と同じ表
     /// </summary>
-    private static readonly System.Collections.Generic.Dictionary<string, byte> funcCodeKind =
+    internal static readonly System.Collections.Generic.Dictionary<string, byte> funcCodeKind =
         new System.Collections.Generic.Dictionary<string, byte>
     {
         { "F", 0 }, { "E", 1 }, { "C", 2 }, { "P", 3 }, { "H", 4 }, { "A", 5 }, { "o", 6 }, { "S", 7 },
