@@ -27,11 +27,6 @@ namespace VGX_LOADER.Tests
 
         public FuncCodeWindowTests()
         {
-            // The simulated inverter as the new data describes it (model, 200 V, region 0, 0.75 kW); other tests change them.
-            PrdAdaptor.WriteFuncCode(SIM, "K37", 0x1300);
-            PrdAdaptor.WriteFuncCode(SIM, "u96", 2);
-            PrdAdaptor.WriteFuncCode(SIM, "u97", 0);
-            PrdAdaptor.WriteFuncCode(SIM, "u98", 1);
             main.Show();
             // Answers the modal forms the job opens (each step once); progress dialogs close by themselves.
             timer.Tick += (s, e) =>
@@ -174,11 +169,10 @@ namespace VGX_LOADER.Tests
         }
 
         [Fact]
-        public void F03_ReadFromTheInverterShowsItsValues()
+        public void F03_ReadFromTheInverterShowsItsFactoryValues()
         {
-            PrdAdaptor.WriteFuncCode(SIM, "F03", 1234);
             main.CreateFuncCodeFormByInverterRead(0, false);
-            Assert.Equal("1234", Row(Active(), "F03").Cells[3].Value);
+            Assert.Equal(new object[] { "1500", "5.0" }, new[] { "F03", "F07" }.Select(c => Row(Active(), c).Cells[3].Value));
         }
 
         [Fact]
@@ -294,6 +288,16 @@ namespace VGX_LOADER.Tests
         }
 
         [Fact]
+        public void F10_ChangedFromFactoryNodeListsTheCodesWrittenToTheInverter()
+        {
+            PrdAdaptor.WriteFuncCode(SIM, "F07", 75);
+            main.CreateFuncCodeFormByInverterRead(0, false);
+            FuncCodeForm w = Active();
+            Find<TreeView>(w, "LET_treeView_FuncCode").SelectedNode = Node(w, "ShipmentNode");
+            Assert.Equal(new[] { "F07" }, Shown(w));
+        }
+
+        [Fact]
         public void F10_ErrorNodeListsTheCodesInError()
         {
             Answer(On<ErrorDialog_WriteReadErr>(d => d.Close()));
@@ -349,15 +353,15 @@ namespace VGX_LOADER.Tests
         public void F14_AutoTuningStartsAndShowsTheResults()
         {
             PrdAdaptor.WriteFuncCode(SIM, "P02", 37);
-            PrdAdaptor.WriteFuncCode(SIM, "P06", 123);
             FuncCodeForm w = NewWindow();
             Find<TabControl>(w, "FuncCode_tabControl").SelectedTab = Find<TabPage>(w, "ATT_tabPage");
-            // The simulated inverter ends its tuning (P05 back to 0) while the progress dialog polls.
-            Answer(Box(DialogResult.OK), On<VGX_FuncCode_Dialog.InfoDialog_Communicating>(d => PrdAdaptor.WriteFuncCode(SIM, "P05", 0)), Box(DialogResult.OK));
+            // The progress dialog closes by itself once the inverter's tuning ends; the motor constants keep their values.
+            Answer(Box(DialogResult.OK), Box(DialogResult.OK));
             Click(w, "ATT_button_Start");
             DataGridView results = Find<DataGridView>(w, "ATT_dataGridView");
             Assert.Equal(3, results.Rows.Cast<DataGridViewRow>().Count(r => r.Cells[0].Value != null));
-            Assert.Equal("1.23", results.Rows[0].Cells[2].Value);
+            Assert.Equal("1.50", results.Rows[0].Cells[2].Value);
+            Assert.Empty(messages);
         }
 
         [Fact]

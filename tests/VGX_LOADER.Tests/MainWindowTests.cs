@@ -145,6 +145,25 @@ namespace VGX_LOADER.Tests
             }
         }
 
+        /// <summary>The start file rows that put the simulated inverter into an alarm (README): M142 bit 8, present alarm 2.</summary>
+        private const string AlarmRows = "M142=0x0100\nM160=2\n";
+
+        /// <summary>Runs act on a simulated inverter started with rows added to its start file (the shipped file is put back).</summary>
+        private static void WithStartFile(string rows, Action act)
+        {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SimInverter.START_FILE), shipped = File.ReadAllText(path);
+            File.AppendAllText(path, rows);
+            try
+            {
+                typeof(SimInverter).TypeInitializer.Invoke(null, null);
+                act();
+            }
+            finally
+            {
+                File.WriteAllText(path, shipped);
+            }
+        }
+
         /// <summary>A parameter file of the simulated model (model code 6), as the function-code window saves it.</summary>
         private static unsafe string ParameterFile()
         {
@@ -257,28 +276,25 @@ namespace VGX_LOADER.Tests
             });
         }
 
-        // M5: with the connection check on, the status bar shows the station online; switching it off warns.
+        // M5: with the connection check on, the status bar shows the station online and the main window warns of the
+        // alarm the start file sets; switching the check off warns.
         [Fact]
-        public void M5_StatusBarShowsOnlineAndCheckOffWarns()
+        public void M5_StatusBarShowsOnlineWarnsOfTheAlarmAndCheckOffWarns()
         {
-            SimInverter.ConnectCheck = false;
-            WithMain(main =>
+            WithStartFile(AlarmRows, () => WithMain(main =>
             {
                 Label status = Field<Label>(main, "label_OnlineStatus");
                 Pump(1500);
                 string unchecked_ = status.Text;
+                Assert.Empty(messages);
                 Click(main, "ConnectedCheck_ToolStripButton");
-                Pump(1500);
+                Pump(2500);
                 Assert.Equal(string.Format(Properties.Resources.Str_StatusHeader, 1) + new ConnectViewDataLine { nState = 2 }.getDispState(), status.Text);
                 Assert.NotEqual(unchecked_, status.Text);
-                Assert.Empty(messages);
-                PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M142", 0x100);
-                Pump(2500);
-                PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M142", 0);
                 Assert.Equal(new[] { string.Format(Properties.Resources.WarnMsg_AlarmFound, SimInverter.SIM_ID) }, messages);
                 Click(main, "ConnectedCheck_ToolStripButton");
                 Assert.Equal(2, messages.Count);
-            });
+            }));
         }
 
         // M6: the language chosen is stored and the next start shows it.
@@ -386,30 +402,28 @@ namespace VGX_LOADER.Tests
             });
         }
 
-        // D1: the drive monitor polls the simulated inverter and shows its alarm; a second click brings the same window back.
+        // D1, D2: with the alarm rows of the start file the drive monitor shows the alarm (a second click brings the same
+        // window back); Reset alarm clears it there and in the main window's status bar.
         [Fact]
-        public void D1_DriveMonitorShowsTheInvertersAlarm()
+        public void D1_D2_DriveMonitorShowsTheAlarmAndResetClearsIt()
         {
-            PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M171", 1);
-            PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M160", 2);
-            PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M142", 0x100);
-            try
+            WithStartFile(AlarmRows, () => WithMain(main =>
             {
-                WithMain(main =>
-                {
-                    Click(main, "DrivingMonitor_ToolStripMenuItem");
-                    Click(main, "DrivingMonitor_ToolStripMenuItem");
-                    DriveMonitorForm drive = main.MdiChildren.OfType<DriveMonitorForm>().Single();
-                    Field<TabControl>(drive, "tabControl").SelectedIndex = 2;
-                    Pump(1000);
-                    var alarms = new AlarmMonitorDataCollection(Field<string>(drive, "driveIniPath"));
-                    Assert.Equal(alarms.Format[2], Field<TextBox>(drive, "textBox_AlarmStatus").Text);
-                });
-            }
-            finally
-            {
-                PrdAdaptor.WriteFuncCode(SimInverter.SIM_ID, "M142", 0);
-            }
+                Click(main, "ConnectedCheck_ToolStripButton");
+                Click(main, "DrivingMonitor_ToolStripMenuItem");
+                Click(main, "DrivingMonitor_ToolStripMenuItem");
+                DriveMonitorForm drive = main.MdiChildren.OfType<DriveMonitorForm>().Single();
+                Field<TabControl>(drive, "tabControl").SelectedIndex = 2;
+                Label status = Field<Label>(main, "label_AlarmStatus");
+                Func<string[]> statusTexts = () => Enumerable.Range(0, 4).Select(i => { Pump(600); return status.Text; }).ToArray();
+                Assert.Contains(string.Format(Properties.Resources.Str_StatusAlarmExist, 1), statusTexts());
+                TextBox alarm = Field<TextBox>(drive, "textBox_AlarmStatus");
+                Assert.Equal(new AlarmMonitorDataCollection(Field<string>(drive, "driveIniPath")).Format[2], alarm.Text);
+                Press(drive, "button_ResetAlarm");
+                Pump(1500);
+                Assert.Equal(Properties.Resources.Str_NoAlarm, alarm.Text);
+                Assert.All(statusTexts(), t => Assert.Equal("", t));
+            }));
         }
 
         // D2 and D3: alarm-history initialisation writes the inverter once confirmed; the alarm tab saves as CSV.
