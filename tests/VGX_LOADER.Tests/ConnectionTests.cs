@@ -30,6 +30,18 @@ namespace VGX_LOADER.Tests
             ((Button)form.Controls.Find(button, true)[0]).PerformClick();
         }
 
+        /// <summary>A user's click on a row's Check box (the grid's own mouse handling), then the focus leaves the grid.</summary>
+        private static void ClickCheck(DataGridView grid, int row)
+        {
+            System.Drawing.Rectangle box = grid.GetCellDisplayRectangle(0, row, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
+            foreach (string step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+            {
+                typeof(DataGridView).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid, new object[] { click });
+            }
+            grid.EndEdit();
+        }
+
         [Fact]
         public void StationSetInConnectionFormIsStoredOnOk()
         {
@@ -51,9 +63,11 @@ namespace VGX_LOADER.Tests
                     });
                     Click(form, "buttonSetting");
                     Assert.Equal("5", grid.Rows[1].Cells[5].Value);
+                    ClickCheck(grid, 1);
                     Click(form, "buttonOK");
                 }
                 ConnectViewDataLine line = new ConnectionApi().getData().dataLines[1];
+                Assert.True(line.bCheck);
                 Assert.Equal(5, line.nID);
                 Assert.Equal("Line 2", line.szName);
                 // The displayed "Unknown" state is not written back: the simulator stays online.
@@ -126,12 +140,18 @@ namespace VGX_LOADER.Tests
         [Fact]
         public void ConnectionCheckShowsTheSimulatorOnlineAndAnAbsentStationInError()
         {
-            SimInverter.Stations[1] = new SimInverter.Station { bCheck = 1, nid = 5, szName = "Absent" };
+            SimInverter.Stations[1] = new SimInverter.Station { nid = 5, szName = "Absent" };
             try
             {
                 using (ConnectionForm form = new ConnectionForm(false, true))
                 {
                     form.Show();
+                    // The simulator is shown ticked: a click unticks it; the absent station is ticked by a click.
+                    ClickCheck((DataGridView)form.Controls["dataGridConnect"], 0);
+                    ClickCheck((DataGridView)form.Controls["dataGridConnect"], 1);
+                    Click(form, "buttonConnectCheck");
+                    Assert.Equal(new[] { 0, 1 }, new[] { SimInverter.Stations[0].bCheck, SimInverter.Stations[1].bCheck });
+                    ClickCheck((DataGridView)form.Controls["dataGridConnect"], 0);
                     Click(form, "buttonConnectCheck");
                     DataGridViewRowCollection rows = ((DataGridView)form.Controls["dataGridConnect"]).Rows;
                     Assert.Equal(new object[] { "Online", "SIM-VG" }, new[] { rows[0].Cells[2].Value, rows[0].Cells[3].Value });

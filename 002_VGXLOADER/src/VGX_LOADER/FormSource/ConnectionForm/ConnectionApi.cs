@@ -42,16 +42,16 @@ namespace VGX_LOADER.FormSource.ConnectionForm
         /// <summary>接続機器名称</summary>
         public string szName = "";
 
-        /// <summary>チェック欄の値 ("True"/"False")</summary>
-        public string getDispCheck()
+        /// <summary>チェック欄の値 (Mono のチェックボックスセルは bool を描き、クリックで bool を入れる)</summary>
+        public bool getDispCheck()
         {
-            return bCheck ? "True" : "False";
+            return bCheck;
         }
 
         /// <summary>チェック欄の値を設定する</summary>
-        public void setDispCheck(string check)
+        public void setDispCheck(bool check)
         {
-            bCheck = (check == "True");
+            bCheck = check;
         }
 
         /// <summary>状態欄の文字列</summary>

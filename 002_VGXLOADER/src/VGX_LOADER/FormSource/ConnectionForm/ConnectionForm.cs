@@ -112,13 +112,13 @@ namespace VGX_LOADER.FormSource.ConnectionForm
             // 
             // Check
             // 
-            Check.FalseValue = "False";
+            Check.FalseValue = false;
             Check.Frozen = true;
             resources.ApplyResources(Check, "Check");
             Check.IndeterminateValue = "";
             Check.Name = "Check";
             Check.Resizable = DataGridViewTriState.True;
-            Check.TrueValue = "True";
+            Check.TrueValue = true;
             // 
             // HeaderNo
             // 
@@ -456,7 +456,7 @@ namespace VGX_LOADER.FormSource.ConnectionForm
                 if (!isCellNull(i, (int)indexCellContents.Code))
                 {
                     dataTable.dataLines[i].setDispCheck(
-                        (string)dataGridConnect.Rows[i].Cells[(int)indexCellContents.Check].Value);
+                        (bool)dataGridConnect.Rows[i].Cells[(int)indexCellContents.Check].Value);
                     dataTable.dataLines[i].nNo =
                         (int)dataGridConnect.Rows[i].Cells[(int)indexCellContents.NO].Value;
                     dataTable.dataLines[i].setState(
@@ -506,7 +506,7 @@ namespace VGX_LOADER.FormSource.ConnectionForm
             // ここで「接続確認」を編集する前に状態を更新
             for (int i = 0; i < dataTable.nConnectionNum; i++)
             {
-                if ((string)dataGridConnect.Rows[i].Cells[(int)indexCellContents.Check].Value == "True")
+                if ((bool)dataGridConnect.Rows[i].Cells[(int)indexCellContents.Check].Value)
                 {
                     this.save();
                 }
@@ -522,7 +522,7 @@ namespace VGX_LOADER.FormSource.ConnectionForm
             {
                 if (dataTable.dataLines[i].nID != 0)
                 {
-                    if ((string)dataGridConnect.Rows[i].Cells[(int)indexCellContents.Check].Value == "True")
+                    if ((bool)dataGridConnect.Rows[i].Cells[(int)indexCellContents.Check].Value)
                     {
                         string kisyushu = "";
                         int get_state = DLL_API.getState(i, ref kisyushu);
@@ -656,7 +656,7 @@ namespace VGX_LOADER.FormSource.ConnectionForm
             dataGridConnect.CurrentRow.Cells[(int)indexCellContents.Name].Value = "";
             dataGridConnect.CurrentRow.Cells[(int)indexCellContents.Code].Value = 0;
             dataGridConnect.CurrentRow.Cells[(int)indexCellContents.Check].ReadOnly = true;
-            dataGridConnect.CurrentRow.Cells[(int)indexCellContents.Check].Value = "False";
+            dataGridConnect.CurrentRow.Cells[(int)indexCellContents.Check].Value = false;
             dataGridConnect.CurrentRow.Cells[(int)indexCellContents.State].Value = "";
             dataGridConnect.CurrentRow.Cells[(int)indexCellContents.Kisyu].Value = "";
             // 削除する前に編集情報をDLLに変える
