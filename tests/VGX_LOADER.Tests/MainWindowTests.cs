@@ -281,11 +281,32 @@ namespace VGX_LOADER.Tests
             });
         }
 
-        // M6: the language chosen is stored and the next start shows it.
+        /// <summary>A first start of the program on this machine: no settings stored yet.</summary>
+        private static void FirstStart()
+        {
+            string stored = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserSettings");
+            if (Directory.Exists(stored)) Directory.Delete(stored, true);
+            MainSetting.Default.Reload();
+        }
+
+        /// <summary>The settings a next start of the program reads: those stored when the main window closed.</summary>
+        private static void NextStart() => MainSetting.Default.Reload();
+
+        // M6: the language chosen is stored and the next start shows it; never chosen, the next start is English in every window.
         [Fact]
         public void M6_LanguageChoiceAppliesAtTheNextStart()
         {
-            WithMain(main => Click(main, "English_ToolStripMenuItem"));
+            FirstStart();
+            WithMain(main => { });
+            NextStart();
+            WithMain(main =>
+            {
+                Assert.True(Field<ToolStripMenuItem>(main, "English_ToolStripMenuItem").Checked);
+                main.DriveMonitorForm_Making();
+                Assert.EndsWith("DriveMonitor_E.ini", Field<string>(main.MdiChildren.OfType<DriveMonitorForm>().Single(), "driveIniPath"));
+                Click(main, "English_ToolStripMenuItem");
+            });
+            NextStart();
             Assert.Equal("us", MainSetting.Default.SelectLanguage);
             Assert.Single(messages);
             WithMain(main =>
@@ -294,18 +315,25 @@ namespace VGX_LOADER.Tests
                 Assert.True(Field<ToolStripMenuItem>(main, "English_ToolStripMenuItem").Checked);
                 Click(main, "Japanese_ToolStripMenuItem");
             });
+            NextStart();
             Assert.Equal("ja", MainSetting.Default.SelectLanguage);
             WithMain(main => Assert.Equal("ファイル(&F)", Field<ToolStripMenuItem>(main, "File_ToolStripMenuItem").Text));
         }
 
-        // M7: a recent file reopens and moves to the top; a missing one is dropped with a warning.
+        // M7: the next start lists the recent files made; one reopens and moves to the top; a missing one is dropped with a warning.
         [Fact]
         public void M7_RecentFilesReopenMoveToTopAndDropMissing()
         {
             string file = ParameterFile(), missing = TempFile("gone.FN1");
-            for (int n = 1; n <= 6; n++) MainSetting.Default["LatestFile_" + n] = n == 1 ? missing : n == 2 ? file : "NoFile";
+            FirstStart();
+            MainSetting.Default.LatestFile_1 = missing;
+            MainSetting.Default.LatestFile_2 = file;
+            WithMain(main => { });
+            NextStart();
             WithMain(main =>
             {
+                Assert.Equal(new[] { true, true, false, false, false, false },
+                    Enumerable.Range(1, 6).Select(n => Field<ToolStripMenuItem>(main, "LatestFile" + n + "_toolStripMenuItem").Available));
                 Click(main, "LatestFile2_toolStripMenuItem");
                 Assert.Single(main.MdiChildren.OfType<FuncCodeForm>());
                 Assert.Equal(new[] { file, missing }, new[] { MainSetting.Default.LatestFile_1, MainSetting.Default.LatestFile_2 });

@@ -193,5 +193,16 @@ namespace VGX_LOADER.FormSource.MainForm.SettingFile {
                 this["LatestFile_6"] = value;
             }
         }
+        
+        /// <summary>
+        /// Mono の LocalFileSettingsProvider は既定値のままの値を空で書き、次の起動では "" が読まれる (言語、最近使ったファイル)。
+        /// 保存の前に各値を設定し直して、既定値も書かせる。
+        /// </summary>
+        protected override void OnSettingsSaving(object sender, global::System.ComponentModel.CancelEventArgs e) {
+            foreach (global::System.Configuration.SettingsPropertyValue value in this.PropertyValues) {
+                value.PropertyValue = value.PropertyValue;
+            }
+            base.OnSettingsSaving(sender, e);
+        }
     }
 }
