@@ -375,7 +375,7 @@ namespace VGX_LOADER.Tests
             });
         }
 
-        // M10: a dropped parameter file opens the function-code window; File > Open of a block setting file the block diagram.
+        // M10: a dropped parameter file opens the function-code window; File > Open of a block setting file the block diagram, and keeps its folder.
         [Fact]
         public void M10_DropAndOpenPickTheWindowByFileKind()
         {
@@ -384,13 +384,15 @@ namespace VGX_LOADER.Tests
                 typeof(MainForm).GetMethod("MainForm_DragDrop", Any).Invoke(main, new object[] { main,
                     new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { ParameterFile() }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
                 Assert.Equal(12.3, main.MdiChildren.OfType<FuncCodeForm>().Single().getFuncCodeCollection().getFuncCode("F07").getValue());
-                WhenFileDialog(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DefaultBlock1.xml"));
+                string xml = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DefaultBlock1.xml");
+                WhenFileDialog(xml);
                 Click(main, "Open_ToolStripMenuItem");
                 Assert.Single(main.MdiChildren.OfType<BlockDiagramForm>());
+                Assert.Equal(Path.GetDirectoryName(xml) + Path.DirectorySeparatorChar, MainSetting.Default.OpenDirectory);
             });
         }
 
-        // M11: Save As and Save of the active function-code window write the file; Print preview shows the list.
+        // M11: Save As (titled with the file name, its folder kept) and Save of the active function-code window write the file; Print preview shows the list.
         [Fact]
         public void M11_SaveAsSaveAndPreviewOfTheActiveWindow()
         {
@@ -402,6 +404,8 @@ namespace VGX_LOADER.Tests
                 string saved = TempFile("P2.FN1");
                 WhenFileDialog(saved);
                 Click(main, "SaveAs_ToolStripMenuItem");
+                Assert.EndsWith(" - P2.FN1", main.Text);
+                Assert.Equal(Path.GetDirectoryName(saved) + Path.DirectorySeparatorChar, MainSetting.Default.SaveDirectory);
                 func.getFuncCodeCollection().getFuncCode("F07").setValue(20.0);
                 Click(main, "Save_ToolStripMenuItem");
                 var read = new WrapFuncCodeCollection();

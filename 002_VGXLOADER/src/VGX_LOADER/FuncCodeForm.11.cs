@@ -642,11 +642,11 @@ namespace VGX_LOADER
                 flg = 0;
                 string parentFolder = string.Empty;
                 // The folder is rebuilt from every path segment except the last, each followed by
-                // a backslash, so C:\Data\a.FN1 gives C:\Data\ as the next initial directory.
-                string[] subFolder = dialog.FileName.ToString().Split(new char[] { '\\' });
+                // the separator, so C:\Data\a.FN1 gives C:\Data\ as the next initial directory.
+                string[] subFolder = dialog.FileName.ToString().Split(new char[] { '\\', '/' });
                 while (flg < subFolder.Length - 1)
                 {
-                    parentFolder = parentFolder + subFolder[flg] + "\\";
+                    parentFolder = parentFolder + subFolder[flg] + System.IO.Path.DirectorySeparatorChar;
                     flg++;
                 }
 

@@ -568,7 +568,7 @@ namespace VGX_LOADER
 				NewMDIChild.FormName = "Function" + make_funk_cnt;
 				make_funk_cnt++;
 
-				string[] treeName = myFormIni.FilePath.Split('\\');
+				string[] treeName = myFormIni.FilePath.Split('\\', '/');
 				NewMDIChild.FileName = treeName[treeName.Length - 1];
 				NewMDIChild.FIT_Label_SaveFileData = "";
 				NewMDIChild.FileNamePath = myFormIni.FilePath;
@@ -698,10 +698,10 @@ namespace VGX_LOADER
 			// 開いたフォルダを記憶
 			int count = 0;
 			string Defaultdir = "";
-			tree = myDialogFile.FileName.ToString().Split('\\');
+			tree = myDialogFile.FileName.ToString().Split('\\', '/');
 			for (; count < tree.Length - 1; count++)
 			{
-				Defaultdir = Defaultdir + tree[count] + "\\";
+				Defaultdir = Defaultdir + tree[count] + Path.DirectorySeparatorChar;
 			}
 			MainSetting.Default.OpenDirectory = Defaultdir;
 			myDialogFile.Dispose();
@@ -1724,7 +1724,7 @@ namespace VGX_LOADER
 						NewMDIChild.FormName = "Function" + make_funk_cnt;
 						make_funk_cnt++;
 						
-						string[] treeName = myFormIni.FilePath.Split('\\');
+						string[] treeName = myFormIni.FilePath.Split('\\', '/');
 						NewMDIChild.FileName = treeName[treeName.Length - 1];
 						NewMDIChild.FIT_Label_SaveFileData = "";
 						NewMDIChild.FileNamePath = myFormIni.FilePath;
@@ -1791,10 +1791,10 @@ namespace VGX_LOADER
 					// 開いたフォルダを記憶
 					int count = 0;
 					string Defaultdir2 = "";
-					string[] tree2 = myDialogFile.FileName.ToString().Split('\\');
+					string[] tree2 = myDialogFile.FileName.ToString().Split('\\', '/');
 					for (; count < tree2.Length - 1; count++)
 					{
-						Defaultdir2 = Defaultdir2 + tree2[count] + "\\";
+						Defaultdir2 = Defaultdir2 + tree2[count] + Path.DirectorySeparatorChar;
 					}
 					MainSetting.Default.OpenDirectory = Defaultdir2;
 
@@ -1803,7 +1803,7 @@ namespace VGX_LOADER
 					string selected_file = selectFileName;
 
 					//FormNameはファイル名
-					string[] tree = selected_file.Split('\\');
+					string[] tree = selected_file.Split('\\', '/');
 					selected_file = tree[tree.Length - 1];
 
 					FuncCode_Form = new FuncCodeForm(Main_stateSecretDecode);
@@ -1818,7 +1818,7 @@ namespace VGX_LOADER
 					{
 						case 0:
 							FuncCode_Form.SaveFilePath = selectFileName;
-							tree = selectFileName.Split('\\');
+							tree = selectFileName.Split('\\', '/');
 							FuncCode_Form.IsSaveFile = false;
 							FuncCode_Form.FuncCodeName = tree[tree.Length - 1];
 							FuncCode_Form.MdiParent = this;
@@ -2034,7 +2034,7 @@ namespace VGX_LOADER
 							NewMDIChild.FormName = "Function" + make_funk_cnt;
 							make_funk_cnt++;
 							
-							string[] treeName = myFormIni.FilePath.Split('\\');
+							string[] treeName = myFormIni.FilePath.Split('\\', '/');
 							NewMDIChild.FileName = treeName[treeName.Length - 1];
 							NewMDIChild.FIT_Label_SaveFileData = "";
 							NewMDIChild.FileNamePath = myFormIni.FilePath;
@@ -2102,10 +2102,10 @@ namespace VGX_LOADER
 						int count = 0;
 
 						string Defaultdir = "";
-						string[] tree2 = myDialogFile.FileName.ToString().Split('\\');
+						string[] tree2 = myDialogFile.FileName.ToString().Split('\\', '/');
 						for (; count < tree2.Length - 1; count++)
 						{
-							Defaultdir = Defaultdir + tree2[count] + "\\";
+							Defaultdir = Defaultdir + tree2[count] + Path.DirectorySeparatorChar;
 						}
 						MainSetting.Default.OpenDirectory = Defaultdir;
 						
@@ -2113,7 +2113,7 @@ namespace VGX_LOADER
 
 						string selected_file = selectFileName;
 						//FormNameはファイル名
-						string[] tree = selected_file.Split('\\');
+						string[] tree = selected_file.Split('\\', '/');
 						selected_file = tree[tree.Length - 1];
 
 						FuncCode_Form = new FuncCodeForm(Main_stateSecretDecode);
@@ -2127,7 +2127,7 @@ namespace VGX_LOADER
 						{
 							case 0:
 								FuncCode_Form.SaveFilePath = selectFileName;
-								tree = selectFileName.Split('\\');
+								tree = selectFileName.Split('\\', '/');
 								FuncCode_Form.IsSaveFile = false;
 								FuncCode_Form.FuncCodeName = tree[tree.Length - 1];
 								FuncCode_Form.MdiParent = this;
@@ -2390,7 +2390,7 @@ namespace VGX_LOADER
 
 			string selected_file = filePath;
 			//FormNameはファイル名
-			string[] tree = selected_file.Split('\\');
+			string[] tree = selected_file.Split('\\', '/');
 			selected_file = tree[tree.Length - 1];
 
 			NewMDIChild = new FuncCodeForm(Main_stateSecretDecode);
@@ -2405,7 +2405,7 @@ namespace VGX_LOADER
 			{
 				case 0:
 					NewMDIChild.SaveFilePath = filePath;
-					tree = filePath.Split('\\');
+					tree = filePath.Split('\\', '/');
 					NewMDIChild.IsSaveFile = false;
 					NewMDIChild.FuncCodeName = tree[tree.Length - 1];
 					NewMDIChild.MdiParent = this;
@@ -2706,7 +2706,7 @@ namespace VGX_LOADER
 
 				if (activeChild.FileSaveToName())
 				{
-					string[] tree = activeChild.SaveFilePath.Split('\\');
+					string[] tree = activeChild.SaveFilePath.Split('\\', '/');
 					activeChild.IsSaveFile = false;
 					activeChild.FuncCodeName = tree[tree.Length - 1];
 					this.Text = this.Text = "FRENIC Loader - " + activeChild.FuncCodeName;
@@ -3060,7 +3060,7 @@ namespace VGX_LOADER
 				{
 					if (activeChild.FileSaveToName())
 					{
-						string[] tree2 = activeChild.SaveFilePath.Split('\\');
+						string[] tree2 = activeChild.SaveFilePath.Split('\\', '/');
 						activeChild.IsSaveFile = false;
 						activeChild.FuncCodeName = tree2[tree2.Length - 1];
 						this.Text = this.Text = "FRENIC Loader - " + activeChild.FuncCodeName;
@@ -3345,7 +3345,7 @@ namespace VGX_LOADER
 
             if (stf_str != "NoFile")
             {// ファイルがあったら表示
-                string[] tree2 = stf_str.Split('\\');
+                string[] tree2 = stf_str.Split('\\', '/');
                 tsmi.Visible = true;
                 tsmi.Text = str_no + tree2[tree2.Length - 1];
                 ret = false;
