@@ -211,12 +211,22 @@ namespace VGX_LOADER.Tests
                 Press(form, "checkBox_StartStop");
                 Pump(500);
                 var readout = Readout(Field<BlockDiagramTabControl>(form, "tabControl")[0], "F07");
+                int inkLeftOfSpinButtons = 0;
                 WhenShown<Dialog_BlockDiagramSetValue>(d =>
                 {
-                    Field<NumericUpDown>(d, "upDown").Text = "123";
+                    NumericUpDown box = Field<NumericUpDown>(d, "upDown");
+                    box.Text = "123";
+                    using (var shot = new Bitmap(box.Width, box.Height))
+                    {
+                        Pump(200);
+                        using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(box.PointToScreen(Point.Empty), Point.Empty, box.Size);
+                        for (int x = 2; x < box.Width / 2; x++)
+                            for (int y = 2; y < box.Height - 2; y++) if (shot.GetPixel(x, y).GetBrightness() < 0.5f) inkLeftOfSpinButtons++;
+                    }
                     Press(d, "button_OK");
                 });
                 Call(readout, "OnDoubleClick", EventArgs.Empty);
+                Assert.NotEqual(0, inkLeftOfSpinButtons);   // the typed value is drawn where it can be read
                 Assert.Equal(123, PrdAdaptor.ReadFuncCode("F07"));
                 Pump(500);
                 Assert.Equal("123", readout.Controls.OfType<Label>().Last().Text);
