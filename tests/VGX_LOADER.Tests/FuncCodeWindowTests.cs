@@ -275,11 +275,36 @@ namespace VGX_LOADER.Tests
             {
                 var page = new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1500), new Rectangle(0, 0, 850, 1600), new PageSettings());
                 Call(w, "pd_BeginPrint", null, new PrintEventArgs());
-                Call(w, "pd_PrintPage", null, page);
+                Call(w, "pd_PrintPage", new PrintDocument { PrintController = new PreviewPrintController() }, page);
                 Assert.False(page.HasMorePages);
             }
             var items = Field<List<PrintItem>>(w, "_dataItems");
             Assert.Contains(items, i => i._text[0] == "F03" && i._text[1] == "1500");
+        }
+
+        // F9 through the printer (README: CUPS with cups-pdf, which writes ~/PDF): the detailed list's page holds the values.
+        [Fact]
+        public void F09_DetailedListPrintedOnThePrinterHoldsTheValues()
+        {
+            FuncCodeForm w = NewWindow();
+            string folder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
+            Answer(f => { if (f.GetType().Name != "DialogForm") return false; ((Button)f.AcceptButton).PerformClick(); return true; });
+            Call(main, "Print_ToolStripMenuItem_Click", main, EventArgs.Empty);
+            string pdf = null;
+            for (int i = 0; i < 300 && pdf == null; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Except(before).FirstOrDefault() : null;
+            }
+            Assert.NotNull(pdf);
+            System.Threading.Thread.Sleep(1000);   // cups-pdf finishes the file
+            // The text of page 1 that lies on the A4 page (595 x 842 points).
+            var text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout -f 1 -l 1 -x 0 -y 0 -W 595 -H 842 \"" + pdf + "\" -")
+                { RedirectStandardOutput = true, UseShellExecute = false });
+            string page = text.StandardOutput.ReadToEnd();
+            text.WaitForExit();
+            Assert.Matches(@"\n\s*F03\s+Maximum speed\s+1500\s+1500\s*\n", page);   // code, name, set value, factory setting
         }
 
         [Fact]

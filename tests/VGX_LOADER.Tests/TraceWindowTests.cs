@@ -321,8 +321,8 @@ namespace VGX_LOADER.Tests
             form.TraceSaveAs();
         }
 
-        // T7：印刷（プレビュー）のページ描画が見出し・グラフ・表を描く。この環境にはプリンタがなく
-        // PrintDocument.Print が動かないので、PrintPreview が登録する BeginPrint / PrintPage をそのまま呼ぶ
+        // T7：印刷（プレビュー）のページ描画が見出し・グラフ・表を描く。PrintPreview が登録する BeginPrint / PrintPage を
+        // プレビューの文書（PreviewPrintController）としてそのまま呼ぶ
         [Fact]
         public void PrintPageDrawsTheGraph()
         {
@@ -335,7 +335,7 @@ namespace VGX_LOADER.Tests
                 g.Clear(Color.White);
                 PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), null);
                 Call(form, "pd_BeginPrint", null, new PrintEventArgs());
-                Call(form, "pd_PrintPage", null, e);
+                Call(form, "pd_PrintPage", new PrintDocument { PrintController = new PreviewPrintController() }, e);
                 int black = 0;
                 for (int y = 0; y < page.Height; y += 5)
                     for (int x = 0; x < page.Width; x += 5)
