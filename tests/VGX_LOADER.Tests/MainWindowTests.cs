@@ -405,7 +405,10 @@ namespace VGX_LOADER.Tests
                 WhenFileDialog(saved);
                 Click(main, "SaveAs_ToolStripMenuItem");
                 Assert.EndsWith(" - P2.FN1", main.Text);
-                Assert.Equal(Path.GetDirectoryName(saved) + Path.DirectorySeparatorChar, MainSetting.Default.SaveDirectory);
+                string start = null;
+                WhenShown<Form>(f => { start = Field<FileDialog>(f, "owner").InitialDirectory; f.Close(); }, f => f.GetType().Name == "DialogForm");
+                Click(main, "Open_ToolStripMenuItem");
+                Assert.Equal(Path.GetDirectoryName(saved) + Path.DirectorySeparatorChar, start);   // the next Open starts in the folder saved to
                 func.getFuncCodeCollection().getFuncCode("F07").setValue(20.0);
                 Click(main, "Save_ToolStripMenuItem");
                 var read = new WrapFuncCodeCollection();

@@ -629,7 +629,8 @@ namespace VGX_LOADER
 
 			OpenFileDialog myDialogFile = new OpenFileDialog();
 			if( MainSetting.Default.OpenDirectory != null){
-				myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory;
+				// 開いたフォルダがまだなければ、Windows のダイアログと同じく最後に使ったフォルダ (保存先) から始める
+				myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory != "" ? MainSetting.Default.OpenDirectory : MainSetting.Default.SaveDirectory;
 			}else{
 				myDialogFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			}
@@ -1763,7 +1764,8 @@ namespace VGX_LOADER
 
 					// 初期フォルダの設定
 					if( MainSetting.Default.OpenDirectory != null){
-						myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory;
+						// 開いたフォルダがまだなければ、Windows のダイアログと同じく最後に使ったフォルダ (保存先) から始める
+				myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory != "" ? MainSetting.Default.OpenDirectory : MainSetting.Default.SaveDirectory;
 					}else{
 						myDialogFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 					}
@@ -2071,7 +2073,8 @@ namespace VGX_LOADER
 
 						// 初期フォルダの設定
 						if( MainSetting.Default.OpenDirectory != null){
-							myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory;
+							// 開いたフォルダがまだなければ、Windows のダイアログと同じく最後に使ったフォルダ (保存先) から始める
+				myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory != "" ? MainSetting.Default.OpenDirectory : MainSetting.Default.SaveDirectory;
 						}else{
 							myDialogFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 						}
