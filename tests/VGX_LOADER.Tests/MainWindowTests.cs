@@ -297,11 +297,32 @@ namespace VGX_LOADER.Tests
             }));
         }
 
-        // M6: the language chosen is stored and the next start shows it.
+        /// <summary>A first start of the program on this machine: no settings stored yet.</summary>
+        private static void FirstStart()
+        {
+            string stored = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserSettings");
+            if (Directory.Exists(stored)) Directory.Delete(stored, true);
+            MainSetting.Default.Reload();
+        }
+
+        /// <summary>The settings a next start of the program reads: those stored when the main window closed.</summary>
+        private static void NextStart() => MainSetting.Default.Reload();
+
+        // M6: the language chosen is stored and the next start shows it; never chosen, the next start is English in every window.
         [Fact]
         public void M6_LanguageChoiceAppliesAtTheNextStart()
         {
-            WithMain(main => Click(main, "English_ToolStripMenuItem"));
+            FirstStart();
+            WithMain(main => { });
+            NextStart();
+            WithMain(main =>
+            {
+                Assert.True(Field<ToolStripMenuItem>(main, "English_ToolStripMenuItem").Checked);
+                main.DriveMonitorForm_Making();
+                Assert.EndsWith("DriveMonitor_E.ini", Field<string>(main.MdiChildren.OfType<DriveMonitorForm>().Single(), "driveIniPath"));
+                Click(main, "English_ToolStripMenuItem");
+            });
+            NextStart();
             Assert.Equal("us", MainSetting.Default.SelectLanguage);
             Assert.Single(messages);
             WithMain(main =>
@@ -310,18 +331,25 @@ namespace VGX_LOADER.Tests
                 Assert.True(Field<ToolStripMenuItem>(main, "English_ToolStripMenuItem").Checked);
                 Click(main, "Japanese_ToolStripMenuItem");
             });
+            NextStart();
             Assert.Equal("ja", MainSetting.Default.SelectLanguage);
             WithMain(main => Assert.Equal("ファイル(&F)", Field<ToolStripMenuItem>(main, "File_ToolStripMenuItem").Text));
         }
 
-        // M7: a recent file reopens and moves to the top; a missing one is dropped with a warning.
+        // M7: the next start lists the recent files made; one reopens and moves to the top; a missing one is dropped with a warning.
         [Fact]
         public void M7_RecentFilesReopenMoveToTopAndDropMissing()
         {
             string file = ParameterFile(), missing = TempFile("gone.FN1");
-            for (int n = 1; n <= 6; n++) MainSetting.Default["LatestFile_" + n] = n == 1 ? missing : n == 2 ? file : "NoFile";
+            FirstStart();
+            MainSetting.Default.LatestFile_1 = missing;
+            MainSetting.Default.LatestFile_2 = file;
+            WithMain(main => { });
+            NextStart();
             WithMain(main =>
             {
+                Assert.Equal(new[] { true, true, false, false, false, false },
+                    Enumerable.Range(1, 6).Select(n => Field<ToolStripMenuItem>(main, "LatestFile" + n + "_toolStripMenuItem").Available));
                 Click(main, "LatestFile2_toolStripMenuItem");
                 Assert.Single(main.MdiChildren.OfType<FuncCodeForm>());
                 Assert.Equal(new[] { file, missing }, new[] { MainSetting.Default.LatestFile_1, MainSetting.Default.LatestFile_2 });
@@ -363,7 +391,7 @@ namespace VGX_LOADER.Tests
             });
         }
 
-        // M10: a dropped parameter file opens the function-code window; File > Open of a block setting file the block diagram.
+        // M10: a dropped parameter file opens the function-code window; File > Open of a block setting file the block diagram, and keeps its folder.
         [Fact]
         public void M10_DropAndOpenPickTheWindowByFileKind()
         {
@@ -372,13 +400,15 @@ namespace VGX_LOADER.Tests
                 typeof(MainForm).GetMethod("MainForm_DragDrop", Any).Invoke(main, new object[] { main,
                     new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { ParameterFile() }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
                 Assert.Equal(12.3, main.MdiChildren.OfType<FuncCodeForm>().Single().getFuncCodeCollection().getFuncCode("F07").getValue());
-                WhenFileDialog(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DefaultBlock1.xml"));
+                string xml = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DefaultBlock1.xml");
+                WhenFileDialog(xml);
                 Click(main, "Open_ToolStripMenuItem");
                 Assert.Single(main.MdiChildren.OfType<BlockDiagramForm>());
+                Assert.Equal(Path.GetDirectoryName(xml) + Path.DirectorySeparatorChar, MainSetting.Default.OpenDirectory);
             });
         }
 
-        // M11: Save As and Save of the active function-code window write the file; Print preview shows the list.
+        // M11: Save As (titled with the file name, its folder kept) and Save of the active function-code window write the file; Print preview shows the list.
         [Fact]
         public void M11_SaveAsSaveAndPreviewOfTheActiveWindow()
         {
@@ -390,6 +420,11 @@ namespace VGX_LOADER.Tests
                 string saved = TempFile("P2.FN1");
                 WhenFileDialog(saved);
                 Click(main, "SaveAs_ToolStripMenuItem");
+                Assert.EndsWith(" - P2.FN1", main.Text);
+                string start = null;
+                WhenShown<Form>(f => { start = Field<FileDialog>(f, "owner").InitialDirectory; f.Close(); }, f => f.GetType().Name == "DialogForm");
+                Click(main, "Open_ToolStripMenuItem");
+                Assert.Equal(Path.GetDirectoryName(saved) + Path.DirectorySeparatorChar, start);   // the next Open starts in the folder saved to
                 func.getFuncCodeCollection().getFuncCode("F07").setValue(20.0);
                 Click(main, "Save_ToolStripMenuItem");
                 var read = new WrapFuncCodeCollection();

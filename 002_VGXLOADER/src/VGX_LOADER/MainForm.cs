@@ -568,7 +568,7 @@ namespace VGX_LOADER
 				NewMDIChild.FormName = "Function" + make_funk_cnt;
 				make_funk_cnt++;
 
-				string[] treeName = myFormIni.FilePath.Split('\\');
+				string[] treeName = myFormIni.FilePath.Split('\\', '/');
 				NewMDIChild.FileName = treeName[treeName.Length - 1];
 				NewMDIChild.FIT_Label_SaveFileData = "";
 				NewMDIChild.FileNamePath = myFormIni.FilePath;
@@ -629,7 +629,8 @@ namespace VGX_LOADER
 
 			OpenFileDialog myDialogFile = new OpenFileDialog();
 			if( MainSetting.Default.OpenDirectory != null){
-				myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory;
+				// 開いたフォルダがまだなければ、Windows のダイアログと同じく最後に使ったフォルダ (保存先) から始める
+				myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory != "" ? MainSetting.Default.OpenDirectory : MainSetting.Default.SaveDirectory;
 			}else{
 				myDialogFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			}
@@ -698,10 +699,10 @@ namespace VGX_LOADER
 			// 開いたフォルダを記憶
 			int count = 0;
 			string Defaultdir = "";
-			tree = myDialogFile.FileName.ToString().Split('\\');
+			tree = myDialogFile.FileName.ToString().Split('\\', '/');
 			for (; count < tree.Length - 1; count++)
 			{
-				Defaultdir = Defaultdir + tree[count] + "\\";
+				Defaultdir = Defaultdir + tree[count] + Path.DirectorySeparatorChar;
 			}
 			MainSetting.Default.OpenDirectory = Defaultdir;
 			myDialogFile.Dispose();
@@ -1724,7 +1725,7 @@ namespace VGX_LOADER
 						NewMDIChild.FormName = "Function" + make_funk_cnt;
 						make_funk_cnt++;
 						
-						string[] treeName = myFormIni.FilePath.Split('\\');
+						string[] treeName = myFormIni.FilePath.Split('\\', '/');
 						NewMDIChild.FileName = treeName[treeName.Length - 1];
 						NewMDIChild.FIT_Label_SaveFileData = "";
 						NewMDIChild.FileNamePath = myFormIni.FilePath;
@@ -1763,7 +1764,8 @@ namespace VGX_LOADER
 
 					// 初期フォルダの設定
 					if( MainSetting.Default.OpenDirectory != null){
-						myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory;
+						// 開いたフォルダがまだなければ、Windows のダイアログと同じく最後に使ったフォルダ (保存先) から始める
+				myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory != "" ? MainSetting.Default.OpenDirectory : MainSetting.Default.SaveDirectory;
 					}else{
 						myDialogFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 					}
@@ -1791,10 +1793,10 @@ namespace VGX_LOADER
 					// 開いたフォルダを記憶
 					int count = 0;
 					string Defaultdir2 = "";
-					string[] tree2 = myDialogFile.FileName.ToString().Split('\\');
+					string[] tree2 = myDialogFile.FileName.ToString().Split('\\', '/');
 					for (; count < tree2.Length - 1; count++)
 					{
-						Defaultdir2 = Defaultdir2 + tree2[count] + "\\";
+						Defaultdir2 = Defaultdir2 + tree2[count] + Path.DirectorySeparatorChar;
 					}
 					MainSetting.Default.OpenDirectory = Defaultdir2;
 
@@ -1803,7 +1805,7 @@ namespace VGX_LOADER
 					string selected_file = selectFileName;
 
 					//FormNameはファイル名
-					string[] tree = selected_file.Split('\\');
+					string[] tree = selected_file.Split('\\', '/');
 					selected_file = tree[tree.Length - 1];
 
 					FuncCode_Form = new FuncCodeForm(Main_stateSecretDecode);
@@ -1818,7 +1820,7 @@ namespace VGX_LOADER
 					{
 						case 0:
 							FuncCode_Form.SaveFilePath = selectFileName;
-							tree = selectFileName.Split('\\');
+							tree = selectFileName.Split('\\', '/');
 							FuncCode_Form.IsSaveFile = false;
 							FuncCode_Form.FuncCodeName = tree[tree.Length - 1];
 							FuncCode_Form.MdiParent = this;
@@ -2034,7 +2036,7 @@ namespace VGX_LOADER
 							NewMDIChild.FormName = "Function" + make_funk_cnt;
 							make_funk_cnt++;
 							
-							string[] treeName = myFormIni.FilePath.Split('\\');
+							string[] treeName = myFormIni.FilePath.Split('\\', '/');
 							NewMDIChild.FileName = treeName[treeName.Length - 1];
 							NewMDIChild.FIT_Label_SaveFileData = "";
 							NewMDIChild.FileNamePath = myFormIni.FilePath;
@@ -2071,7 +2073,8 @@ namespace VGX_LOADER
 
 						// 初期フォルダの設定
 						if( MainSetting.Default.OpenDirectory != null){
-							myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory;
+							// 開いたフォルダがまだなければ、Windows のダイアログと同じく最後に使ったフォルダ (保存先) から始める
+				myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory != "" ? MainSetting.Default.OpenDirectory : MainSetting.Default.SaveDirectory;
 						}else{
 							myDialogFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 						}
@@ -2102,10 +2105,10 @@ namespace VGX_LOADER
 						int count = 0;
 
 						string Defaultdir = "";
-						string[] tree2 = myDialogFile.FileName.ToString().Split('\\');
+						string[] tree2 = myDialogFile.FileName.ToString().Split('\\', '/');
 						for (; count < tree2.Length - 1; count++)
 						{
-							Defaultdir = Defaultdir + tree2[count] + "\\";
+							Defaultdir = Defaultdir + tree2[count] + Path.DirectorySeparatorChar;
 						}
 						MainSetting.Default.OpenDirectory = Defaultdir;
 						
@@ -2113,7 +2116,7 @@ namespace VGX_LOADER
 
 						string selected_file = selectFileName;
 						//FormNameはファイル名
-						string[] tree = selected_file.Split('\\');
+						string[] tree = selected_file.Split('\\', '/');
 						selected_file = tree[tree.Length - 1];
 
 						FuncCode_Form = new FuncCodeForm(Main_stateSecretDecode);
@@ -2127,7 +2130,7 @@ namespace VGX_LOADER
 						{
 							case 0:
 								FuncCode_Form.SaveFilePath = selectFileName;
-								tree = selectFileName.Split('\\');
+								tree = selectFileName.Split('\\', '/');
 								FuncCode_Form.IsSaveFile = false;
 								FuncCode_Form.FuncCodeName = tree[tree.Length - 1];
 								FuncCode_Form.MdiParent = this;
@@ -2390,7 +2393,7 @@ namespace VGX_LOADER
 
 			string selected_file = filePath;
 			//FormNameはファイル名
-			string[] tree = selected_file.Split('\\');
+			string[] tree = selected_file.Split('\\', '/');
 			selected_file = tree[tree.Length - 1];
 
 			NewMDIChild = new FuncCodeForm(Main_stateSecretDecode);
@@ -2405,7 +2408,7 @@ namespace VGX_LOADER
 			{
 				case 0:
 					NewMDIChild.SaveFilePath = filePath;
-					tree = filePath.Split('\\');
+					tree = filePath.Split('\\', '/');
 					NewMDIChild.IsSaveFile = false;
 					NewMDIChild.FuncCodeName = tree[tree.Length - 1];
 					NewMDIChild.MdiParent = this;
@@ -2706,7 +2709,7 @@ namespace VGX_LOADER
 
 				if (activeChild.FileSaveToName())
 				{
-					string[] tree = activeChild.SaveFilePath.Split('\\');
+					string[] tree = activeChild.SaveFilePath.Split('\\', '/');
 					activeChild.IsSaveFile = false;
 					activeChild.FuncCodeName = tree[tree.Length - 1];
 					this.Text = this.Text = "FRENIC Loader - " + activeChild.FuncCodeName;
@@ -3060,7 +3063,7 @@ namespace VGX_LOADER
 				{
 					if (activeChild.FileSaveToName())
 					{
-						string[] tree2 = activeChild.SaveFilePath.Split('\\');
+						string[] tree2 = activeChild.SaveFilePath.Split('\\', '/');
 						activeChild.IsSaveFile = false;
 						activeChild.FuncCodeName = tree2[tree2.Length - 1];
 						this.Text = this.Text = "FRENIC Loader - " + activeChild.FuncCodeName;
@@ -3345,7 +3348,7 @@ namespace VGX_LOADER
 
             if (stf_str != "NoFile")
             {// ファイルがあったら表示
-                string[] tree2 = stf_str.Split('\\');
+                string[] tree2 = stf_str.Split('\\', '/');
                 tsmi.Visible = true;
                 tsmi.Text = str_no + tree2[tree2.Length - 1];
                 ret = false;
