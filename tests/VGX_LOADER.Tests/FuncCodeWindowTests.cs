@@ -155,11 +155,22 @@ namespace VGX_LOADER.Tests
             Click(w, "LET_button_Setting");
         }
 
+        /// <summary>Types a value into a code's setting cell and leaves the cell, as a user does.</summary>
+        private static void GridEdit(FuncCodeForm w, string code, string typed)
+        {
+            DataGridView grid = Grid(w);
+            grid.CurrentCell = Row(w, code).Cells[3];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = typed;
+            grid.EndEdit();
+            grid.CurrentCell = Row(w, "F08").Cells[3];
+        }
+
         [Fact]
         public void F01_NewWindowShowsTheDefinitionFilesCodesAtTheirFactoryValues()
         {
             FuncCodeForm w = NewWindow();
-            Assert.Equal(60, Shown(w).Length);
+            Assert.Equal(51, Shown(w).Length);
             Assert.DoesNotContain("y98", Shown(w));
             Assert.Equal(new object[] { "F03", "1500", "1500", "50", "30000" }, new[] { 1, 3, 7, 8, 9 }.Select(c => Row(w, "F03").Cells[c].Value));
         }
@@ -200,13 +211,23 @@ namespace VGX_LOADER.Tests
         public void F04_GridEditTakesValuesInsideTheRangeOnly(string typed, double value)
         {
             FuncCodeForm w = NewWindow();
-            DataGridView grid = Grid(w);
-            grid.CurrentCell = Row(w, "F03").Cells[3];
-            grid.BeginEdit(true);
-            grid.EditingControl.Text = typed;
-            grid.EndEdit();
-            grid.CurrentCell = Row(w, "F07").Cells[3];
-            Assert.Equal(value, w.getFuncCodeCollection().getFuncCode("F03").getValue());
+            GridEdit(w, "F03", typed);
+            Assert.Equal(new object[] { value, value.ToString() }, new object[] { w.getFuncCodeCollection().getFuncCode("F03").getValue(), Row(w, "F03").Cells[3].Value });
+            // The cell shows the kept value and can be edited again.
+            GridEdit(w, "F03", "1600");
+            Assert.Equal(1600.0, w.getFuncCodeCollection().getFuncCode("F03").getValue());
+        }
+
+        [Fact]
+        public void F04_GridEditsAreUndoneOneByOne()
+        {
+            FuncCodeForm w = NewWindow();
+            GridEdit(w, "F03", "1700");
+            GridEdit(w, "F07", "6.5");
+            w.LET_DataGridView_Undo();
+            Assert.Equal(new object[] { 1700.0, 5.0, "5.0" }, new object[] { w.getFuncCodeCollection().getFuncCode("F03").getValue(), w.getFuncCodeCollection().getFuncCode("F07").getValue(), Row(w, "F07").Cells[3].Value });
+            w.LET_DataGridView_Undo();
+            Assert.Equal(new object[] { 1500.0, "1500" }, new object[] { w.getFuncCodeCollection().getFuncCode("F03").getValue(), Row(w, "F03").Cells[3].Value });
         }
 
         [Fact]
@@ -306,6 +327,18 @@ namespace VGX_LOADER.Tests
         }
 
         [Fact]
+        public void F10_CompatibleModeShowsOnlyTheCompatibleGroups()
+        {
+            string[] compatible = { "ACode", "HCode" };
+            Func<FuncCodeForm, string[]> groups = f => Node(f, "GroupNode").Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray();
+            Assert.Empty(groups(NewWindow()).Intersect(compatible));
+            main.FuncCodeForm_Making_Inv_OpenFile(ParameterFile("n80", 2));
+            FuncCodeForm w = Active();
+            Assert.Equal(compatible, groups(w));
+            Assert.Equal(9, Shown(w).Length);
+        }
+
+        [Fact]
         public void F11_UserSetCollectsCodesAndWritesOnlyThem()
         {
             FuncCodeForm w = NewWindow();
@@ -330,6 +363,54 @@ namespace VGX_LOADER.Tests
             Click(w, "LET_button_FuncInfo");
             Assert.Contains("30000", Find<TextBox>(Dialog_PrmInfo.Instance, "textBox_Info").Text);
             Dialog_PrmInfo.Instance.Close();
+        }
+
+        [Fact]
+        public void F12_ChosenFontShowsInTheCellsAndHeaders()
+        {
+            FuncCodeForm w = NewWindow();
+            Answer(f =>
+            {
+                if (f.GetType().Name != "DialogForm") return false;
+                var dialog = (FontDialog)f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                dialog.Font = new Font(Grid(w).Font.FontFamily, 11, FontStyle.Bold);
+                ((IButtonControl)f.AcceptButton).PerformClick();
+                return true;
+            });
+            w.LET_DataGridView_SetFontSize();
+            foreach (Font font in new[] { Row(w, "F03").Cells[3].InheritedStyle.Font, Grid(w).Columns[3].HeaderCell.InheritedStyle.Font })
+            {
+                Assert.Equal(new object[] { 11f, true }, new object[] { font.Size, font.Bold });
+            }
+        }
+
+        [Fact]
+        public void F13_ChangeOfDefinitionFileAndRegionOpensTheDataUnderThem()
+        {
+            FuncCodeForm w = NewWindow();
+            string current = w.getFuncCodeCollection().getOpenDspFile();
+            string other = current.EndsWith("_J.csv") ? current.Replace("_J.csv", "_E.csv") : current.Replace("_E.csv", "_J.csv");
+            bool okEnabled = false;
+            Answer(On<Dialog_FuncCode_SettingSelect>(d => d.BeginInvoke((Action)(() =>
+            {
+                Click(d, "FIT_button_Change");
+                Find<ComboBox>(d, "comboBox_Select").SelectedIndex = 1;
+                okEnabled = Find<Button>(d, "button_OK").Enabled;
+                Click(d, "button_OK");
+            }))), f =>
+            {
+                if (f.GetType().Name != "DialogForm") return false;
+                var dialog = (FileDialog)f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = other;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+                return true;
+            }, Box(DialogResult.OK));
+            Find<TabControl>(w, "FuncCode_tabControl").SelectedTab = Find<TabPage>(w, "FIT_TabPage");
+            Click(w, "FIT_button_Setting");
+            Assert.Empty(messages);
+            Assert.True(okEnabled);
+            Assert.Equal(new object[] { other, 1 }, new object[] { w.getFuncCodeCollection().getOpenDspFile(), w.getFuncCodeCollection().getRegion() });
+            Assert.Equal(API.DefineFile.Read(other, false).Rows.First(r => r[0] == "F03")[2], Row(w, "F03").Cells[2].Value);
         }
 
         [Fact]
@@ -391,10 +472,13 @@ namespace VGX_LOADER.Tests
             main.CreateFuncCodeFormByInverterRead(0, true);
             FuncCodeForm w = Active();
             Assert.Equal(new object[] { "2100", true, false }, new object[] { Row(w, "F03").Cells[3].Value, Grid(w).ReadOnly, Find<Button>(w, "LET_button_Writ").Enabled });
+            // A list code's row keeps its columns: the value under the setting, the factory value under its header.
+            DataGridViewRow list = Row(w, "F00");
+            Assert.Equal(new object[] { Grid(w).ColumnCount, "0", "0" }, new object[] { list.Cells.Count, list.Cells[3].Value, list.Cells[7].Value });
         }
 
         [Fact]
-        public void F17_NewWindowCopiesTheValuesAndN80SwitchesTheView()
+        public void F17_NewWindowCopiesTheValues()
         {
             FuncCodeForm w = NewWindow();
             SetValue(this, w, "F07", "8.8");
@@ -402,9 +486,6 @@ namespace VGX_LOADER.Tests
             FuncCodeForm copy = Active();
             Assert.NotSame(w, copy);
             Assert.Equal("8.8", Row(copy, "F07").Cells[3].Value);
-            // n80 = 2 (compatible mode) shows only the compatible-mode codes: the shipped definition names none.
-            main.FuncCodeForm_Making_Inv_OpenFile(ParameterFile("n80", 2));
-            Assert.Empty(Shown(Active()));
         }
     }
 }

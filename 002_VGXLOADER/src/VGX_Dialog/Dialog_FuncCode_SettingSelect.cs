@@ -380,8 +380,11 @@ namespace VGX_Dialog
             // The region handler is attached only at the end of the constructor, so setting the
             // starting region raises no prompt.
             this.comboBox_Select.SelectedIndex = region;
-            this.comboBox_Voltage.Text = voltage.ToString();
-            this.comboBox_Capacity.Text = capacity.ToString();
+            // 非表示の電圧・容量の一覧は空のままでは選べないため、仕向先・機種の一覧を入れて現在の値を選ぶ
+            this.comboBox_Voltage.Items.AddRange(VGX_LOADER.API.GetVoltageList(region, model));
+            this.comboBox_Voltage.SelectedIndex = voltage;
+            this.comboBox_Capacity.Items.AddRange(VGX_LOADER.API.GetCapacityList(region, model, voltage));
+            this.comboBox_Capacity.SelectedIndex = capacity;
             this.pathDefineFile = pathDefineFile;
             // Only the file name is shown; the full path stays in pathDefineFile.
             this.label_NowFileData.Text = Path.GetFileName(pathDefineFile);
@@ -402,6 +405,8 @@ namespace VGX_Dialog
 
             if (VGX_LOADER.Common.dispInfoOKCancel(VGX_LOADER.Properties.Resources.InfoMsg_ChangeRegion) == DialogResult.OK)
             {
+                // 非表示の電圧・容量は変更前と同じものを選び直す
+                string voltage = comboBox_Voltage.Text, capacity = comboBox_Capacity.Text;
                 // 選択値適用
                 indexRegion = comboBox_Select.SelectedIndex;
                 // -1 marks voltage and capacity as unchosen, so the next picks of each apply
@@ -429,6 +434,9 @@ namespace VGX_Dialog
 
                     // 変更時イベント定義
                     this.comboBox_Voltage.SelectedIndexChanged += new EventHandler(comboBox_Voltage_SelectedIndexChanged);
+                    this.comboBox_Voltage.SelectedIndex = this.comboBox_Voltage.FindStringExact(voltage);
+                    this.comboBox_Capacity.SelectedIndexChanged += new EventHandler(comboBox_Capacity_SelectedIndexChanged);
+                    this.comboBox_Capacity.SelectedIndex = this.comboBox_Capacity.FindStringExact(capacity);
                 }
                 catch
                 {

@@ -1015,6 +1015,7 @@ namespace VGX_LOADER
             this.LET_dataGridView.CellValidating += new DataGridViewCellValidatingEventHandler(LET_dataGridView_CellValidating);
             this.LET_dataGridView.KeyDown += new KeyEventHandler(LET_dataGridView_KeyDown);
             this.LET_dataGridView.CellValidated += new DataGridViewCellEventHandler(LET_dataGridView_CellValidated);
+            this.LET_dataGridView.CellEndEdit += new DataGridViewCellEventHandler(LET_dataGridView_CellEndEdited);
             this.LET_dataGridView.CellMouseDown += new DataGridViewCellMouseEventHandler(LET_dataGridView_CellMouseDown);
             this.LET_dataGridView.CellBeginEdit += new DataGridViewCellCancelEventHandler(LET_dataGridView_CellBeginEdit);
             this.LET_dataGridView.DataError += new DataGridViewDataErrorEventHandler(LET_dataGridView_CellError);
@@ -1032,6 +1033,7 @@ namespace VGX_LOADER
             this.LET_dataGridView.CellValidating -= new DataGridViewCellValidatingEventHandler(LET_dataGridView_CellValidating);
             this.LET_dataGridView.KeyDown -= new KeyEventHandler(LET_dataGridView_KeyDown);
             this.LET_dataGridView.CellValidated -= new DataGridViewCellEventHandler(LET_dataGridView_CellValidated);
+            this.LET_dataGridView.CellEndEdit -= new DataGridViewCellEventHandler(LET_dataGridView_CellEndEdited);
             this.LET_dataGridView.CellMouseDown -= new DataGridViewCellMouseEventHandler(LET_dataGridView_CellMouseDown);
             this.LET_dataGridView.CellBeginEdit -= new DataGridViewCellCancelEventHandler(LET_dataGridView_CellBeginEdit);
             this.LET_dataGridView.DataError -= new DataGridViewDataErrorEventHandler(LET_dataGridView_CellError);
@@ -1075,10 +1077,11 @@ namespace VGX_LOADER
 
             WrapFuncCode vFCode = this.funcCodeCollection.getFuncCode(LET_dataGridView.CurrentCell.RowIndex);
 
-            stUndo.undoMember[0].stroldCodeValTmp = LET_dataGridView.CurrentCell.Value.ToString();
-            stUndo.undoMember[0].droldCodeValTmp = vFCode.getValue();
-            stUndo.undoMember[0].noldChg_Flg = vFCode.getChangeFlg();
-            stUndo.undoMember[0].byoldInvWriteflg = vFCode.getErrorFlg();
+            // 編集前の値とフラグは、CellValidated がアンドゥに積む CurrentUndo に保持する
+            stUndo.CurrentUndo.stroldCodeValTmp = LET_dataGridView.CurrentCell.Value.ToString();
+            stUndo.CurrentUndo.droldCodeValTmp = vFCode.getValue();
+            stUndo.CurrentUndo.noldChg_Flg = vFCode.getChangeFlg();
+            stUndo.CurrentUndo.byoldInvWriteflg = vFCode.getErrorFlg();
 
             int rowIndex = LET_dataGridView.CurrentCell.RowIndex;
 

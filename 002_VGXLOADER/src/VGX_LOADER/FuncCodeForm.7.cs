@@ -239,8 +239,8 @@ namespace VGX_LOADER
                 this.LET_dataGridView.CurrentCell.Value = setValue;
                 return;
 			}
-			//アンドゥ用クラスにフラグを設定
-			if (LET_dataGridView.Rows[row_no].Cells[3].Value.ToString() != stUndo.CurrentUndo.stroldCodeValTmp)
+			//アンドゥ用クラスにフラグを設定 (Mono はセルへの書込みが CellValidated の後なので、書き込む値と比べる)
+			if (setValue != stUndo.CurrentUndo.stroldCodeValTmp)
 			{
 				stUndo.CurrentUndo.undoFlgTmp = true;
 				LET_dataGridView_CellEndEdit();
@@ -391,7 +391,19 @@ namespace VGX_LOADER
                 }
             }
 			DataGridView_FontColorChange(LET_dataGridView.CurrentCell.RowIndex);
+			validatedValue = LET_dataGridView.CurrentCell.Value;
 			setValue = null;
+		}
+
+		// Mono は CellValidated の後で、検証前に読んだ入力文字列をセルに書くため、編集の終わりに残す値を書き直す
+		private object validatedValue;
+		private void LET_dataGridView_CellEndEdited(object sender, DataGridViewCellEventArgs e)
+		{
+			if (validatedValue != null)
+			{
+				LET_dataGridView[e.ColumnIndex, e.RowIndex].Value = validatedValue;
+				validatedValue = null;
+			}
 		}
 
 		private void setCancelNum(int row)
@@ -536,7 +548,7 @@ namespace VGX_LOADER
                 catch (Exception)
                 {
                     Common.dispWarning(Properties.Resources.WarnMsg_OutOfRangeFuncCodeValue_Pre_Value);
-                    setValue = stUndo.undoMember[0].stroldCodeValTmp.ToString();
+                    setValue = stUndo.CurrentUndo.stroldCodeValTmp.ToString();
                     return;
                 }
                 int.TryParse(intNum.ToString(), out tempcheck);
@@ -597,7 +609,7 @@ namespace VGX_LOADER
 
 			//範囲外であるため、正常値が帰ることはなく、値を戻す
 			Common.dispWarning(Resources.WarnMsg_OutOfRangeFuncCodeValue_Pre_Value);
-			setValue = stUndo.undoMember[0].stroldCodeValTmp.ToString();
+			setValue = stUndo.CurrentUndo.stroldCodeValTmp.ToString();
 		}
 
 		private void LET_dataGridView_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -672,6 +684,8 @@ namespace VGX_LOADER
                 {
                     this.LET_dataGridView.CurrentCell =
                         this.LET_dataGridView.Rows[stUndo.CurrentUndo.Row].Cells[3];
+                    // 既に編集中のセルであれば、編集中の文字列も戻した値にする
+                    this.LET_dataGridView.RefreshEdit();
                 }
                 stUndo.index--;
                 if (stUndo.index < 0) stUndo.index = 0;
@@ -981,10 +995,10 @@ namespace VGX_LOADER
 						    tbCell.Value = funcCodeSetDialog.GetValue;
 						}
 					    //_アンドゥ用クラスに設定	
-					    stUndo.undoMember[0].stroldCodeValTmp = LET_dataGridView.CurrentCell.Value.ToString();
-					    stUndo.undoMember[0].droldCodeValTmp = funcCode.getValue();
-					    stUndo.undoMember[0].noldChg_Flg = funcCode.getChangeFlg();
-					    stUndo.undoMember[0].byoldInvWriteflg = funcCode.getErrorFlg();
+					    stUndo.CurrentUndo.stroldCodeValTmp = LET_dataGridView.CurrentCell.Value.ToString();
+					    stUndo.CurrentUndo.droldCodeValTmp = funcCode.getValue();
+					    stUndo.CurrentUndo.noldChg_Flg = funcCode.getChangeFlg();
+					    stUndo.CurrentUndo.byoldInvWriteflg = funcCode.getErrorFlg();
 
                         // 設定値を機能コードに書き込む
                         this.FuncCodeSetData_UpData(row_no, funcCodeSetDialog.GetFuncCodeSetData);

@@ -302,6 +302,9 @@ namespace VGX_LOADER {
 
             //選択されたフォントを表示する
             this.LET_dataGridView.Font = new Font(settingFontSetDialog.Font, settingFontSetDialog.Font.Style);
+            // デザイナがセルと見出しに与えたフォントは Mono では置き換わらないため、それぞれに設定する
+            this.LET_dataGridView.DefaultCellStyle.Font = this.LET_dataGridView.Font;
+            this.LET_dataGridView.ColumnHeadersDefaultCellStyle.Font = this.LET_dataGridView.Font;
             settingFontSetDialog.Dispose();//Fontで, 文字数･文字列サイズを求める為, FontDialogのResourceを開放
 
             //Font変更に合わせて各ColumnのHeaderTextの幅・Rowの高さを調整
@@ -604,7 +607,9 @@ namespace VGX_LOADER {
                 {
                     string value = this.funcCodeCollection.getFuncCode(row.Index).getValue().ToString();
 
-                    row.Cells[3] = new DataGridViewTextBoxCell();
+                    // Mono のセル一覧の上書きは挿入になるため、外してから入れる
+                    row.Cells.RemoveAt(3);
+                    row.Cells.Insert(3, new DataGridViewTextBoxCell());
                     row.Cells[3].Value = value;
                     this.funcCodeCollection.getFuncCode(row.Index).setEditTypeFlg(3); // テキストボックスに
                 }
