@@ -27,8 +27,8 @@ namespace AxGRPVGLDRLib
         public float YkY1CsYDatB { get { return CursorValue(0, YkCursolYDatB); } }
         public float Ch1DataMax { get { return DataLimit(0, true); } }
         public float Ch1DataMin { get { return DataLimit(0, false); } }
-        public float AxisY1PScale { get { return AxisValue(0, 0); } }
-        public float AxisY1NScale { get { return AxisValue(0, PlotBottom); } }
+        public float AxisY1PScale { get { return AxisValue(0, true); } }
+        public float AxisY1NScale { get { return AxisValue(0, false); } }
 
         public int AchY2Bias { get { return line[1].Bias; } set { line[1].Bias = value; } }
         public int AchX2Shift { get { return line[1].Shift; } set { line[1].Shift = value; } }
@@ -47,8 +47,8 @@ namespace AxGRPVGLDRLib
         public float YkY2CsYDatB { get { return CursorValue(1, YkCursolYDatB); } }
         public float Ch2DataMax { get { return DataLimit(1, true); } }
         public float Ch2DataMin { get { return DataLimit(1, false); } }
-        public float AxisY2PScale { get { return AxisValue(1, 0); } }
-        public float AxisY2NScale { get { return AxisValue(1, PlotBottom); } }
+        public float AxisY2PScale { get { return AxisValue(1, true); } }
+        public float AxisY2NScale { get { return AxisValue(1, false); } }
 
         public int AchY3Bias { get { return line[2].Bias; } set { line[2].Bias = value; } }
         public int AchX3Shift { get { return line[2].Shift; } set { line[2].Shift = value; } }
@@ -67,8 +67,8 @@ namespace AxGRPVGLDRLib
         public float YkY3CsYDatB { get { return CursorValue(2, YkCursolYDatB); } }
         public float Ch3DataMax { get { return DataLimit(2, true); } }
         public float Ch3DataMin { get { return DataLimit(2, false); } }
-        public float AxisY3PScale { get { return AxisValue(2, 0); } }
-        public float AxisY3NScale { get { return AxisValue(2, PlotBottom); } }
+        public float AxisY3PScale { get { return AxisValue(2, true); } }
+        public float AxisY3NScale { get { return AxisValue(2, false); } }
 
         public int AchY4Bias { get { return line[3].Bias; } set { line[3].Bias = value; } }
         public int AchX4Shift { get { return line[3].Shift; } set { line[3].Shift = value; } }
@@ -87,8 +87,8 @@ namespace AxGRPVGLDRLib
         public float YkY4CsYDatB { get { return CursorValue(3, YkCursolYDatB); } }
         public float Ch4DataMax { get { return DataLimit(3, true); } }
         public float Ch4DataMin { get { return DataLimit(3, false); } }
-        public float AxisY4PScale { get { return AxisValue(3, 0); } }
-        public float AxisY4NScale { get { return AxisValue(3, PlotBottom); } }
+        public float AxisY4PScale { get { return AxisValue(3, true); } }
+        public float AxisY4NScale { get { return AxisValue(3, false); } }
 
         public int AchY5Bias { get { return line[4].Bias; } set { line[4].Bias = value; } }
         public int AchX5Shift { get { return line[4].Shift; } set { line[4].Shift = value; } }
@@ -107,8 +107,8 @@ namespace AxGRPVGLDRLib
         public float YkY5CsYDatB { get { return CursorValue(4, YkCursolYDatB); } }
         public float Ch5DataMax { get { return DataLimit(4, true); } }
         public float Ch5DataMin { get { return DataLimit(4, false); } }
-        public float AxisY5PScale { get { return AxisValue(4, 0); } }
-        public float AxisY5NScale { get { return AxisValue(4, PlotBottom); } }
+        public float AxisY5PScale { get { return AxisValue(4, true); } }
+        public float AxisY5NScale { get { return AxisValue(4, false); } }
 
         public int AchY6Bias { get { return line[5].Bias; } set { line[5].Bias = value; } }
         public int AchX6Shift { get { return line[5].Shift; } set { line[5].Shift = value; } }
@@ -127,8 +127,8 @@ namespace AxGRPVGLDRLib
         public float YkY6CsYDatB { get { return CursorValue(5, YkCursolYDatB); } }
         public float Ch6DataMax { get { return DataLimit(5, true); } }
         public float Ch6DataMin { get { return DataLimit(5, false); } }
-        public float AxisY6PScale { get { return AxisValue(5, 0); } }
-        public float AxisY6NScale { get { return AxisValue(5, PlotBottom); } }
+        public float AxisY6PScale { get { return AxisValue(5, true); } }
+        public float AxisY6NScale { get { return AxisValue(5, false); } }
 
         public int AchY7Bias { get { return line[6].Bias; } set { line[6].Bias = value; } }
         public int AchX7Shift { get { return line[6].Shift; } set { line[6].Shift = value; } }
@@ -147,8 +147,8 @@ namespace AxGRPVGLDRLib
         public float YkY7CsYDatB { get { return CursorValue(6, YkCursolYDatB); } }
         public float Ch7DataMax { get { return DataLimit(6, true); } }
         public float Ch7DataMin { get { return DataLimit(6, false); } }
-        public float AxisY7PScale { get { return AxisValue(6, 0); } }
-        public float AxisY7NScale { get { return AxisValue(6, PlotBottom); } }
+        public float AxisY7PScale { get { return AxisValue(6, true); } }
+        public float AxisY7NScale { get { return AxisValue(6, false); } }
 
         public int AchY8Bias { get { return line[7].Bias; } set { line[7].Bias = value; } }
         public int AchX8Shift { get { return line[7].Shift; } set { line[7].Shift = value; } }
@@ -167,8 +167,8 @@ namespace AxGRPVGLDRLib
         public float YkY8CsYDatB { get { return CursorValue(7, YkCursolYDatB); } }
         public float Ch8DataMax { get { return DataLimit(7, true); } }
         public float Ch8DataMin { get { return DataLimit(7, false); } }
-        public float AxisY8PScale { get { return AxisValue(7, 0); } }
-        public float AxisY8NScale { get { return AxisValue(7, PlotBottom); } }
+        public float AxisY8PScale { get { return AxisValue(7, true); } }
+        public float AxisY8NScale { get { return AxisValue(7, false); } }
 
         public int DchY1Bias { get { return line[8].Bias; } set { line[8].Bias = value; } }
         public int DchX1Shift { get { return line[8].Shift; } set { line[8].Shift = value; } }

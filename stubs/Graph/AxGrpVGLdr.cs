@@ -63,11 +63,14 @@ namespace AxGRPVGLDRLib
         private sealed class Line
         {
             public int Bias, Shift, WaveType, Kind, Width = 1;
-            public float Amplitude = 1, Scale = 1;
+            public float Amplitude = 1, Scale = 1000;
             public bool Show, Enable;
             public string UnitText = "", LnName = "", WaveName = "";
-            public Color Color = Color.White;
+            public Color Color;
         }
+
+        // チャンネルの既定の線の色（アナログ１～８、デジタル１～１６）
+        private static readonly Color[] palette = { Color.Yellow, Color.Cyan, Color.Magenta, Color.Lime, Color.Orange, Color.DeepSkyBlue, Color.HotPink, Color.White };
 
         private readonly Line[] line = new Line[LINES];
         private WrapTraceData analogData;
@@ -82,6 +85,7 @@ namespace AxGRPVGLDRLib
             {
                 line[i] = new Line();
                 line[i].Bias = DefaultBias(i);
+                line[i].Color = palette[i % palette.Length];
             }
             SubDrawPtr = ++drawPtrSeed;
             DoubleBuffered = true;
@@ -263,19 +267,28 @@ namespace AxGRPVGLDRLib
             if (mode == 0) left = 0;
             else if (mode == 2) left = Count - VisibleSamples;
             else left += delta;
-            left = Math.Max(Math.Min(left, Count - 1), 0);
+            left = Math.Max(Math.Min(left, Count - VisibleSamples), 0);
             if (CursolAFollowingGraph) CursolXdat = Math.Max(Count - 1, 0);
             Invalidate();
         }
 
-        /// <summary>表示中のチャンネルを描画域の高さに等間隔に並べ、倍率を等倍に戻す</summary>
-        public void FuncGrpYGraphAdjust()
+        private List<int> Shown()
         {
             List<int> shown = new List<int>();
             for (int c = 0; c < LINES; c++)
             {
                 if (line[c].Enable && line[c].Show) shown.Add(c);
             }
+            return shown;
+        }
+
+        /// <summary>
+        /// 表示中のチャンネルを描画域の高さに等間隔に並べ、倍率を等倍に戻す。各チャンネルの帯に
+        /// データが収まる１目盛りあたりの値は AxisY#PScale / AxisY#NScale で読める
+        /// </summary>
+        public void FuncGrpYGraphAdjust()
+        {
+            List<int> shown = Shown();
             for (int k = 0; k < shown.Count; k++)
             {
                 line[shown[k]].Bias = ScrollY + PlotBottom * (2 * k + 1) / (2 * shown.Count);
@@ -376,9 +389,11 @@ namespace AxGRPVGLDRLib
             return (line[c].Bias - virtualY) * Scale(c) / GRID;
         }
 
-        private float AxisValue(int c, int screenY)
+        /// <summary>データの最大（最小）値が FuncGrpYGraphAdjust で並べた帯の上端（下端）に届く１目盛りあたりの値</summary>
+        private float AxisValue(int c, bool max)
         {
-            return CursorValue(c, screenY + ScrollY);
+            float half = PlotBottom / (2f * Math.Max(Shown().Count, 1));
+            return half > 0 ? DataLimit(c, max) * GRID / half : 0;
         }
 
         private float DataLimit(int c, bool max)

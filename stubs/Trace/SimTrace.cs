@@ -9,8 +9,9 @@
  * - Trace-back banks: bank 0 holds the last alarm (OC, 10 minutes before the simulator started),
  *   bank 1 the one before (OU, 2 days before), bank 2 is empty. Their waveforms are the signals at
  *   the alarm time.
- * - Historical trace: the one recorded 1 minute before the simulator started (8000 points at 1 ms)
- *   until a historical trace is taken; then that one.
+ * - Historical trace: the one recorded 1 minute before the simulator started (8000 points at the
+ *   sampling time the trace window sets) until a historical trace is taken; then that one.
+ * - An empty bank answers 0 for all its items.
  */
 using System;
 
@@ -31,9 +32,10 @@ internal static class SimTrace
 
         public ushort Word(int n)
         {
+            if (!HasData) return 0;
             switch (n)
             {
-                case 0: return (ushort)(HasData ? 1 : 0);
+                case 0: return 1;
                 case 1: return (ushort)(((Time.Year - 2000) << 8) | Time.Month);
                 case 2: return (ushort)((Time.Day << 8) | Time.Hour);
                 case 3: return (ushort)((Time.Minute << 8) | Time.Second);
@@ -51,7 +53,7 @@ internal static class SimTrace
 
     public static readonly Bank[] Banks;
 
-    /// <summary>記録済みの履歴トレース（先頭の標本の時刻 [s]、周期 [s]、点数）。その間の信号を記録している</summary>
+    /// <summary>記録済みの履歴トレース（先頭の標本の時刻 [s]、周期 [s]（0：画面の設定する周期）、点数）。その間の信号を記録している</summary>
     public class Record
     {
         public double Start, Period;
@@ -72,7 +74,7 @@ internal static class SimTrace
             new Bank { HasData = true, Time = now.AddDays(-2), Alarm = 30, HighIndex = 1, LowIndex = 4, PreHigh = 200, PostHigh = 800, PreLow = 11, PostLow = 40 },
             new Bank(),
         };
-        History = new Record { Start = Seconds(now.AddMinutes(-1)), Period = 0.001, Count = 8000 };
+        History = new Record { Start = Seconds(now.AddMinutes(-1)), Period = 0, Count = 8000 };
     }
 
     /// <summary>信号の時刻 [s]（その日の経過秒）</summary>

@@ -12,6 +12,7 @@
  * - trace-back: reads a bank header (ReadTraceBackBankInfo) and the bank's waveform: analog channels
  *   with isHighSampling == 0 at the high sampling time, the others and digital at the low one; the
  *   trigger is the last of the pre-trigger points at either rate, as the trace window counts them.
+ * Start names the inverter's model (RTM_WAVEINF.INVModel) from the connection table, as saved trace files give it.
  * Status words (GetTriggerStatus, GetRealTimeTraceStatus) use the bits of TriggerStatus/TraceStatus.
  */
 using System;
@@ -108,6 +109,7 @@ public unsafe class TrgAccess
             return (int)DBGIf.DE_ERR_POINT_OVER;
         }
         lastBank = bank;
+        wave.INVModel = ModelName(wave.astAnalogCh[0].nInvNo);
         Begin(kind == StartKind.RealTimeTrace ? RunRealTime : kind == StartKind.HistoricalTrace ? (ThreadStart)RunHistorical : RunTraceBack);
         return 0;
     }
@@ -281,6 +283,18 @@ public unsafe class TrgAccess
         thread.Start();
     }
 
+    // 接続テーブルで ID が invNo の局の機種名（通信ライブラリの Loader_Com_StateGet）
+    private static string ModelName(int invNo)
+    {
+        int index = Array.FindIndex(SimInverter.Stations, s => s != null && s.nid == invNo);
+        byte[] name = new byte[10];
+        int state = 0;
+        fixed (byte* p = name) {
+            if (index < 0 || VGX_LOADER.API.Loader_Com_StateGet(index, &state, (char*)p) != 0) return "";
+        }
+        return System.Text.Encoding.GetEncoding(932).GetString(name, 0, Array.IndexOf(name, (byte)0));
+    }
+
     private bool Online()
     {
         for (int ch = 0; ch < wave.nNumOfAnalogCh; ch++) {
@@ -446,7 +460,7 @@ public unsafe class TrgAccess
     {
         SimTrace.Record record = SimTrace.History;
         Data.Status = (int)RtmDoc.TraceBackStatus.TracingRecData;
-        Window(AnalogRefs(false), record.Start, record.Period, 0, record.Count);
+        Window(AnalogRefs(false), record.Start, record.Period > 0 ? record.Period : SamplingMs() / 1000.0, 0, record.Count);
         Data.Status = (int)RtmDoc.TraceBackStatus.Terminate;
     }
 

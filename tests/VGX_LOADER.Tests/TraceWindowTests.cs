@@ -149,6 +149,10 @@ namespace VGX_LOADER.Tests
                 AxGrpVGLdr graph = Field<AxGrpVGLdr>(form, "axGrpVGLdr1");
                 Assert.True(graph.AchY1Show && graph.AchY2Show && !graph.AchY3Show);
                 Assert.True(graph.Ch1DataMax > graph.Ch1DataMin);
+                // 止めた後のグラフは最後の画面分のサンプルを、チャンネルごとの色と目盛りで示す
+                Assert.True(graph.AxisXOffset < (Data(form).Count - 10) * graph.SampleTime);
+                Assert.NotEqual(graph.AchY1LnCl, graph.AchY2LnCl);
+                Assert.True(graph.AchY1ScaleValue > 0);
                 Assert.Equal(new[] { Properties.Resources.InfoMsg_TraceClearConfirmation }, boxes.Texts);
             }
         }
@@ -271,6 +275,13 @@ namespace VGX_LOADER.Tests
                 Click(form, "button_ColorSetting");
                 Assert.Equal((int)RealTimeTraceForm.LINEKIND.DASHDOT, graph.SubXAxisLn);
 
+                // Ｙ軸調整はデータに合わせ、２度目は何も変えない
+                Click(form, "button_YGraphAdjust");
+                float scale = graph.AchY1ScaleValue;
+                Click(form, "button_YGraphAdjust");
+                Assert.Equal(scale, graph.AchY1ScaleValue);
+                Assert.True(scale > 0 && scale < graph.Ch1DataMax, scale + " " + graph.Ch1DataMax);
+
                 Field<RadioButton>(form, "radioButton_A_CH_1").Checked = true;
                 Click(form, "button_DetectPeak");
                 WrapTraceData data = Data(form);
@@ -297,6 +308,7 @@ namespace VGX_LOADER.Tests
                     SaveAs(form, rt1);
                     SaveAs(form, jpg);
                     using (Image image = Image.FromFile(jpg)) Assert.Equal(ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
+                    Assert.Contains("SIM-VG", File.ReadAllText(rt1));
                     form.Close();
 
                     RealTimeTraceForm opened = Open(main, RealTimeTraceForm.TRACE_MODE.RTM, rt1);

@@ -3,7 +3,7 @@
  * stored line and position settings (stGrpLine, stGrpPos) into the control, SetDataReference hands
  * it the view buffers, the only path by which samples reach the graph, SetTraceBackTrgPoint places
  * the trigger marker of a trace-back wave, and GetGraphImage renders the graph for save and copy.
- * A trace whose line and position settings were never set takes the graph's own defaults first.
+ * A trace whose line, position and scale settings were never set takes the graph's own defaults first.
  * Analog channels 1-8 are entries 0-7 of the tables, digital channels 1-16 entries 8-23.
  */
 using System;
@@ -38,6 +38,7 @@ namespace VGX_LOADER
             GRAPH_POSITIONINF pos = rtm.getGraphPosInf();
             bool noColor = line.dwGrpBackColor == 0 && line.dwGridLineColor == 0 && Array.TrueForAll(line.dwChLineColor, c => c == 0);
             bool noBias = Array.TrueForAll(pos.nChYBias, b => b == 0);
+            bool noScale = Array.TrueForAll(pos.fChScale, v => v == 0);
             for (int ch = 0; ch < RealTimeTraceForm.VIEW_CH_MAX; ch++)
             {
                 if (noColor)
@@ -49,6 +50,10 @@ namespace VGX_LOADER
                 if (noBias)
                 {
                     pos.nChYBias[ch] = (short)(int)GetCh(ch, "Y{0}Bias");
+                }
+                if (noScale)
+                {
+                    pos.fChScale[ch] = (ushort)(float)GetCh(ch, "Y{0}ScaleValue");
                 }
             }
             if (noColor)
