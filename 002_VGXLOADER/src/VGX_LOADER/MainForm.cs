@@ -1765,7 +1765,7 @@ namespace VGX_LOADER
 					// 初期フォルダの設定
 					if( MainSetting.Default.OpenDirectory != null){
 						// 開いたフォルダがまだなければ、Windows のダイアログと同じく最後に使ったフォルダ (保存先) から始める
-				myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory != "" ? MainSetting.Default.OpenDirectory : MainSetting.Default.SaveDirectory;
+						myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory != "" ? MainSetting.Default.OpenDirectory : MainSetting.Default.SaveDirectory;
 					}else{
 						myDialogFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 					}
@@ -2074,7 +2074,7 @@ namespace VGX_LOADER
 						// 初期フォルダの設定
 						if( MainSetting.Default.OpenDirectory != null){
 							// 開いたフォルダがまだなければ、Windows のダイアログと同じく最後に使ったフォルダ (保存先) から始める
-				myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory != "" ? MainSetting.Default.OpenDirectory : MainSetting.Default.SaveDirectory;
+							myDialogFile.InitialDirectory = MainSetting.Default.OpenDirectory != "" ? MainSetting.Default.OpenDirectory : MainSetting.Default.SaveDirectory;
 						}else{
 							myDialogFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 						}
