@@ -130,7 +130,8 @@ namespace VGX_LOADER.Tests
         private static RealTimeTraceForm Traced(MainForm main)
         {
             RealTimeTraceForm form = Open(main, RealTimeTraceForm.TRACE_MODE.RTM);
-            Settings(form, 2);
+            // A-CH2 はトレースバックでは高速チャンネルの項目（トルク指令）
+            Settings(form, 2, d => Field<ComboBox>(AnalogPage(d, 1), "comboBox_Item").SelectedIndex = 2);
             Click(form, "button_Start_Stop");
             WaitFor(() => Data(form).Count > 1000);
             Click(form, "button_Start_Stop");
@@ -252,7 +253,23 @@ namespace VGX_LOADER.Tests
             }
         }
 
-        // T5：線の設定（Dialog_CursorSelect でグリッドを選び Dialog_LineSet で線の種類を変える）、ピーク検出
+        /// <summary>Colors... で設定の種類を選び、Dialog_LineSet で線を変える</summary>
+        private static void LineSet(RealTimeTraceForm form, string radio, Action<Dialog_LineSet> set)
+        {
+            WhenShown<Dialog_CursorSelect>(d =>
+            {
+                Field<RadioButton>(d, radio).Checked = true;
+                WhenShown<Dialog_LineSet>(l =>
+                {
+                    set(l);
+                    Click(l, "button_OK");
+                });
+                ((Button)d.AcceptButton).PerformClick();
+            });
+            Click(form, "button_ColorSetting");
+        }
+
+        // T5：線の設定（グリッドと A-CH1 の線）、Ｙ位置、Ｙ軸調整、ピーク検出。各チャンネルは自分のデータで描かれる
         [Fact]
         public void GridLineKindIsChosenAndPeakFound()
         {
@@ -261,19 +278,25 @@ namespace VGX_LOADER.Tests
             {
                 RealTimeTraceForm form = Traced(main);
                 AxGrpVGLdr graph = Field<AxGrpVGLdr>(form, "axGrpVGLdr1");
+                WrapTraceData data = Data(form);
+                int count = (int)data.Count;
+                Assert.Equal(Enumerable.Range(0, count).Select(data.get_Ch1Data), Enumerable.Range(0, count).Select(data.get_Ch1ViewData));
+                Assert.Equal(data.get_Ch1Data(graph.CursolXdat).ToString(), Field<ChMonSetting[]>(form, "A_ChMonSetting")[0].GraphDataA.Text);
+
                 Field<TabControl>(form, "tabControl_Setting").SelectedTab = Field<TabPage>(form, "tabPage_Graph");
-                WhenShown<Dialog_CursorSelect>(d =>
-                {
-                    Field<RadioButton>(d, "radioButton_GridLine").Checked = true;
-                    WhenShown<Dialog_LineSet>(l =>
-                    {
-                        Field<ComboBox>(l, "comboBox_LineKind").SelectedIndex = (int)RealTimeTraceForm.LINEKIND.DASHDOT;
-                        Click(l, "button_OK");
-                    });
-                    ((Button)d.AcceptButton).PerformClick();
-                });
-                Click(form, "button_ColorSetting");
+                LineSet(form, "radioButton_GridLine", l => Field<ComboBox>(l, "comboBox_LineKind").SelectedIndex = (int)RealTimeTraceForm.LINEKIND.DASHDOT);
                 Assert.Equal((int)RealTimeTraceForm.LINEKIND.DASHDOT, graph.SubXAxisLn);
+                Field<RadioButton>(form, "radioButton_A_CH_1").Checked = true;
+                LineSet(form, "radioButton_ChLine", l =>
+                {
+                    Field<Button>(l, "button_ColorSet").BackColor = Color.Red;
+                    Field<ComboBox>(l, "comboBox_LineThickness").SelectedIndex = 3;
+                });
+                Assert.Equal(Color.Red.ToArgb(), graph.AchY1LnCl.ToArgb());
+                Assert.Equal(4, graph.AchY1LnBor);
+                Field<NumericUpDown>(form, "numericUpDown_YPos").Value = 400;
+                Assert.Equal(400, graph.AchY1Bias);
+                Assert.NotEqual(400, graph.AchY2Bias);
 
                 // Ｙ軸調整はデータに合わせ、２度目は何も変えない
                 Click(form, "button_YGraphAdjust");
@@ -282,9 +305,7 @@ namespace VGX_LOADER.Tests
                 Assert.Equal(scale, graph.AchY1ScaleValue);
                 Assert.True(scale > 0 && scale < graph.Ch1DataMax, scale + " " + graph.Ch1DataMax);
 
-                Field<RadioButton>(form, "radioButton_A_CH_1").Checked = true;
                 Click(form, "button_DetectPeak");
-                WrapTraceData data = Data(form);
                 int max = Enumerable.Range(0, (int)data.Count).Max(data.get_Ch1ViewData);
                 Assert.Equal(max, data.get_Ch1ViewData(graph.CursolXdat));
             }
