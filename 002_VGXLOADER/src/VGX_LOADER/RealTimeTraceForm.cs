@@ -32,7 +32,7 @@ namespace VGX_LOADER
         public const Int32 DIGITAL_CH_MAX = 16;
         private const string DIG_CH_TEXT = "D-CH";
 
-        private const Int32 SPLITTER_MAX_WIDTH = 355;
+        private const Int32 SPLITTER_MAX_WIDTH = 412;
         private const string BUTTON_MIN_TEXT = "＿";
         private const string BUTTON_MAX_TEXT = "□";
         /// <summary>
@@ -40,7 +40,7 @@ namespace VGX_LOADER
         /// </summary>
         public const Int32 VIEW_CH_MAX = 24;
 
-        private const int DEFAULT_WIDTH = 1023;
+        private const int DEFAULT_WIDTH = 1080;
         private const int DEFAULT_HEIGHT = 768;
         private const int MIN_GRAPH_WIDTH = 300;
 
