@@ -3,7 +3,7 @@
  * simulated inverter is stubs/Inverter/SimInverter.cs): the signals its trace sources give, the
  * historical trace it has recorded and its trace-back banks.
  * - Analog source (function code kind/no.): a 5 Hz sine, phase-shifted by the code number, whose
- *   amplitude is the inverter's own value of that function code (1000 while unset); an unsigned
+ *   amplitude is the inverter's own value of that function code (1000 while that is 0); an unsigned
  *   source swings between 0 and the amplitude.
  * - Digital source (file no., bit): on in one half of the same 5 Hz cycle, phase-shifted by its bit.
  * - Trace-back banks: bank 0 holds the last alarm (OC, 10 minutes before the simulator started),
