@@ -1,6 +1,7 @@
 /*
  * Static helpers shared across the loader. They show modal message boxes with fixed captions and
- * icons, decode NUL-padded byte buffers to text, and format numbers as hex.
+ * icons, decode NUL-padded byte buffers to text, format numbers as hex, and put printed pages
+ * (Mono, CUPS) in the same units as the preview.
  */
 using System;
 using System.Windows.Forms;
@@ -46,6 +47,19 @@ namespace VGX_LOADER
         /// </summary>
         public static void ErrPrint(Exception ex) {
             Console.Error.WriteLine(ex.ToString());
+        }
+
+        /// <summary>
+        /// Mono の CUPS 印刷 (PostScript) は文字だけを 1/100 インチでなくポイントで置く: ポイント単位を 0.72 倍して、
+        /// 文字・罫線・画像をプレビューと同じ 1/100 インチに揃える (PrintPage の先頭で呼ぶ)
+        /// </summary>
+        public static void AlignPrintUnits(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+        {
+            if (!((System.Drawing.Printing.PrintDocument)sender).PrintController.IsPreview)
+            {
+                e.Graphics.PageUnit = System.Drawing.GraphicsUnit.Point;
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
         }
 
         public static String ToUnicode(byte[] str)

@@ -21,13 +21,7 @@ namespace VGX_LOADER
         /// <param name="e"></param>
         private void pd_PrintPage(Object sender, PrintPageEventArgs e)
         {
-            // Mono の CUPS 印刷 (PostScript) は文字だけを 1/100 インチでなくポイントで置く: ポイント単位を 0.72 倍して、
-            // 文字・罫線・画像をプレビューと同じ 1/100 インチに揃える
-            if (!((PrintDocument)sender).PrintController.IsPreview)
-            {
-                e.Graphics.PageUnit = GraphicsUnit.Point;
-                e.Graphics.ScaleTransform(0.72f, 0.72f);
-            }
+            Common.AlignPrintUnits(sender, e);
             int left;
             int top;
             int bottom;

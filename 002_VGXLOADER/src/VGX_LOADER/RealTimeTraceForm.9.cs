@@ -329,13 +329,7 @@ namespace VGX_LOADER
         /// <param name="e">イベントのデータ</param>
         private void pd_PrintPage(object sender, PrintPageEventArgs e)
         {
-            // Mono の CUPS 印刷 (PostScript) は文字だけを 1/100 インチでなくポイントで置く: ポイント単位を 0.72 倍して、
-            // 文字・罫線・画像をプレビューと同じ 1/100 インチに揃える
-            if (!((PrintDocument)sender).PrintController.IsPreview)
-            {
-                e.Graphics.PageUnit = GraphicsUnit.Point;
-                e.Graphics.ScaleTransform(0.72f, 0.72f);
-            }
+            Common.AlignPrintUnits(sender, e);
             int left = e.MarginBounds.Left;
             int top = e.MarginBounds.Top;
             float w = e.MarginBounds.Width / 100f;
