@@ -283,16 +283,13 @@ public unsafe class TrgAccess
         thread.Start();
     }
 
-    // 接続テーブルで ID が invNo の局の機種名（通信ライブラリの Loader_Com_StateGet）
+    // 接続テーブルで ID が invNo の局の機種名（接続画面と同じく ConnectionApi.getState で読む）
     private static string ModelName(int invNo)
     {
+        string name = "";
         int index = Array.FindIndex(SimInverter.Stations, s => s != null && s.nid == invNo);
-        byte[] name = new byte[10];
-        int state = 0;
-        fixed (byte* p = name) {
-            if (index < 0 || VGX_LOADER.API.Loader_Com_StateGet(index, &state, (char*)p) != 0) return "";
-        }
-        return System.Text.Encoding.GetEncoding(932).GetString(name, 0, Array.IndexOf(name, (byte)0));
+        if (index >= 0) new VGX_LOADER.FormSource.ConnectionForm.ConnectionApi().getState(index, ref name);
+        return name;
     }
 
     private bool Online()
