@@ -12,7 +12,7 @@
  * - trace-back: reads a bank header (ReadTraceBackBankInfo) and the bank's waveform: analog channels
  *   with isHighSampling == 0 at the high sampling time, the others and digital at the low one; the
  *   trigger is the last of the pre-trigger points at either rate, as the trace window counts them.
- * Start names the inverter's model (RTM_WAVEINF.INVModel) from the connection table, as saved trace files give it.
+ * Start and the reload name the inverter's model (RTM_WAVEINF.INVModel) from the connection table, as saved trace files give it.
  * Status words (GetTriggerStatus, GetRealTimeTraceStatus) use the bits of TriggerStatus/TraceStatus.
  */
 using System;
@@ -143,6 +143,7 @@ public unsafe class TrgAccess
     {
         if (mode == TraceMode.HIM && reload && !WatchThread()) {
             reload = false;
+            wave.INVModel = ModelName(wave.astAnalogCh[0].nInvNo);
             Begin(ReadHistory);
             return 0;
         }

@@ -158,7 +158,7 @@ namespace VGX_LOADER.Tests
             }
         }
 
-        // T2：過去トレース（トリガ付き）を読み、再読込でインバータの記録を読み直す
+        // T2：インバータの記録済みトレースを機種名とともに再読込し、過去トレース（トリガ付き）を読み、再読込でその記録を読み直す
         [Fact]
         public void HistoricalTraceIsReadAndReloaded()
         {
@@ -171,6 +171,9 @@ namespace VGX_LOADER.Tests
                     Field<ComboBox>(d, "comboBox_SmpTime1").SelectedItem = "1ms";
                     Field<CheckBox>(AnalogPage(d, 0), "checkBox_Trg").Checked = true;
                 });
+                Click(form, "button_ReLoad");
+                WaitFor(() => !form.GetTraceRunning() && Data(form).Count > 0);
+                Assert.Equal("SIM-VG", Field<RtmWaveInfo>(form, "rtm").m_stRtmWaveInf.INVModel);
                 Click(form, "button_Start_Stop");
                 WaitFor(() => !form.GetTraceRunning() && Data(form).Count > 0);
                 int[] first = Enumerable.Range(0, 100).Select(Data(form).get_Ch1Data).ToArray();
@@ -216,7 +219,8 @@ namespace VGX_LOADER.Tests
                 Click(form, "button_ReadTraceBackWaveInfo");
                 WaitFor(() => Field<TabControl>(form, "tabControl_Setting").Enabled);
                 Assert.True(Data(form).Count > 0);
-                Assert.True(Field<AxGrpVGLdr>(form, "axGrpVGLdr1").TrgPntX > 0);
+                // トリガ印は読んだバンクのトリガ（低速側プリトリガ 21 点の最後）に立つ
+                Assert.Equal(20, Field<AxGrpVGLdr>(form, "axGrpVGLdr1").TrgPntX);
                 Click(form, "button_FuncCodeInfo");
                 Assert.True(main.MdiChildren.Any(c => c.GetType().Name == "FuncCodeForm"), string.Join("|", boxes.Texts));
             }

@@ -144,10 +144,6 @@ namespace VGX_LOADER
                         break;
                     }
                 }
-                if (point >= access.Data.Count)
-                {
-                    point = -1;
-                }
             }
             graph.TrgPntX = point;
         }

@@ -515,6 +515,7 @@ namespace VGX_LOADER
                     doc.RelocateWaveData();                   
 
                     adaptor.SetDataReference(doc.Access);
+                    adaptor.SetTraceBackTrgPoint(doc.Access);
 
                     //CursolAFollowingGraphをtrueにして移動させる
                     axGrpVGLdr1.CursolAFollowingGraph = true;
