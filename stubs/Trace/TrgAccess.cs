@@ -109,7 +109,6 @@ public unsafe class TrgAccess
             return (int)DBGIf.DE_ERR_POINT_OVER;
         }
         lastBank = bank;
-        wave.INVModel = ModelName(wave.astAnalogCh[0].nInvNo);
         Begin(kind == StartKind.RealTimeTrace ? RunRealTime : kind == StartKind.HistoricalTrace ? (ThreadStart)RunHistorical : RunTraceBack);
         return 0;
     }
@@ -143,7 +142,6 @@ public unsafe class TrgAccess
     {
         if (mode == TraceMode.HIM && reload && !WatchThread()) {
             reload = false;
-            wave.INVModel = ModelName(wave.astAnalogCh[0].nInvNo);
             Begin(ReadHistory);
             return 0;
         }
@@ -261,6 +259,7 @@ public unsafe class TrgAccess
 
     private void Begin(ThreadStart work)
     {
+        wave.INVModel = ModelName(wave.astAnalogCh[0].nInvNo);
         Data.CreateChannelBuffer(MaxPoints * sizeof(int));
         DigitalData.CreateBuffer(MaxPoints);
         DigitalGritch.CreateBuffer(MaxPoints);
