@@ -1468,10 +1468,11 @@ namespace VGX_Dialog {
 				set {
 					if(this.Hexadecimal) {
 						try {
-							Convert.ToInt32(Text, 16);
+							Convert.ToInt32(value, 16);
 						}
 						catch {
 							Common.dispWarning(VGX_LOADER.Properties.Resources.WarnMsg_OutOfRangeFuncCodeValue);
+							return;
 						}
 						base.Text = "0x" + value;
 					} else if(this.off) {
