@@ -30,7 +30,7 @@ namespace VGX_Dialog
             // OK starts disabled unless the first box starts checked.
             button_OK.Enabled = checkFlg;
 
-            nSelectUserFlg = 0;
+            nSelectUserFlg = checkFlg ? 0x01 : 0;
 
             // ハンドラ登録
             checkBox_User1.CheckedChanged += new EventHandler(checkBox_User1_CheckedChanged);
