@@ -207,11 +207,13 @@ namespace VGX_LOADER
         {
             this.Text = string.Format(Properties.Resources.BlockDiagram_FormTitle, this.m_oSetInfo.FileName);
             // Start/stop is usable only with a selected inverter, a selected page and at least one
-            // monitor function on that page. With zero functions there is nothing to read.
+            // monitor function on that page, and not while stopping. With zero functions there is
+            // nothing to read.
             this.checkBox_StartStop.Enabled
                 = this.comboBox_INV_Target.IsSelected
                 && this.tabControl.SelectedCustomPage != null
-                && this.tabControl.SelectedCustomPage.MonitorFunctionCount > 0;
+                && this.tabControl.SelectedCustomPage.MonitorFunctionCount > 0
+                && this.checkBox_StartStop.CheckState != CheckState.Indeterminate;
             // The settings dialog is blocked while monitoring because it can replace m_oSetInfo
             // and relayout the tabs the worker is reading for.
             this.button_Setting.Enabled = (this.comboBox_INV_Target.IsSelected && !this.IsMonitoring);
