@@ -21,6 +21,8 @@ namespace VGX_LOADER
 
         private string m_strImageFilePath = string.Empty;
 
+        private System.Drawing.Image m_imgLoaded = null;
+
         //=================================================================================
         // TASK : ブロック線図のイメージ表示を更新する
         // PARM : なし
@@ -30,6 +32,7 @@ namespace VGX_LOADER
         private bool redrawImageFile()
         {
             bool isSuccess = false;
+            System.Drawing.Image oldImage = m_imgLoaded;
 
             try
             {
@@ -37,6 +40,7 @@ namespace VGX_LOADER
                 if (System.IO.File.Exists(m_strImageFilePath))
                 {
                     Image = System.Drawing.Image.FromFile(m_strImageFilePath);
+                    m_imgLoaded = Image;
                     isSuccess = true;
                 }
                 else
@@ -45,7 +49,18 @@ namespace VGX_LOADER
                 }
             }
             catch
-            {}
+            {
+                Image = null;
+            }
+
+            if (!isSuccess)
+            {
+                m_imgLoaded = null;
+            }
+            if (oldImage != null && oldImage != m_imgLoaded)
+            {
+                oldImage.Dispose();
+            }
 
             return isSuccess;
         }
