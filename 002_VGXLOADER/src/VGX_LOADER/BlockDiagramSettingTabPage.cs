@@ -471,9 +471,15 @@ namespace VGX_LOADER
             if (this.checkBox_AllSelect.Checked && (checkChangeAllSelect() == false))
             {
                 // Unticking raises CheckedChanged again. On that nested call the box is unchecked,
-                // so the prompt is skipped and only updateUIMask runs before control returns here.
+                // so the prompt is skipped and only saveAndValidate and updateUIMask run before control
+                // returns here.
                 this.checkBox_AllSelect.Checked = false;
             }
+
+            // 
+            // 全選択チェックの値の退避
+            // 
+            saveAndValidate(false, false);
 
             // 
             // 画面更新
