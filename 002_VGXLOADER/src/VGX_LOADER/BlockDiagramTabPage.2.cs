@@ -97,7 +97,9 @@ namespace VGX_LOADER {
 				if(DialogResult.OK == dlg.ShowDialog(oAnalogMonitorControl)) {
 					// Writes the dialog's ComValue, not Value, under the readout's
 					// MonitorItem.FuncNo.
-					writeFuncCode(oAnalogMonitorControl.MonitorItem.FuncNo, dlg.ComValue);
+					if(!writeFuncCode(oAnalogMonitorControl.MonitorItem.FuncNo, dlg.ComValue)) {
+						Common.dispError(Properties.Resources.WarnMsg_WriteInverter);
+					}
 				}
 			}
 		}
