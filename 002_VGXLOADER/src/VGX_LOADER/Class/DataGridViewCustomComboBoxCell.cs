@@ -39,6 +39,8 @@ namespace VGX_LOADER.Class
                 return;
 
             // Handle the selection state
+            if (bgBrush != System.Drawing.Brushes.White)
+                bgBrush.Dispose();
             if (this.DataGridView.Rows[this.RowIndex].Cells[this.ColumnIndex].Selected)
             {
                 bgBrush = new SolidBrush(this.DataGridView.DefaultCellStyle.SelectionBackColor);
