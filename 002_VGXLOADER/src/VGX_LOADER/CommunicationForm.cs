@@ -1479,6 +1479,7 @@ namespace VGX_LOADER
             // Retrying_comboBox
             // 
             resources.ApplyResources(this.Retrying_comboBox, "Retrying_comboBox");
+            this.Retrying_comboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.Retrying_comboBox.FormattingEnabled = true;
             this.Retrying_comboBox.Items.AddRange(new object[] {
             resources.GetString("Retrying_comboBox.Items"),
