@@ -196,9 +196,9 @@ namespace VGX_LOADER
                 {
                     case 1: // カラー名
                         // Color.FromName does not throw on an unknown name. It returns a color
-                        // whose ARGB is 0, so a misspelled name gives transparent black rather
-                        // than crDefault.
-                        cr = System.Drawing.Color.FromName(sColorElements[0]);
+                        // whose ARGB is 0, so only a known color replaces crDefault.
+                        System.Drawing.Color crNamed = System.Drawing.Color.FromName(sColorElements[0]);
+                        if (crNamed.IsKnownColor) cr = crNamed;
                         break;
 
                     case 3: // R,G,B
