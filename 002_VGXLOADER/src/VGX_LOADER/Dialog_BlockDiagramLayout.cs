@@ -214,6 +214,11 @@ namespace VGX_LOADER
                 // it from the picture box.
                 m_oBlockLayoutMap.resetLayout(this.m_oDeleteTarget.SetItem);
 
+                if (this.m_oSelecterControl == this.m_oDeleteTarget)
+                {
+                    this.selectControl(null);
+                }
+
                 this.m_oDeleteTarget.Dispose(); // remove the control!
                 this.m_oDeleteTarget = null;
             }
