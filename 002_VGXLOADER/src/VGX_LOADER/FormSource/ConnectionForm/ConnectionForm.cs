@@ -47,6 +47,7 @@ namespace VGX_LOADER.FormSource.ConnectionForm
         private ConnectViewDataTable dataTable;
         private ConnectViewDataTable dataOldTable;
         private bool isTP;
+        private bool isCanceled;
 
         //=================================================================================
         // TASK : 後始末をする
@@ -311,7 +312,7 @@ namespace VGX_LOADER.FormSource.ConnectionForm
                         get_state = DLL_API.getState(i, ref kisyushu);
 
 
-                        if (kisyushu == "" || oneRecord.nState != (int)Common.CONNECT_STATUS.CONNECT_OK)
+                        if (kisyushu.Trim('\0') == "" || oneRecord.nState != (int)Common.CONNECT_STATUS.CONNECT_OK)
                         {
                             kisyushu = System.Convert.ToString(Properties.Resources.Str_KisyuUnknown);
                         }
@@ -418,6 +419,7 @@ namespace VGX_LOADER.FormSource.ConnectionForm
         private void buttonCancel_Click(object sender, EventArgs e)
         {
             DLL_API.setData(dataOldTable);
+            isCanceled = true;
             this.Close();
         }
 
@@ -668,7 +670,7 @@ namespace VGX_LOADER.FormSource.ConnectionForm
         void ConnectionForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             //重複エラーがあれば閉じない
-            e.Cancel = isErrorDuplication();
+            e.Cancel = !isCanceled && dataOldTable != null && isErrorDuplication();
         }
         void dataGridConnect_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
