@@ -103,6 +103,9 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         // 選択されたインバータの通信ID
         private Int16 nCommID;
 
+        // 入出力信号モニタデータの排他用
+        private readonly Object ioMonitorLock = new Object();
+
         #endregion
 
         #region Component Designer variables
@@ -234,6 +237,10 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             // 接続設定情報を取得
             if (API.Loader_Com_ConectSetGet(ref connectData) != 0)
             {
+                button_SaveIOMonCSV.Enabled = false;
+                button_SaveSysMonCSV.Enabled = false;
+                button_SaveAlmMonCSV.Enabled = false;
+                this.AlartDisconnect();
                 return;
             }
             // Try ConnectioID
@@ -718,6 +725,7 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             this.backgroundWorker.WorkerReportsProgress = true;
             this.backgroundWorker.WorkerSupportsCancellation = true;
             this.backgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker_DoWork);
+            this.backgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker_RunWorkerCompleted);
             // 
             // refleshTimer
             // 
@@ -933,8 +941,11 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             button_LoadIniFile.Enabled = false;
             this.Cursor = Cursors.WaitCursor;
 
-            ioMonitorData = new IOMonitorDataCollection(driveIniPath);
-            this.SetIOMonitorItem();
+            lock (ioMonitorLock)
+            {
+                ioMonitorData = new IOMonitorDataCollection(driveIniPath);
+                this.SetIOMonitorItem();
+            }
 
             this.Cursor = Cursors.Default;
             button_LoadIniFile.Enabled = true;
@@ -1128,12 +1139,25 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             }
 
             // 現在インバータから値を読込みビットを立てて書込む
-            ushort currentValue = ReadInverterNumber(alarmMonitorData.ResetFunctionCode);
+            ushort currentValue;
+            try
+            {
+                currentValue = PrdAdaptor.ReadFuncCode(alarmMonitorData.ResetFunctionCode);
+            }
+            catch
+            {
+                Common.dispWarning(Resources.WarnMsg_InverterConnectErr);
+                return;
+            }
             currentValue |= (ushort)(1 << alarmMonitorData.ResetBitPosition);
 
             try
             {
-                WriteInverterData(alarmMonitorData.ResetFunctionCode, currentValue);
+                if (!WriteInverterData(alarmMonitorData.ResetFunctionCode, currentValue))
+                {
+                    Common.dispWarning(Resources.WarnMsg_InverterConnectErr);
+                    return;
+                }
             }
             catch
             {
@@ -1143,7 +1167,10 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             currentValue &= (ushort)~(1 << alarmMonitorData.ResetBitPosition);
             try
             {
-                WriteInverterData(alarmMonitorData.ResetFunctionCode, currentValue);
+                if (!WriteInverterData(alarmMonitorData.ResetFunctionCode, currentValue))
+                {
+                    Common.dispWarning(Resources.WarnMsg_InverterConnectErr);
+                }
             }
             catch
             {
@@ -1165,7 +1192,10 @@ namespace VGX_LOADER.FormSource.DriveMonitor
 
             try
             {
-                WriteInverterData(alarmMonitorData.InitializeFunctionCode, alarmMonitorData.InitializeValue);
+                if (!WriteInverterData(alarmMonitorData.InitializeFunctionCode, alarmMonitorData.InitializeValue))
+                {
+                    Common.dispWarning(Resources.WarnMsg_InverterConnectErr);
+                }
             }
             catch
             {
@@ -1232,7 +1262,10 @@ namespace VGX_LOADER.FormSource.DriveMonitor
                 {
                     case 0:
                         // 入出力信号モニタ画面
-                        this.ReadIOMonitorData();
+                        lock (ioMonitorLock)
+                        {
+                            this.ReadIOMonitorData();
+                        }
                         break;
                     case 1:
                         // システム／保守情報モニタ画面
@@ -1246,6 +1279,18 @@ namespace VGX_LOADER.FormSource.DriveMonitor
                         break;
                 }
             }
+        }
+
+        /// <summary>
+        /// 各モニターのデータ取得のBackgroundWorkerの終了処理
+        /// </summary>
+        private void backgroundWorker_RunWorkerCompleted(System.Object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Cancelled || e.Error != null || this.IsDisposed)
+            {
+                return;
+            }
+            this.AlartDisconnect();
         }
 
         #endregion
@@ -1952,7 +1997,7 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             {
                 DataTable dt = dataSet.Tables[OUTPUT_DS];
                 dt.Rows[i][STATE_COL] = outputBuffer[i];
-                String nomal = (String)dt.Rows[i][NORMAL_COL];
+                String nomal = dt.Rows[i][NORMAL_COL] as String;
                 if (nomal == outputBuffer[i] || String.IsNullOrEmpty(outputBuffer[i]))
                 {
                     outputDataGridView.Rows[i].Cells[STATE_COL].Style.BackColor = Color.White;
@@ -1981,7 +2026,7 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             {
                 DataTable dt = dataSet.Tables[INPUT_DS];
                 dt.Rows[i][STATE_COL] = inputBuffer[i];
-                String nomal = (String)dt.Rows[i][NORMAL_COL];
+                String nomal = dt.Rows[i][NORMAL_COL] as String;
                 if (nomal == inputBuffer[i] || String.IsNullOrEmpty(inputBuffer[i]))
                 {
                     inputDataGridView.Rows[i].Cells[STATE_COL].Style.BackColor = Color.White;
