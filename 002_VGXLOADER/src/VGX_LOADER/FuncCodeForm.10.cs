@@ -565,8 +565,8 @@ namespace VGX_LOADER
         /// </summary>
         public void ExportDefineFile()
         {
-            SaveFileDialog dlg = new SaveFileDialog();
-
+            using (SaveFileDialog dlg = new SaveFileDialog())
+            {
             dlg.InitialDirectory = System.IO.Path.GetDirectoryName(this.funcCodeCollection.getOpenDspFile());
             dlg.FileName = System.IO.Path.GetFileName(this.funcCodeCollection.getOpenDspFile());
             dlg.Filter = Properties.Resources.ExportDlg_FileName_DefineFile + "|" + Properties.Resources.ExportDlg_Filter_DefineFile;
@@ -575,6 +575,7 @@ namespace VGX_LOADER
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 this.funcCodeCollection.exportFile(dlg.FileName);
+            }
             }
         }
         /// <summary>
