@@ -434,7 +434,7 @@ namespace VGX_LOADER
                             cehkNum = cehkNum[0].Split(new char[] { ' ' }); // 区切り文字で分割
 
                             // 値が一致しているか比較して一致している項目をセット
-                            if (int.Parse(cehkNum[0]) == int.Parse(tmpstParaMem.getValue().ToString()))
+                            if (int.TryParse(cehkNum[0], out int itemNum) && itemNum == int.Parse(tmpstParaMem.getValue().ToString()))
                             {
                                 this.LET_dataGridView.Rows[wk].Cells[3].Value = dataStr;
                                 break;
@@ -549,7 +549,7 @@ namespace VGX_LOADER
 
         /// <summary>
         /// Asks for a target path, syncs the edited comment and user set names into the collection,
-        /// and writes it. Returns true only when the dialog was confirmed; the save path, the
+        /// and writes it. Returns true only when the dialog was confirmed and the write succeeded; the save path, the
         /// recent-file list and the SaveDirectory setting change only then.
         /// </summary>
         public bool FileSaveToName()
@@ -616,7 +616,7 @@ namespace VGX_LOADER
 
                             // Both formats use the same writeToFile call; only the file name
                             // differs.
-                            this.funcCodeCollection.writeToFile(dialog.FileName);
+                            flg = this.funcCodeCollection.writeToFile(dialog.FileName);
                             break;
                         }
 
@@ -627,9 +627,15 @@ namespace VGX_LOADER
                                 dialog.FileName = dialog.FileName + ".csv";
                             }
 
-                            this.funcCodeCollection.writeToFile(dialog.FileName);
+                            flg = this.funcCodeCollection.writeToFile(dialog.FileName);
                             break;
                         }
+                }
+
+                if (flg != 0)
+                {
+                    Common.dispWarning(VGX_LOADER.Properties.Resources.WarnMsg_FileSaveErr);
+                    return false;
                 }
 
                 // 最新のファイルリストに表示
@@ -659,9 +665,9 @@ namespace VGX_LOADER
 
         /// <summary>
         /// Writes to the known path without a dialog, after the same name sync as FileSaveToName,
-        /// and shows a warning when writeToFile returns nonzero.
+        /// and shows a warning when writeToFile returns nonzero. Returns true when the write succeeded.
         /// </summary>
-        public void OverwriteSaveFuncCode(string filePath)
+        public bool OverwriteSaveFuncCode(string filePath)
         {
             int statusFlg = 0;
 
@@ -673,6 +679,7 @@ namespace VGX_LOADER
             {
                 Common.dispWarning(VGX_LOADER.Properties.Resources.WarnMsg_WriteOverFailure);
             }
+            return statusFlg == 0;
         }
     }
 }

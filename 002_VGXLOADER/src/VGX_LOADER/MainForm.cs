@@ -3072,8 +3072,10 @@ namespace VGX_LOADER
 				else
 				{
 					//上書き保存
-					activeChild.OverwriteSaveFuncCode(activeChild.SaveFilePath);
-					activeChild.IsSaveFile = false;
+					if (activeChild.OverwriteSaveFuncCode(activeChild.SaveFilePath))
+					{
+						activeChild.IsSaveFile = false;
+					}
 				}
 		
 			}
