@@ -983,12 +983,7 @@ namespace VGX_LOADER
                     {
                         if (fc.getDispFlg() != 0 || fc.getSecret() != 0)
                         {
-                            LET_dataGridView.Rows[i].Visible = true;
-                        }
-                        if (!flg)
-                        {
-                            flg = true;
-                            ret = i;
+                            ViewRow(i, ref flg, ref ret);
                         }
                     }
                     else if (isDecodeSecretCode1())
@@ -1040,12 +1035,7 @@ namespace VGX_LOADER
                     {
                         if (fc.getDispFlg() != 0 || fc.getSecret() != 0)
                         {
-                            LET_dataGridView.Rows[i].Visible = true;
-                        }
-                        if (!flg)
-                        {
-                            flg = true;
-                            ret = i;
+                            ViewRow(i, ref flg, ref ret);
                         }
                     }
                     else if (isDecodeSecretCode1())
@@ -1101,12 +1091,7 @@ namespace VGX_LOADER
                     {
                         if (fc.getDispFlg() != 0 || fc.getSecret() != 0)
                         {
-                            LET_dataGridView.Rows[i].Visible = true;
-                        }
-                        if (!flg)
-                        {
-                            flg = true;
-                            ret = i;
+                            ViewRow(i, ref flg, ref ret);
                         }
                     }
                     else if (isDecodeSecretCode1())
