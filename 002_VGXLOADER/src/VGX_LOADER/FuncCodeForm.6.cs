@@ -18,7 +18,7 @@ namespace VGX_LOADER
         {
             var path = new byte[CONVERSION_BUFFER_SIZE];
 
-            path = System.Text.Encoding.Unicode.GetBytes(this.FileNamePath);
+            path = System.Text.Encoding.Unicode.GetBytes(this.FileNamePath + "\0");
             path = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding("shift_jis"), path);
 
             byte RomFlg = 0, FunFlg = 0;
@@ -247,12 +247,17 @@ namespace VGX_LOADER
             Dialog_FuncWriteSelect dialog = new Dialog_FuncWriteSelect(TPFlg);
             dialog.StartPosition = FormStartPosition.CenterParent;
 
-            if (dialog.ShowDialog() != DialogResult.OK)
+            DialogResult selectResult = dialog.ShowDialog();
+            var selectRadio = dialog.GetRadioButton;
+            var selectCheck = dialog.GetCheckBox;
+            dialog.Dispose();
+
+            if (selectResult != DialogResult.OK)
             {
                 return;
             }
 
-            switch (dialog.GetRadioButton)
+            switch (selectRadio)
             {
                 case 0:
                     if (!IsWriteOK(TPFlg))
@@ -275,6 +280,7 @@ namespace VGX_LOADER
                     {
                         if (!IsWriteOK(TPFlg))
                         {
+                            SelectWriteUserDef_Form.Dispose();
                             return;
                         }
                         bitArrayTargetUserDef = SelectWriteUserDef_Form.NSelectUserDef;
@@ -357,7 +363,7 @@ namespace VGX_LOADER
                 {
                     Common.dispError(Resources.WarnMsg_WriteInverter);
                 }
-                else if ((vMain.NCancelFlg == 0) && (dialog.GetCheckBox == true))
+                else if ((vMain.NCancelFlg == 0) && (selectCheck == true))
                 {
 
                     clearInvErrFlg();
@@ -743,7 +749,15 @@ namespace VGX_LOADER
 
             int TPFlg = TouchPanel_Connect_Check();
 
-            Rom_Version_Check(TPFlg, &nRomNo);
+            int nRomRet = Rom_Version_Check(TPFlg, &nRomNo);
+            if (nRomRet != 0)
+            {
+                if (nRomRet == -1)
+                {
+                    Rom_Version_Err(nRomNo);
+                }
+                return 12;
+            }
 
             //スレッド開始
             var vMain = Class.Singleton.Instance;
@@ -808,7 +822,7 @@ namespace VGX_LOADER
             vMain.Flg = 0;
 
             //読み取り失敗したら読み取り失敗機能コードを通知
-            InvReadWriteErrDlg(Resources.IDD_InvReadErr_Title);
+            this.Invoke((MethodInvoker)delegate { InvReadWriteErrDlg(Resources.IDD_InvReadErr_Title); });
 
             Thread.Sleep(CONVERSION_BUFFER_SIZE);
             vMain.Flg = (vMain.Flg == 3) ? 0 : 2;
@@ -966,6 +980,7 @@ namespace VGX_LOADER
             {
                 errDlg.ShowDialog();
             }
+            errDlg.Dispose();
         }
 
         public int FuncSafe_Initialize_Inverter(int nIndex, string sText, int process)
@@ -1162,7 +1177,7 @@ namespace VGX_LOADER
             }
             LET_dataGridView.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
 
-            if (!ExistCell() && (codeNum != 0))
+            if (!ExistCell() && (codeNum != 0) && (e.ColumnIndex >= 0))
             {
                 LET_dataGridView.CurrentCell = LET_dataGridView.Rows[codeNum].Cells[e.ColumnIndex];
                 LET_dataGridView.Rows[codeNum].Cells[e.ColumnIndex].Selected = true;
