@@ -997,7 +997,7 @@ namespace VGX_LOADER {
 			FIT_Label_SaveFileData = funcCodeCollection.getFilePath();//FuncCodeForm.FIT_label_NowFileDataにそのままフルパスを入れる
 
 			/* 保存用は場所を空けるために折り返しを入れる。*/
-			if (this.FIT_label_NowFileData.Width > this.FIT_groupBox_Property.Width) {
+			if (this.FIT_label_NowFileData.Width > this.FIT_groupBox_Property.Width && FIT_Label_SaveFileData.Length >= 50) {
 		    	//25文字ごとに折り返す。前半を切り取り、(折り返し＋)後半、と代入するのを2回繰り返す
     			//切り取る両端の文字の連続性は考えていない
                 FIT_Label_SaveFileData = FIT_Label_SaveFileData.Substring(0, 25) + Environment.NewLine +
@@ -1113,6 +1113,7 @@ namespace VGX_LOADER {
             if (form_ErrorDialog_WriteReadErr.WriteReadErr_count() > 0)
             {
                 form_ErrorDialog_WriteReadErr.ShowDialog();
+                form_ErrorDialog_WriteReadErr.Dispose();
             }
             else
             {
@@ -1144,6 +1145,7 @@ namespace VGX_LOADER {
             }
             Common.dispWarning(Properties.Resources.WarnMsg_InvalidDefineFile_InvalidFuncCode);
             form_ErrorDialog_WriteReadErr.ShowDialog();
+            form_ErrorDialog_WriteReadErr.Dispose();
         }
 
     } //Form1クラスの終わり

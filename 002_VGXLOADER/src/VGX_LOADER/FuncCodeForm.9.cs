@@ -90,7 +90,7 @@ namespace VGX_LOADER
                     FIT_Label_FileNameData = funcCodeCollection.getSaveFilePath();
                     FIT_Label_NowFileData = funcCodeCollection.getFilePath();
                     FIT_Label_SaveFileData = funcCodeCollection.getFilePath();
-                    if (FIT_label_NowFileData.Width > FIT_groupBox_Property.Width)
+                    if (FIT_label_NowFileData.Width > FIT_groupBox_Property.Width && FIT_Label_SaveFileData.Length >= 50)
                     {
                         FIT_Label_SaveFileData = FIT_Label_SaveFileData.Substring(0, 0 + 25) +
                                                  Environment.NewLine +
@@ -159,7 +159,7 @@ namespace VGX_LOADER
                     // Label情報表示
                     FIT_Label_NowFileData = funcCodeCollection.getFilePath();
                     FIT_Label_SaveFileData = funcCodeCollection.getFilePath();
-                    if (FIT_label_NowFileData.Width > FIT_groupBox_Property.Width)
+                    if (FIT_label_NowFileData.Width > FIT_groupBox_Property.Width && FIT_Label_SaveFileData.Length >= 50)
                     {
                         FIT_Label_SaveFileData = FIT_Label_SaveFileData.Substring(0, 0 + 25) +
                                          Environment.NewLine +
