@@ -77,6 +77,8 @@ namespace VGX_LOADER
             TreeNode root = this.LET_treeView_FuncCode.SelectedNode;
             if (root == null)
             {
+                API.ResumeUpdate(this.LET_treeView_FuncCode);
+                API.ResumeUpdate(this.LET_dataGridView);
                 return;
             }
 
