@@ -425,10 +425,14 @@ namespace VGX_LOADER
             {
                 ((MainForm)MdiParent).StopConnectionCheck();
                 InverterReadingPreparation();
-                ((MainForm)MdiParent).StartConnectionCheck();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Common.dispError(ex.Message);
+            }
+            finally
+            {
+                ((MainForm)MdiParent).StartConnectionCheck();
             }
         }
 
@@ -439,10 +443,14 @@ namespace VGX_LOADER
             {
                 ((MainForm)MdiParent).StopConnectionCheck();
                 InverterWritingPreparation();
-                ((MainForm)MdiParent).StartConnectionCheck();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Common.dispError(ex.Message);
+            }
+            finally
+            {
+                ((MainForm)MdiParent).StartConnectionCheck();
             }
         }
 
@@ -620,6 +628,7 @@ namespace VGX_LOADER
                 if (result != 0)
                 {
                     Common.dispWarning(Properties.Resources.WarnMsg_FailureOpenSaveFile);
+                    openDialog.Dispose();
                     return;
                 }
                 LET_DataGridView_Comp();
@@ -654,6 +663,7 @@ namespace VGX_LOADER
                 DialogResult result = dialog.ShowDialog();
                 if (result != DialogResult.OK)
                 {
+                    dialog.Dispose();
                     return;
                 }
                 if (File.Exists(dialog.PathDefineFile))
@@ -703,6 +713,7 @@ namespace VGX_LOADER
                 funcCodeCollection.changeDefineFile(FileNamePath, NKisyu, NInitSetVal, NINVCapa, NVolt, NCapa);
                 UpdateChangeRegionFuncCodeDataGridView("");
             }
+            dialog.Dispose();
             UpdateFileInfo();
         }
         #endregion
