@@ -639,6 +639,7 @@ namespace VGX_LOADER
 			myDialogFile.Filter = Properties.Resources.OpenDlg_Filter_All_Loader_Files;
 			if (myDialogFile.ShowDialog(this) != DialogResult.OK)
 			{
+				myDialogFile.Dispose();
 				return ;
 			}
 
@@ -692,6 +693,7 @@ namespace VGX_LOADER
 
 			if (!isChildSet)
 			{
+				myDialogFile.Dispose();
 				Common.dispWarning(Properties.Resources.WarnMsg_FileOpen);
 				return ;
 			}
@@ -1589,6 +1591,10 @@ namespace VGX_LOADER
 						isChildSet = FuncCodeForm_Making_Inv_OpenFile(filepath);
 					}
 					break;
+				//ブロック線図監視ファイル
+				case "XML":
+					isChildSet = BlockDiagramForm_Making(filepath);
+					break;
 				default:
 					MessageBox.Show(Properties.Resources.Str_NotFoundFile, Properties.Resources.Str_Err);
 					isChildSet = false;
@@ -1695,11 +1701,15 @@ namespace VGX_LOADER
 						// 新規作成画面でOKされなかった場合は読み込み失敗
 						if (InitResult != DialogResult.OK)
 						{
+							myFormIni.Dispose();
+							myFormFileAmp.Dispose();
 							return false;
 						}
 
 						if (myFormIni.FilePath == "")
 						{
+							myFormIni.Dispose();
+							myFormFileAmp.Dispose();
 							return false;
 						}
 
@@ -2187,6 +2197,7 @@ namespace VGX_LOADER
 								break;
 
 							default:
+								OnlineMDIChild.Dispose();
 								break;
 						}
 						break;
@@ -2235,6 +2246,10 @@ namespace VGX_LOADER
 			{
 				Common.dispWarning(Properties.Resources.WarnMsg_TargetInverterNotFound);
 				return false;
+			}
+			finally
+			{
+				myFormFileAmp.Dispose();
 			}
 
 			// 既存画面の存在確認
@@ -2385,6 +2400,10 @@ namespace VGX_LOADER
 			{
 				Common.dispWarning(Properties.Resources.WarnMsg_TargetInverterNotFound);
 				return false;
+			}
+			finally
+			{
+				myFormFileAmp.Dispose();
 			}
 
 
@@ -3204,6 +3223,7 @@ namespace VGX_LOADER
 			if (key != null)
 			{
 				Ver = (string)key.GetValue("Version");
+				key.Close();
 			}
 
 			string strMessage = "";
@@ -3666,11 +3686,17 @@ namespace VGX_LOADER
             timerOnline.Stop();
 
 			string str = "";
-			if(currentConnect!=null){
-				if(currentConnect.nState==ONL_INV_STATE_ONLINE && additionalInfo.ContainsKey(currentConnect.nID) && additionalInfo[currentConnect.nID].isProcessing ){
-					str = String.Format(Properties.Resources.Str_StatusHeader,currentConnect.nNo)+Properties.Resources.Str_StatusConnectedAndProcessing;
+			ConnectViewDataLine conn = currentConnect;
+			if(conn!=null){
+				bool isProcessing;
+				lock (additionalInfo)
+				{
+					isProcessing = additionalInfo.ContainsKey(conn.nID) && additionalInfo[conn.nID].isProcessing;
+				}
+				if(conn.nState==ONL_INV_STATE_ONLINE && isProcessing ){
+					str = String.Format(Properties.Resources.Str_StatusHeader,conn.nNo)+Properties.Resources.Str_StatusConnectedAndProcessing;
 				}else{
-					str = String.Format(Properties.Resources.Str_StatusHeader,currentConnect.nNo)+currentConnect.getDispState();
+					str = String.Format(Properties.Resources.Str_StatusHeader,conn.nNo)+conn.getDispState();
 				}
 			}
 			this.label_OnlineStatus.Text=str;
@@ -3724,6 +3750,9 @@ namespace VGX_LOADER
 							// アラーム有りマスク
 							if (nRet == 0)
 							{
+								bool isNewAlarm = false;
+								lock (additionalInfo)
+								{
                                 if (additionalInfo.ContainsKey(currentConnect.nID) != true)
                                 {
                                     ConnectionStatus newStatus=new ConnectionStatus();
@@ -3736,9 +3765,7 @@ namespace VGX_LOADER
 									// いままでアラームでない時のみ発生させる
 									if ( ! additionalInfo[currentConnect.nID].isAlarm )
 									{
-										//警告文：第一引数に対象のコネクション番号を入れる
-							            string strMsg = String.Format(Properties.Resources.WarnMsg_AlarmFound,currentConnect.nID);
-							            Common.dispWarning(strMsg);
+										isNewAlarm = true;
 									}
 									additionalInfo[currentConnect.nID].isAlarm = true;
 								}
@@ -3757,6 +3784,13 @@ namespace VGX_LOADER
 									ConnectionStatus newStatus=additionalInfo[currentConnect.nID];
 									newStatus.isProcessing=false;
 								}
+								}
+								if (isNewAlarm)
+								{
+									//警告文：第一引数に対象のコネクション番号を入れる
+									string strMsg = String.Format(Properties.Resources.WarnMsg_AlarmFound,currentConnect.nID);
+									Common.dispWarning(strMsg);
+								}
 							}
 						}
 					}
@@ -3771,13 +3805,22 @@ namespace VGX_LOADER
 		/// </summary>
 		private void timerAlarm_Tick(object sender, EventArgs e)
 		{
-			if (this.label_AlarmStatus.Text != "" || currentConnect == null || additionalInfo.ContainsKey(currentConnect.nID)!=true)
+			ConnectViewDataLine conn = currentConnect;
+			bool isAlarm = false;
+			if (conn != null)
+			{
+				lock (additionalInfo)
+				{
+					isAlarm = additionalInfo.ContainsKey(conn.nID) && additionalInfo[conn.nID].isAlarm;
+				}
+			}
+			if (this.label_AlarmStatus.Text != "" || conn == null)
 			{
 				this.label_AlarmStatus.Text = "";
 			}
-			else if (additionalInfo[currentConnect.nID].isAlarm)
+			else if (isAlarm)
 			{
-				this.label_AlarmStatus.Text = String.Format(Properties.Resources.Str_StatusAlarmExist,currentConnect.nNo);
+				this.label_AlarmStatus.Text = String.Format(Properties.Resources.Str_StatusAlarmExist,conn.nNo);
 			}
 		}
 
