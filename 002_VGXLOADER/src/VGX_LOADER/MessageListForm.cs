@@ -160,9 +160,9 @@ namespace VGX_LOADER
             // System.ArgumentOutOfRangeException が発生することがある
             if (0 <= messageGridView.Rows.Count - 1)
             {
-                // Scrolls only when row 0 is out of view, that is, when the rows no longer fit;
-                // with 40 rows and row 0 scrolled off, the grid jumps to show row 39.
-                bool isFirstdisplayed = messageGridView.Rows[0].Displayed;
+                // Scrolls only when the newest row is out of view, that is, when the rows no longer
+                // fit; with 40 rows and row 39 hidden, the grid jumps to show row 39.
+                bool isFirstdisplayed = messageGridView.Rows[messageGridView.Rows.Count - 1].Displayed;
                 if (!isFirstdisplayed)
                 {
                     messageGridView.FirstDisplayedScrollingRowIndex = messageGridView.Rows.Count - 1;
