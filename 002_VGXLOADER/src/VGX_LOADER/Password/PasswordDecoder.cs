@@ -243,6 +243,7 @@ namespace VGX_LOADER.Password
             // 情報を乱数でごまかす
             System.Security.Cryptography.RNGCryptoServiceProvider oRng = new System.Security.Cryptography.RNGCryptoServiceProvider();
             oRng.GetBytes(m_abyData);
+            oRng.Dispose();
 
             // 実行回数を格納する
             ExecuteCount = uCount;
