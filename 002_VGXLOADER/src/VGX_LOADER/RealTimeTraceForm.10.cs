@@ -416,6 +416,7 @@ namespace VGX_LOADER
 				);
 
 			font.ToLogFont ( logfont );
+			font.Dispose();
 
 			logfont.lfHeight = logfont.lfHeight / 10;
 			//ログフォント構造体で文字サイズを設定 - end -
