@@ -290,19 +290,21 @@ namespace VGX_LOADER
                 // インプット設定
                 // ------------------------------------
                 var dch = this.getSelectedChIndex();
-
-                // Just above, the scaling value was narrowed to ushort into fChScale, which drops
-                // any fraction. Setting Value raises ValueChanged only when the number differs;
-                // that runs numericUpDown_YPos_ValueChanged, which writes the same baseline back
-                // to the control and, when not tracing, draws with FuncGrpDraw(1).
-                numericUpDown_YPos.Value = graphPos.nChYBias[dch];
-                // nChZoom is explicitly converted to decimal. For all three boxes, a value outside
-                // the box's Minimum–Maximum makes NumericUpDown throw ArgumentOutOfRangeException.
-                numericUpDown_zoom.Value = (decimal)graphPos.nChZoom[dch];
-                // Shows the truncated ushort scale, not the float sent to the control. For a
-                // selected index of 0–7, the box shows the new rounded value from that channel's
-                // iteration onward; for 8–23, it keeps the value set before this loop.
-                numericUpDown_scale.Value = graphPos.fChScale[dch];
+                if (dch >= 0)
+                {
+                    // Just above, the scaling value was narrowed to ushort into fChScale, which drops
+                    // any fraction. Setting Value raises ValueChanged only when the number differs;
+                    // that runs numericUpDown_YPos_ValueChanged, which writes the same baseline back
+                    // to the control and, when not tracing, draws with FuncGrpDraw(1).
+                    numericUpDown_YPos.Value = graphPos.nChYBias[dch];
+                    // nChZoom is explicitly converted to decimal. For all three boxes, a value outside
+                    // the box's Minimum–Maximum makes NumericUpDown throw ArgumentOutOfRangeException.
+                    numericUpDown_zoom.Value = (decimal)graphPos.nChZoom[dch];
+                    // Shows the truncated ushort scale, not the float sent to the control. For a
+                    // selected index of 0–7, the box shows the new rounded value from that channel's
+                    // iteration onward; for 8–23, it keeps the value set before this loop.
+                    numericUpDown_scale.Value = graphPos.fChScale[dch];
+                }
 
                 // ------------------------------------
                 // コントロールプロパティへ設定 
