@@ -99,7 +99,7 @@ namespace VGX_LOADER
             if (rt == DialogResult.OK)
             {
                 // ファイル名文字列切出し、保存
-                string strMessage = saveDialog.FileName.Substring(saveDialog.FileName.Length - ".CSV".Length, ".CSV".Length);
+                string strMessage = saveDialog.FileName.Substring(saveDialog.FileName.Length - ".CSV".Length, ".CSV".Length).ToUpperInvariant();
                 if (strMessage == ".CSV")
                 {
                     // TraceDataの書き出し処理
@@ -262,6 +262,7 @@ namespace VGX_LOADER
             if (graphImage == null)
             {
                 Common.dispWarning(Properties.Resources.WarnMsg_CopyErr);
+                bm.Dispose();
                 return;
             }
 
@@ -308,6 +309,7 @@ namespace VGX_LOADER
             // データ未取得時は表示しない
             if (!bRetExist)
             {
+                dialog.Dispose();
                 return;
             }
 
@@ -324,6 +326,7 @@ namespace VGX_LOADER
                     if (doc.SendTriggerInfo((global::TraceMode)traceMode) != 0)
                     {
                         Common.dispWarning(Properties.Resources.WarnMsg_NotGetINVModel);
+                        dialog.Dispose();
                         return;
                     }
                 }
@@ -667,6 +670,13 @@ namespace VGX_LOADER
         private void ShowRealTimeTraceStatus(ushort m_wRetStatus)
         {
 
+            // ﾘｽﾀｰﾄ発⽣、範囲を超える時間で測定を指定したとき
+            if ((m_wRetStatus & 0xC000) == 0xC000)
+            {
+                Common.dispWarning(Properties.Resources.WarnMsg_ReStartErr);
+                return;
+            }
+
             // 10?s以下のサンプリング測定でタイムアウト
             if ((m_wRetStatus & 0x8000) > 0)
             {
@@ -678,13 +688,6 @@ namespace VGX_LOADER
             if ((m_wRetStatus & 0x4000) > 0)
             {
                 Common.dispWarning(Properties.Resources.WarnMsg_ResetErr);
-                return;
-            }
-
-            // ﾘｽﾀｰﾄ発⽣、範囲を超える時間で測定を指定したとき
-            if ((m_wRetStatus & 0xC000) > 0)
-            {
-                Common.dispWarning(Properties.Resources.WarnMsg_ReStartErr);
                 return;
             }
 
@@ -829,6 +832,11 @@ namespace VGX_LOADER
                 isDrawView = false;
 
                 TracingControl(true);
+            }
+            else
+            {
+                // タイマ開始
+                main.StartConnectionCheck();
             }
         }
 
