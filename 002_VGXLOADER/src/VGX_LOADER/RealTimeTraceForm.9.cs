@@ -738,7 +738,7 @@ namespace VGX_LOADER
             int count;                      // チャンネル数
             int i = 0;                         // カウンター
 
-            count = 5;                      // 情報部は尻切れが表示可
+            count = 6;                      // 情報部は尻切れが表示可
             count++;                        // ヘッダーのため1行多く
             for (i = 0; i < count; i++)
             {
