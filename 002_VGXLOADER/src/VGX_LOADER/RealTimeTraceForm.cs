@@ -317,8 +317,15 @@ namespace VGX_LOADER
 
             this.hScrollBar_GageG.Value = (int)posMax;
             this.vScrollBar_GageH.Value = 0;
-            this.hScrollBar_GrphMove.Value = (int)posMax;
-            GageYkSetScrollPos((int)posMax);
+            if (getSamplingTime() < 1)
+            {
+                this.hScrollBar_GrphMove.Value = (int)(posMax * getSamplingTime());
+            }
+            else
+            {
+                this.hScrollBar_GrphMove.Value = (int)posMax;
+            }
+            GageSetScrollPos((int)posMax);
 
             // グラフルートを移動する
             axGrpVGLdr1.FuncGrpXMove(((int)posMax) - 1, 1);
