@@ -702,6 +702,7 @@ namespace VGX_RTM_Dialog
 
             // The block list is cleared even when no catalogue exists for the new device.
             this.comboBox_Block.Items.Clear();
+            this.comboBox_Item.Items.Clear();
 
             if (this.digiInfo != null)
             {
@@ -712,9 +713,10 @@ namespace VGX_RTM_Dialog
 
                 if (this.comboBox_Block.Items.Count > 0)
                 {
-                    // Keeps the channel's stored block index across device changes. Setting it
+                    // Keeps the channel's stored block index across device changes when the new
+                    // catalogue has that block, otherwise selects the first block. Setting it
                     // runs the block handler, which refills the items.
-                    this.comboBox_Block.SelectedIndex = this.waveInf.byBlock;
+                    this.comboBox_Block.SelectedIndex = this.waveInf.byBlock < this.comboBox_Block.Items.Count ? this.waveInf.byBlock : 0;
                 }
             }
 
