@@ -596,11 +596,11 @@ namespace VGX_RTM_Dialog
 					string saveFileName = this.textBox_fileName.Text ;
 					switch ( this.mode ) {
 					case VGX_LOADER.RealTimeTraceForm.TRACE_MODE.RTM :
-						saveFileName = VGX_LOADER.Properties.Resources.Str_RealTimeTrace;
+						saveFileName = ( saveFileName.Length > 0 ) ? saveFileName : VGX_LOADER.Properties.Resources.Str_RealTimeTrace;
 						this.autoTrace.szSaveFile = saveFileName + ".RT1";
 						break;
 					case VGX_LOADER.RealTimeTraceForm.TRACE_MODE.HIM :
-						saveFileName = VGX_LOADER.Properties.Resources.Str_HistoricalTrace;
+						saveFileName = ( saveFileName.Length > 0 ) ? saveFileName : VGX_LOADER.Properties.Resources.Str_HistoricalTrace;
 						this.autoTrace.szSaveFile = saveFileName + ".HT1";
 						break;
 					case VGX_LOADER.RealTimeTraceForm.TRACE_MODE.TBM :
@@ -876,7 +876,7 @@ namespace VGX_RTM_Dialog
 			//-----------------------------------------------
 			if( this.rtm.m_stRtmWaveInf.nSamplingIndex < 3 ){
 				if( this.mode == RealTimeTraceForm.TRACE_MODE.TBM ){
-					this.comboBox_SmpTime1.SelectedIndex = this.rtm.m_stRtmWaveInf.nSamplingIndex - 2;
+					this.comboBox_SmpTime1.SelectedIndex = Math.Max( this.rtm.m_stRtmWaveInf.nSamplingIndex - 2, 0 );
 				}
 				else{
 					this.comboBox_SmpTime1.SelectedIndex = (int)this.rtm.m_stRtmWaveInf.nSamplingIndex;
