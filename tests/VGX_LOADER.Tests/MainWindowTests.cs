@@ -391,7 +391,7 @@ namespace VGX_LOADER.Tests
             });
         }
 
-        // M10: a dropped parameter file opens the function-code window; File > Open of a block setting file the block diagram, and keeps its folder.
+        // M10: a dropped parameter file opens the function-code window; File > Open of a block setting file the block diagram, and keeps its folder; dropped, it opens too.
         [Fact]
         public void M10_DropAndOpenPickTheWindowByFileKind()
         {
@@ -405,10 +405,13 @@ namespace VGX_LOADER.Tests
                 Click(main, "Open_ToolStripMenuItem");
                 Assert.Single(main.MdiChildren.OfType<BlockDiagramForm>());
                 Assert.Equal(Path.GetDirectoryName(xml) + Path.DirectorySeparatorChar, MainSetting.Default.OpenDirectory);
+                typeof(MainForm).GetMethod("MainForm_DragDrop", Any).Invoke(main, new object[] { main,
+                    new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { xml }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+                Assert.Equal(2, main.MdiChildren.OfType<BlockDiagramForm>().Count());   // a dropped setting file opens as by Open
             });
         }
 
-        // M11: Save As (titled with the file name, its folder kept) and Save of the active function-code window write the file; Print preview shows the list.
+        // M11: Save As (titled with the file name, its folder kept; one that cannot write warns and keeps the old file) and Save of the active function-code window write the file; Print preview shows the list.
         [Fact]
         public void M11_SaveAsSaveAndPreviewOfTheActiveWindow()
         {
@@ -421,6 +424,12 @@ namespace VGX_LOADER.Tests
                 WhenFileDialog(saved);
                 Click(main, "SaveAs_ToolStripMenuItem");
                 Assert.EndsWith(" - P2.FN1", main.Text);
+                string unwritable = Path.Combine(Path.GetDirectoryName(saved), new string('x', 300) + ".FN1");   // past the name limit
+                WhenFileDialog(unwritable);
+                Click(main, "SaveAs_ToolStripMenuItem");
+                Assert.Contains(Properties.Resources.WarnMsg_FileSaveErr, messages);
+                Assert.EndsWith(" - P2.FN1", main.Text);
+                Assert.Equal(saved, func.SaveFilePath);
                 string start = null;
                 WhenShown<Form>(f => { start = Field<FileDialog>(f, "owner").InitialDirectory; f.Close(); }, f => f.GetType().Name == "DialogForm");
                 Click(main, "Open_ToolStripMenuItem");

@@ -226,7 +226,7 @@ namespace VGX_LOADER.Tests
             }
         }
 
-        // T4：詳細設定のアナログ頁（信号、フィルタ、トリガ）が波形設定に入る
+        // T4：詳細設定のアナログ頁（信号、フィルタ、トリガ）が波形設定に、自動保存のファイル名が自動トレース設定に入る
         [Fact]
         public void DetailedSettingsStoreTheAnalogChannel()
         {
@@ -242,7 +242,9 @@ namespace VGX_LOADER.Tests
                     Field<NumericUpDown>(page, "numericUpDown_Lpf").Value = 100;
                     Field<CheckBox>(page, "checkBox_Trg").Checked = true;
                     Field<RadioButton>(page, "radioButton_TrgDown").Checked = true;
+                    Field<TextBox>(d, "textBox_fileName").Text = "mytrace";
                 });
+                Assert.Equal("mytrace.RT1", Field<RtmWaveInfo>(form, "rtm").getAutoTraceInf().szSaveFile);   // the typed auto-save name is kept
                 RTM_WAVEINF w = Field<RtmWaveInfo>(form, "rtm").m_stRtmWaveInf;
                 ANALOGITEM item = Field<SettingInfo>(form, "setting").getAnalogSourceInfo(1, 3).astAnalogItem[2];
                 Assert.Equal(2, w.nNumOfAnalogCh);
@@ -315,7 +317,21 @@ namespace VGX_LOADER.Tests
             }
         }
 
-        // T6：RT1 に保存して開き直すと同じサンプル、JPG は選んだ場所に JPEG で保存される
+        // T5：開いたばかりの画面（チャンネル未選択）のＹ軸調整は何もしない
+        [Fact]
+        public void YAdjustWithNoChannelChosenDoesNothing()
+        {
+            using (Boxes boxes = new Boxes())
+            using (MainForm main = new MainForm(new string[0], 0))
+            {
+                RealTimeTraceForm form = Open(main, RealTimeTraceForm.TRACE_MODE.RTM);
+                Field<TabControl>(form, "tabControl_Setting").SelectedTab = Field<TabPage>(form, "tabPage_Graph");
+                Click(form, "button_YGraphAdjust");
+                Assert.Empty(boxes.Texts);
+            }
+        }
+
+        // T6：RT1 に保存して開き直すと同じサンプル、JPG（拡張子の大小文字を問わず）は選んだ場所に JPEG で保存される
         [Fact]
         public void TraceSavedAsRt1OpensWithTheSameSamples()
         {
@@ -333,6 +349,9 @@ namespace VGX_LOADER.Tests
                     SaveAs(form, rt1);
                     SaveAs(form, jpg);
                     using (Image image = Image.FromFile(jpg)) Assert.Equal(ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
+                    string lower = Path.Combine(dir, "b.jpg");   // the extension in any letter case
+                    SaveAs(form, lower);
+                    using (Image image = Image.FromFile(lower)) Assert.Equal(ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
                     Assert.Contains("SIM-VG", File.ReadAllText(rt1));
                     form.Close();
 
