@@ -157,7 +157,7 @@ namespace VGX_LOADER.Tests
             Assert.Null(Dialog_PrmInfo.Instance.Owner);
         }
 
-        // The function-code window's read worker (FuncCodeForm.6.cs InverterSettingRead_SubThread).
+        // The function-code window's read worker (FuncCodeForm.ReadWrite.cs InverterSettingRead_SubThread).
         private static void readWorker(WrapFuncCodeCollection collection)
         {
             var vMain = Singleton.Instance;
@@ -209,7 +209,7 @@ namespace VGX_LOADER.Tests
             Assert.Equal(new[] { 35, 35 }, new[] { ret, vMain.NCancelFlg });
         }
 
-        // The set dialog as the window opens it for a code (FuncCodeForm.7.cs LET_DataGridView_ChangeSetValue).
+        // The set dialog as the window opens it for a code (FuncCodeForm.GridEdit.cs LET_DataGridView_ChangeSetValue).
         private static Dialog_FuncCodeSet.ExtendedNumericUpDown spinFor(string code, string value)
         {
             var collection = created();

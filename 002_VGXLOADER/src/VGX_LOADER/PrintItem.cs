@@ -1,5 +1,5 @@
 /*
- * Print layout pieces of the function-code window (FuncCodeForm.2.cs / .3.cs): one printed line's
+ * Print layout pieces of the function-code window (FuncCodeForm.Print.cs / .Filter.cs): one printed line's
  * texts, the state of the page-by-page drawing, and each column's alignment.
  */
 namespace VGX_LOADER
