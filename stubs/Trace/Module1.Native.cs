@@ -1,7 +1,7 @@
 /*
  * Stand-in for the native-object helpers of the maker's C++/CLI assembly (part of its global class
  * Module1; the inverter part of Module1 is in stubs/Inverter). Those helpers copy, destroy and read
- * the native objects that std/std/native-types.cs wraps (std::string and others of fixed size).
+ * the native objects that std/native-types.cs wraps (std::string and others of fixed size).
  * Here the objects are plain blocks of memory: a copy copies the block, a destroy clears it, and a
  * native string keeps its text inline, NUL-terminated, within its 28 bytes.
  */
