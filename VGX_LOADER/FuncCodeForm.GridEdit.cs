@@ -413,10 +413,10 @@ namespace VGX_LOADER
 
 			if (LET_dataGridView.CurrentCell.GetType() == typeof(Class.DataGridViewCustomComboBoxCell))
 			{
-				string[] setdt = setValue.Split(':');
-				setdt[0] = setdt[0].Trim();
-				setdt = setdt[0].Split(' ');
-				ss = setdt[0];
+				string[] parts = setValue.Split(':');
+				parts[0] = parts[0].Trim();
+				parts = parts[0].Split(' ');
+				ss = parts[0];
 			}
 			else
 			{
@@ -783,17 +783,16 @@ namespace VGX_LOADER
 			if (code.getEditTypeFlg() == 1)
 			{
 				string t = int.Parse(code.getValue().ToString()).ToString();
-			       var ddgStr = (DataGridViewComboBoxCell)dgCell;
+			       var comboCell = (DataGridViewComboBoxCell)dgCell;
 
-			       foreach (string i in ddgStr.Items)
+			       foreach (string i in comboCell.Items)
 				{
 					string temp = i.Split(':')[0];
 					temp = temp.Trim();
 					temp = temp.Split(' ')[0];
 					if (temp == t)
 					{
-					    var qwe = i;
-						dgCell.Value = qwe;
+						dgCell.Value = i;
 						break;
 					}
 				}
@@ -966,14 +965,14 @@ namespace VGX_LOADER
 
 					// セルの取得と設定値の文字列の取得
 					DataGridViewTextBoxCell tbCell = LET_dataGridView.Rows[row_no].Cells[3] as DataGridViewTextBoxCell;
-					bool intflg = false;
+					bool isHex = false;
 					if (LET_dataGridView.Rows[row_no].Cells[17].Value.ToString () != "")
 					{
-						intflg = true;
+						isHex = true;
 					}
 					//Filter用変数
 					int flgNum = funcCode.getCancelBitArray();
-					Dialog_FuncCodeSet funcCodeSetDialog = new Dialog_FuncCodeSet(tbCell, intflg, (byte)flgNum, (int)funcCode.getDecimal(),
+					Dialog_FuncCodeSet funcCodeSetDialog = new Dialog_FuncCodeSet(tbCell, isHex, (byte)flgNum, (int)funcCode.getDecimal(),
 																					funcCode.getDataFormat(), this.funcCodeCollection.getMaxFrequency(),
 										this.funcCodeCollection.getRegion(), this.funcCodeCollection.getCapacityValue(),IsVG7());
 					  funcCodeSetDialog.StartPosition = FormStartPosition.CenterParent;
@@ -986,7 +985,7 @@ namespace VGX_LOADER
 						LET_DataGridView_UndoSave(tbCell.RowIndex, tbCell.Value.ToString(), funcCode.getValue(), funcCode.getChangeFlg(), funcCode.getErrorFlg());
 
 						// 設定値の文字列を加工する
-						if (intflg)
+						if (isHex)
 						{
 						    tbCell.Value = "0x" + int.Parse(funcCodeSetDialog.GetValue).ToString("X");
 						}

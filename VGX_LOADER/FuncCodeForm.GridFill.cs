@@ -132,7 +132,7 @@ namespace VGX_LOADER
                             // first match wins, and if nothing matches, column 3 stays unset.
                             for (int j = 0; j < sepData.Length; j++)
                             {
-                                int cehkNum = 0;
+                                int itemNumber = 0;
                                 string[] data2 = sepData[j].Split(new char[] { ':' });
 
                                 // 左右の空白を除去
@@ -142,10 +142,10 @@ namespace VGX_LOADER
                                 data2 = data2[0].Split(new char[] { ' ' });
 
                                 // 数値チェック
-                                if (int.TryParse(data2[0], out cehkNum))
+                                if (int.TryParse(data2[0], out itemNumber))
                                 {
                                     // 数値取得成功
-                                    if (int.Parse(data2[0]) == int.Parse(tmpstParaMem.getValue().ToString()))
+                                    if (itemNumber == int.Parse(tmpstParaMem.getValue().ToString()))
                                     {
                                         this.LET_dataGridView.Rows[i].Cells[3].Value = sepData[j];
                                         break;
@@ -390,7 +390,7 @@ namespace VGX_LOADER
         private void FIT_UpLoad_DataGridView()
         {
             string dataStr = string.Empty;
-            string[] cehkNum;
+            string[] parts;
             int loopCnt = 0;
 
             for (int wk = 0; wk < this.grid_no + 1; wk++)
@@ -427,14 +427,14 @@ namespace VGX_LOADER
                         while (loopCnt < cellItem.Items.Count)
                         {
                             dataStr = cellItem.Items[loopCnt].ToString();
-                            cehkNum = dataStr.Split(new char[] { ':' }); // データを区切り文字で分割
-                            cehkNum[0] = cehkNum[0].Trim();
+                            parts = dataStr.Split(new char[] { ':' }); // データを区切り文字で分割
+                            parts[0] = parts[0].Trim();
 
                             // 空白で区切ってあったら先頭の単語のみを認識する
-                            cehkNum = cehkNum[0].Split(new char[] { ' ' }); // 区切り文字で分割
+                            parts = parts[0].Split(new char[] { ' ' }); // 区切り文字で分割
 
                             // 値が一致しているか比較して一致している項目をセット
-                            if (int.TryParse(cehkNum[0], out int itemNum) && itemNum == int.Parse(tmpstParaMem.getValue().ToString()))
+                            if (int.TryParse(parts[0], out int itemNum) && itemNum == int.Parse(tmpstParaMem.getValue().ToString()))
                             {
                                 this.LET_dataGridView.Rows[wk].Cells[3].Value = dataStr;
                                 break;
@@ -449,11 +449,11 @@ namespace VGX_LOADER
                         // only redrawn when column 3 holds a value.
                         if (this.LET_dataGridView.Rows[wk].Cells[3].Value != null)
                         {
-                            cehkNum = this.LET_dataGridView.Rows[wk].Cells[19].Value.ToString().Split(new char[] { ':' }); // データを区切り文字で分割
-                            cehkNum[0] = cehkNum[0].Trim();
+                            parts = this.LET_dataGridView.Rows[wk].Cells[19].Value.ToString().Split(new char[] { ':' }); // データを区切り文字で分割
+                            parts[0] = parts[0].Trim();
 
                             // 空白で区切ってあったら先頭の単語のみを認識する
-                            cehkNum = cehkNum[0].Split(new char[] { ' ' }); // 区切り文字で分割
+                            parts = parts[0].Split(new char[] { ' ' }); // 区切り文字で分割
                             this.DataGridView_ChangeAsterisk(wk, tmpstParaMem.getValue(), tmpstParaMem.getDefaltValue());
                         }
 
@@ -508,11 +508,11 @@ namespace VGX_LOADER
                         this.LET_dataGridView.Rows[wk].Cells[19].Value = this.LET_dataGridView.Rows[wk].Cells[3].Value;
                         if (this.LET_dataGridView.Rows[wk].Cells[3].Value != null)
                         {
-                            cehkNum = this.LET_dataGridView.Rows[wk].Cells[19].Value.ToString().Split(new char[] { ':' }); // データを区切り文字で分割
-                            cehkNum[0] = cehkNum[0].Trim();
+                            parts = this.LET_dataGridView.Rows[wk].Cells[19].Value.ToString().Split(new char[] { ':' }); // データを区切り文字で分割
+                            parts[0] = parts[0].Trim();
 
                             // 空白で区切ってあったら先頭の単語のみを認識する
-                            cehkNum = cehkNum[0].Split(new char[] { ' ' }); // 区切り文字で分割
+                            parts = parts[0].Split(new char[] { ' ' }); // 区切り文字で分割
                             this.DataGridView_ChangeAsterisk(wk, tmpstParaMem.getValue(), tmpstParaMem.getDefaltValue());
                         }
 

@@ -225,7 +225,7 @@ namespace VGX_LOADER
             int i = 0;
             int j = 0;
             int colCount = 0;
-            int thrt = 0;
+            int matchedTermCount = 0;
             int ret = 0;
 
             WrapFuncCode wfc = this.funcCodeCollection.getFuncCode(rowNo);
@@ -290,12 +290,12 @@ namespace VGX_LOADER
                                 ret = target.IndexOf(target2);
                                 if (ret != -1)
                                 {
-                                    thrt++;
+                                    matchedTermCount++;
                                     retrievalArrey[j] = "";
                                 }
                             }
                         }
-                        if (thrt == retrievalArrey.Length)
+                        if (matchedTermCount == retrievalArrey.Length)
                         {
                             colCount = 1;
                             break;
@@ -323,7 +323,7 @@ namespace VGX_LOADER
             string target2 = "";    // 判定対象文字列
             int i = 0;
             int j = 0;
-            int thrt = 0;
+            int matchedTermCount = 0;
             int colCount = 0;
             int ret = 0;
 
@@ -331,7 +331,7 @@ namespace VGX_LOADER
 
             for (; i < 16; i++)
             {
-                thrt = 0;
+                matchedTermCount = 0;
                 //4. DataGridの列ごとに文字列を判定
                 if (i != 4)
                 {
@@ -387,11 +387,11 @@ namespace VGX_LOADER
                             ret = target.IndexOf(target2);
                             if (ret != -1)
                             {
-                                thrt++;
+                                matchedTermCount++;
                                 break;
                             }
                         }
-                        if (thrt != 0)
+                        if (matchedTermCount != 0)
                         {
                             colCount = 1;
                             break;

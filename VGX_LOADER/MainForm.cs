@@ -54,7 +54,7 @@ namespace VGX_LOADER
 		private int m_nInvIndex;
 		private ConnectViewDataLine currentConnect;
 		private bool isLockedConnectionCheck;
-		private int make_funk_cnt;
+		private int funcWindowCount;
 		private Bitmap Toolbar_bmp;
 		private Dialog_Opening opForm;
 		private int mode;
@@ -236,7 +236,7 @@ namespace VGX_LOADER
 					break;
 			}
 
-			make_funk_cnt = 1;
+			funcWindowCount = 1;
 
 			// ツールバー画像の読込
 			Toolbar_bmp = VGX_LOADER.Properties.Resources.Toolbar;
@@ -565,8 +565,8 @@ namespace VGX_LOADER
 				NewMDIChild.NCapa = myFormIni.CapacityIndex;
 				NewMDIChild.NAmpNo = 0;
 				NewMDIChild.SaveFilePath = "";
-				NewMDIChild.FormName = "Function" + make_funk_cnt;
-				make_funk_cnt++;
+				NewMDIChild.FormName = "Function" + funcWindowCount;
+				funcWindowCount++;
 
 				string[] treeName = myFormIni.FilePath.Split('\\', '/');
 				NewMDIChild.FileName = treeName[treeName.Length - 1];
@@ -1732,8 +1732,8 @@ namespace VGX_LOADER
 						NewMDIChild.NCapa = myFormIni.CapacityIndex;
 						NewMDIChild.NAmpNo = myFormFileAmp.ComboBox_INV_Target_index;
 						NewMDIChild.SaveFilePath = "";
-						NewMDIChild.FormName = "Function" + make_funk_cnt;
-						make_funk_cnt++;
+						NewMDIChild.FormName = "Function" + funcWindowCount;
+						funcWindowCount++;
 						
 						string[] treeName = myFormIni.FilePath.Split('\\', '/');
 						NewMDIChild.FileName = treeName[treeName.Length - 1];
@@ -1870,8 +1870,8 @@ namespace VGX_LOADER
         /// </summary>
         public void CreateFuncCodeFormByInverterRead(int index, bool isTraceBack)
         {
-            CreateFuncCodeFormByInverterRead(index, isTraceBack, "Function" + make_funk_cnt);
-            make_funk_cnt++;
+            CreateFuncCodeFormByInverterRead(index, isTraceBack, "Function" + funcWindowCount);
+            funcWindowCount++;
         }
 
         /// <summary>
@@ -2043,8 +2043,8 @@ namespace VGX_LOADER
 							NewMDIChild.NCapa = myFormIni.CapacityIndex;
 							NewMDIChild.NAmpNo = myFormFileTouch.ComboBox_INV_Target_index;
 							NewMDIChild.SaveFilePath = "";
-							NewMDIChild.FormName = "Function" + make_funk_cnt;
-							make_funk_cnt++;
+							NewMDIChild.FormName = "Function" + funcWindowCount;
+							funcWindowCount++;
 							
 							string[] treeName = myFormIni.FilePath.Split('\\', '/');
 							NewMDIChild.FileName = treeName[treeName.Length - 1];
@@ -2167,8 +2167,8 @@ namespace VGX_LOADER
                     case (byte)(Dialog_FileOrTouch.BUTTON_STATUS.ONLINE):			//	=2    
 						FuncCodeForm OnlineMDIChild = new FuncCodeForm(Main_stateSecretDecode);	// CREATE の NewMDIChild と同じスコープのため改名
 						OnlineMDIChild.Activated += new EventHandler(ChangeMenu_FuncCodeFormActive);
-						OnlineMDIChild.FormName = "Function" + make_funk_cnt;
-						make_funk_cnt++;
+						OnlineMDIChild.FormName = "Function" + funcWindowCount;
+						funcWindowCount++;
 						OnlineMDIChild.SaveFilePath = "";
 						OnlineMDIChild.NAmpNo = myFormFileTouch.ComboBox_INV_Target_index;
 
@@ -3364,13 +3364,13 @@ namespace VGX_LOADER
             }
         }
 
-        private bool LatestFileSet(ToolStripMenuItem tsmi, string stf_str, bool flg, string str_no)
+        private bool LatestFileSet(ToolStripMenuItem tsmi, string filePath, bool flg, string str_no)
         {
             bool ret = flg;
 
-            if (stf_str != "NoFile")
+            if (filePath != "NoFile")
             {// ファイルがあったら表示
-                string[] tree2 = stf_str.Split('\\', '/');
+                string[] tree2 = filePath.Split('\\', '/');
                 tsmi.Visible = true;
                 tsmi.Text = str_no + tree2[tree2.Length - 1];
                 ret = false;

@@ -162,8 +162,8 @@ namespace VGX_LOADER
             {
                 // Scrolls only when the newest row is out of view, that is, when the rows no longer
                 // fit; with 40 rows and row 39 hidden, the grid jumps to show row 39.
-                bool isFirstdisplayed = messageGridView.Rows[messageGridView.Rows.Count - 1].Displayed;
-                if (!isFirstdisplayed)
+                bool isNewestRowDisplayed = messageGridView.Rows[messageGridView.Rows.Count - 1].Displayed;
+                if (!isNewestRowDisplayed)
                 {
                     messageGridView.FirstDisplayedScrollingRowIndex = messageGridView.Rows.Count - 1;
                 }

@@ -218,11 +218,11 @@ namespace VGX_LOADER
 						}
 
 						float Gap = 0F;
-						float strBgap = 0F;
-						float strAgap = 0F;
-						float.TryParse(strB, out strBgap);
-						float.TryParse(strA, out strAgap);
-						Gap = strBgap - strAgap;
+						float gapB = 0F;
+						float gapA = 0F;
+						float.TryParse(strB, out gapB);
+						float.TryParse(strA, out gapA);
+						Gap = gapB - gapA;
 						strAB = Gap.ToString();
 						
 						

@@ -83,17 +83,17 @@ namespace VGX_LOADER
                 return;
             }
             
-            UndoFuncCodeRow foo = new UndoFuncCodeRow();
-            foo.Row = rowNo;
-            foo.stroldCodeVal = codeVal;
-            foo.droldCodeVal = drcodeval;
-            foo.noldChg_Flg = chg_flg;
-            foo.byoldInvWriteflg = Inv_flg;
+            UndoFuncCodeRow undoRow = new UndoFuncCodeRow();
+            undoRow.Row = rowNo;
+            undoRow.stroldCodeVal = codeVal;
+            undoRow.droldCodeVal = drcodeval;
+            undoRow.noldChg_Flg = chg_flg;
+            undoRow.byoldInvWriteflg = Inv_flg;
 
-            foo.undoFlg = true;
-            foo.undoinit = true;
+            undoRow.undoFlg = true;
+            undoRow.undoinit = true;
 
-            this.Push(foo);
+            this.Push(undoRow);
         }
     }
 }

@@ -66,11 +66,11 @@ namespace VGX_RTM_Dialog
             int invNumber = 0;
             try
             {
-                string[] tempInvLst = VGX_LOADER.API.GetConnectionInverterList();
-                this.comboBox_InvName.Items.AddRange(tempInvLst);
-                for (int i = 0; i < tempInvLst.Length; i++)
+                string[] inverterList = VGX_LOADER.API.GetConnectionInverterList();
+                this.comboBox_InvName.Items.AddRange(inverterList);
+                for (int i = 0; i < inverterList.Length; i++)
                 {
-                    if (String.Format("{0, 3}", cnInf.nID) == tempInvLst[i].Substring(6, 3))
+                    if (String.Format("{0, 3}", cnInf.nID) == inverterList[i].Substring(6, 3))
                     {
                         invNumber = i;
                     }

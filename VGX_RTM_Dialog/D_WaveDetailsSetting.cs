@@ -275,20 +275,20 @@ namespace VGX_RTM_Dialog
 
             int invNumber = 0;
 
-            string[] tempInvLst;
+            string[] inverterList;
             try
             {
                 // Any exception from reading the list, or from the Substring below, ends InitData
                 // with -1 before anything else is set up.
-                tempInvLst = VGX_LOADER.API.GetConnectionInverterList();
-                this.comboBox_InvName.Items.AddRange(tempInvLst);
+                inverterList = VGX_LOADER.API.GetConnectionInverterList();
+                this.comboBox_InvName.Items.AddRange(inverterList);
 
-                for (int i = 0; i < tempInvLst.Length; i++)
+                for (int i = 0; i < inverterList.Length; i++)
                 {
                     string invNumberStr;
                     // Characters 6 to 8 of each entry are compared with the stored ID
                     // right-aligned to three columns. For example, ID 5 becomes "  5".
-                    invNumberStr = tempInvLst[i].Substring(6, 3);
+                    invNumberStr = inverterList[i].Substring(6, 3);
                     if (String.Format("{0, 3}", cnInf.nID) == invNumberStr)
                     {
                         // There is no break, so the last matching entry wins. With no match the

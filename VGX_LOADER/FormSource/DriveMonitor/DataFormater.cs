@@ -21,12 +21,12 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// <summary>
         /// 解析一覧
         /// </summary>
-        /// <param name="sauce1"></param>
-        /// <param name="sause2"></param>
+        /// <param name="source1"></param>
+        /// <param name="source2"></param>
         /// <param name="list"></param>
         /// <param name="type"></param>
         /// <returns></returns>
-        public static string Format(ushort sauce1, ushort sause2, List<string> list, FormatType type)
+        public static string Format(ushort source1, ushort source2, List<string> list, FormatType type)
         {
             string ret = string.Empty;
             try
@@ -35,99 +35,99 @@ namespace VGX_LOADER.FormSource.DriveMonitor
                 {
                     // 解析なし
                     case FormatType.None:
-                        ret = Convert.ToString(sauce1);
+                        ret = Convert.ToString(source1);
                         break;
                     // uint1
                     case FormatType.UInt1:
-                        ret = Convert.ToString(sauce1);
+                        ret = Convert.ToString(source1);
                         break;
                     // uint2
                     case FormatType.UInt2:
-                        ret = Convert.ToString(sauce1 * 2);
+                        ret = Convert.ToString(source1 * 2);
                         break;
                     // ufract1
                     case FormatType.UFract1:
-                        ret = Convert.ToString(sauce1 * 0.1);
+                        ret = Convert.ToString(source1 * 0.1);
                         break;
                     // ufract2
                     case FormatType.UFract2:
-                        ret = Convert.ToString(sauce1 * 0.01);
+                        ret = Convert.ToString(source1 * 0.01);
                         break;
                     // ufract3
                     case FormatType.UFract3:
-                        ret = Convert.ToString(sauce1 * 0.001);
+                        ret = Convert.ToString(source1 * 0.001);
                         break;
                     // int1
                     case FormatType.Int1:
-                        ret = Convert.ToString((short)sauce1);
+                        ret = Convert.ToString((short)source1);
                         break;
                     // fract1
                     case FormatType.Fract1:
-                        ret = Convert.ToString((short)sauce1 * 0.1);
+                        ret = Convert.ToString((short)source1 * 0.1);
                         break;
                     // fract2
                     case FormatType.Fract2:
-                        ret = Convert.ToString((short)sauce1 * 0.01);
+                        ret = Convert.ToString((short)source1 * 0.01);
                         break;
                     // fract3
                     case FormatType.Fract3:
-                        ret = Convert.ToString((short)sauce1 * 0.001);
+                        ret = Convert.ToString((short)source1 * 0.001);
                         break;
                     // 16進数
                     case FormatType.Hex:
-                        ret = string.Format("{0:X4}", (int)sauce1);
+                        ret = string.Format("{0:X4}", (int)source1);
                         break;
                     // ufloat1
                     case FormatType.UFloat1:
-                        ret = AnlysisUFloat1(sauce1);
+                        ret = AnlysisUFloat1(source1);
                         break;
                     // ufloat2
                     case FormatType.UFloat2:
-                        ret = AnlysisUFloat2(sauce1);
+                        ret = AnlysisUFloat2(source1);
                         break;
                     // アラームコード/ｱﾗｰﾑ履歴
                     case FormatType.AlarmFactor:
                     case FormatType.AlarmHistory:
-                        ret = AnlysisAlarmCode(sauce1, list);
+                        ret = AnlysisAlarmCode(source1, list);
                         break;
                     // インバータ容量(Cコード)
                     case FormatType.InverterCapacity:
-                        ret = AnlysisInverterCapacity(sauce1);
+                        ret = AnlysisInverterCapacity(source1);
                         break;
                     // インバータ形名(Fコード)
                     case FormatType.InverterType:
-                        ret = AnlysisInverterType(sauce1, sause2);
+                        ret = AnlysisInverterType(source1, source2);
                         break;
                     // 周波数表示
                     case FormatType.Speed:
-                        ret = AnlysisSpeed(sauce1, sause2);
+                        ret = AnlysisSpeed(source1, source2);
                         break;
                     // モータ出力
                     case FormatType.MotorOut:
-                        ret = AnlysisMotorOut(sauce1);
+                        ret = AnlysisMotorOut(source1);
                         break;
                     // EN端子バリアブル
                     case FormatType.ENTerminal:
-                        ret = AnlysisEMTerminal(sauce1);
+                        ret = AnlysisEMTerminal(source1);
                         break;
                     // 給電された電力量(アクティブエネルギー)
                     case FormatType.ElectricPower:
-                        ret = AnlysisElectricPower(sauce1);
+                        ret = AnlysisElectricPower(source1);
                         break;
                     // デートタイムYYMM
                     case FormatType.DateTimeYYMM:
-                        ret = AnlysisDateTimeYYMM(sauce1);
+                        ret = AnlysisDateTimeYYMM(source1);
                         break;
                     // デートタイムDDHH
                     case FormatType.DateTimeDDHH:
-                        ret = AnlysisDataTimeDDHH(sauce1);
+                        ret = AnlysisDataTimeDDHH(source1);
                         break;
                     // デートタイムMMSS
                     case FormatType.DateTimeMMSS:
-                        ret = AnlysisDataTimeMMSS(sauce1);
+                        ret = AnlysisDataTimeMMSS(source1);
                         break;
                     default:
-                        ret = Convert.ToString(sauce1);
+                        ret = Convert.ToString(source1);
                         break;
                 }
             }
@@ -140,29 +140,29 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// <summary>
         /// 解析一覧
         /// </summary>
-        /// <param name="sauce1"></param>
-        /// <param name="sause2"></param>
+        /// <param name="source1"></param>
+        /// <param name="source2"></param>
         /// <param name="list"></param>
         /// <param name="type"></param>
         /// <returns></returns>
-        public static string Format(ushort sauce1, ushort sause2, List<string> list, string type)
+        public static string Format(ushort source1, ushort source2, List<string> list, string type)
         {
             int ret = 0;
             bool flg = int.TryParse(type, out ret);
             if (flg)
             {
-                return Format(sauce1, sause2, list, (FormatType)ret);
+                return Format(source1, source2, list, (FormatType)ret);
             }
             else
             {
                 flg = Enum.IsDefined(typeof(FormatType), type);
                 if (flg)
                 {
-                    return Format(sauce1, sause2, list, (FormatType)Enum.Parse(typeof(FormatType), type));
+                    return Format(source1, source2, list, (FormatType)Enum.Parse(typeof(FormatType), type));
                 }
                 else
                 {
-                    return Format(sauce1, sause2, list, FormatType.None);
+                    return Format(source1, source2, list, FormatType.None);
                 }
             }
         }
@@ -222,12 +222,12 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// <summary>
         /// ufloat1の解析
         /// </summary>
-        /// <param name="sauce"></param>
+        /// <param name="source"></param>
         /// <returns></returns>
-        private static string AnlysisUFloat1(ushort sauce)
+        private static string AnlysisUFloat1(ushort source)
         {
-            double ret = sauce & 0x3FF;
-            switch ((sauce & 0xC00) >> 0xA)
+            double ret = source & 0x3FF;
+            switch ((source & 0xC00) >> 0xA)
             {
                 case 0:
                     ret *= 0.01;
@@ -247,12 +247,12 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// <summary>
         /// ufloat2の解析
         /// </summary>
-        /// <param name="sauce"></param>
+        /// <param name="source"></param>
         /// <returns></returns>
-        private static string AnlysisUFloat2(ushort sauce)
+        private static string AnlysisUFloat2(ushort source)
         {
-            double ret = sauce & 0x3FFF;
-            switch ((sauce & 0xC000) >> 0xE)
+            double ret = source & 0x3FFF;
+            switch ((source & 0xC000) >> 0xE)
             {
                 case 0:
                     ret *= 0.01;
@@ -272,12 +272,12 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// <summary>
         /// アラームコードの解析
         /// </summary>
-        /// <param name="sauce"></param>
+        /// <param name="source"></param>
         /// <param name="formatList"></param>
         /// <returns></returns>
-        private static string AnlysisAlarmCode(ushort sauce, List<string> formatList)
+        private static string AnlysisAlarmCode(ushort source, List<string> formatList)
         {
-            int code = (sauce & 0xFF);
+            int code = (source & 0xFF);
             if (formatList == null)
             {
                 return UNDEFINED_TXT;
@@ -294,12 +294,12 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// <summary>
         /// インバータ容量の解析
         /// </summary>
-        /// <param name="sauce"></param>
+        /// <param name="source"></param>
         /// <returns></returns>
-        private static string AnlysisInverterCapacity(ushort sauce)
+        private static string AnlysisInverterCapacity(ushort source)
         {
             string value = string.Empty;
-            switch (sauce)
+            switch (source)
             {
                 case 0:
                     value = "0.05";
@@ -415,28 +415,28 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// <summary>
         /// インバータ形名の解析
         /// </summary>
-        /// <param name="sauce1"></param>
+        /// <param name="source1"></param>
         /// <param name="sauce2"></param>
         /// <returns></returns>
-        private static string AnlysisInverterType(ushort sauce1, ushort sauce2)
+        private static string AnlysisInverterType(ushort source1, ushort sauce2)
         {
             // インバータ形名
-            string type = AnlysisInverterTypeName(sauce1);
+            string type = AnlysisInverterTypeName(source1);
             if (type == UNDEFINED_TXT)
                 return UNDEFINED_TXT;
 
             // インバータ世代
-            string gene = AnlysisInverterTypeGenelatioon(sauce1);
+            string gene = AnlysisInverterTypeGenelatioon(source1);
             if (gene == UNDEFINED_TXT)
                 return UNDEFINED_TXT;
 
             // インバータ向け
-            string target = AnlysisInverterTypeTarget(sauce1);
+            string target = AnlysisInverterTypeTarget(source1);
             if (target == UNDEFINED_TXT)
                 return UNDEFINED_TXT;
 
             // インバータ定格
-            string volt = AnlysisInverterTypeVoltage(sauce1);
+            string volt = AnlysisInverterTypeVoltage(source1);
             if (volt == UNDEFINED_TXT)
                 return UNDEFINED_TXT;
 
@@ -448,9 +448,9 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             string ret = String.Format("FRN{0}{1}{2}S{3}{4}", capa, type, gene, volt, target);
             return ret;
         }
-        private static string AnlysisInverterTypeName(ushort sauce)
+        private static string AnlysisInverterTypeName(ushort source)
         {
-            int value = sauce & 0xF000;
+            int value = source & 0xF000;
             value >>= 12;
 
             string ret;
@@ -504,9 +504,9 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             }
             return ret;
         }
-        private static string AnlysisInverterTypeGenelatioon(ushort sauce)
+        private static string AnlysisInverterTypeGenelatioon(ushort source)
         {
-            int value = sauce & 0xF00;
+            int value = source & 0xF00;
             value >>= 8;
 
             string ret;
@@ -527,9 +527,9 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             }
             return ret;
         }
-        private static string AnlysisInverterTypeTarget(ushort sauce)
+        private static string AnlysisInverterTypeTarget(ushort source)
         {
-            int value = sauce & 0xF0;
+            int value = source & 0xF0;
             value >>= 4;
 
             string ret;
@@ -556,9 +556,9 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             }
             return ret;
         }
-        private static string AnlysisInverterTypeVoltage(ushort sauce)
+        private static string AnlysisInverterTypeVoltage(ushort source)
         {
-            int value = sauce & 0xF;
+            int value = source & 0xF;
 
             string ret;
             switch (value)
@@ -587,10 +587,10 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             }
             return ret;
         }
-        private static string AnlysisInverterTypeCapacity(ushort sauce)
+        private static string AnlysisInverterTypeCapacity(ushort source)
         {
             string ret;
-            switch (sauce)
+            switch (source)
             {
                 case 0:
                     ret = "0.75";
@@ -827,24 +827,24 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// <summary>
         /// 速度の解析
         /// </summary>
-        /// <param name="sauce1"></param>
+        /// <param name="source1"></param>
         /// <param name="sauce2"></param>
         /// <returns></returns>
-        private static string AnlysisSpeed(ushort sauce1, ushort sauce2)
+        private static string AnlysisSpeed(ushort source1, ushort sauce2)
         {
-            double value = (double)sauce2 / 20000 * sauce1;
+            double value = (double)sauce2 / 20000 * source1;
             string ret = Math.Round(value, 0, MidpointRounding.AwayFromZero).ToString();
             return ret;
         }
         /// <summary>
         /// モータ出力の解析
         /// </summary>
-        /// <param name="sauce"></param>
+        /// <param name="source"></param>
         /// <returns></returns>
-        private static string AnlysisMotorOut(ushort sauce)
+        private static string AnlysisMotorOut(ushort source)
         {
             string ret;
-            switch (sauce)
+            switch (source)
             {
                 case 0:
                     ret = "kW";
@@ -861,12 +861,12 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// <summary>
         /// EN端子バリアブルの解析
         /// </summary>
-        /// <param name="sauce"></param>
+        /// <param name="source"></param>
         /// <returns></returns>
-        private static string AnlysisEMTerminal(ushort sauce)
+        private static string AnlysisEMTerminal(ushort source)
         {
-            bool EN1_out = ((sauce & 0x1) == 0x0) ? false : true;
-            bool EN2_out = ((sauce & 0x2) == 0x0) ? false : true;
+            bool EN1_out = ((source & 0x1) == 0x0) ? false : true;
+            bool EN2_out = ((source & 0x2) == 0x0) ? false : true;
 
             string ret = string.Empty;
             if (EN1_out)
@@ -882,12 +882,12 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// <summary>
         /// 給電された電力量(アクティブエネルギー)の解析
         /// </summary>
-        /// <param name="sauce"></param>
+        /// <param name="source"></param>
         /// <returns></returns>
-        private static string AnlysisElectricPower(ushort sauce)
+        private static string AnlysisElectricPower(ushort source)
         {
-            uint code = (uint)((sauce & 0xC000) >> 0xE);
-            uint power = (uint)(sauce & 0x3FFF);
+            uint code = (uint)((source & 0xC000) >> 0xE);
+            uint power = (uint)(source & 0x3FFF);
             double ret;
             switch (code)
             {
@@ -910,20 +910,20 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// <summary>
         /// デートタイムYYMMの解析
         /// </summary>
-        /// <param name="sauce"></param>
+        /// <param name="source"></param>
         /// <returns></returns>
-        private static string AnlysisDateTimeYYMM(ushort sauce)
+        private static string AnlysisDateTimeYYMM(ushort source)
         {
-            string err = string.Format("[0x{0:X4}]", sauce);
+            string err = string.Format("[0x{0:X4}]", source);
             StringBuilder builder = new StringBuilder();
-            int data = (sauce & 0xFF00) >> 0x8;
+            int data = (source & 0xFF00) >> 0x8;
             if (data < 0 || 99 < data)
             {
                 return err;
             }
             builder.AppendFormat(Resources.Str_DataFormat_Year, 2000 + data);
 
-            data = (sauce & 0xFF);
+            data = (source & 0xFF);
             if (data < 1 || 12 < data)
             {
                 return err;
@@ -934,20 +934,20 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// <summary>
         /// デートタイムDDHHの解析
         /// </summary>
-        /// <param name="sauce"></param>
+        /// <param name="source"></param>
         /// <returns></returns>
-        private static string AnlysisDataTimeDDHH(ushort sauce)
+        private static string AnlysisDataTimeDDHH(ushort source)
         {
-            string err = string.Format("[0x{0:X4}]", sauce);
+            string err = string.Format("[0x{0:X4}]", source);
             StringBuilder builder = new StringBuilder();
-            int data = (sauce & 0xFF00) >> 0x8;
+            int data = (source & 0xFF00) >> 0x8;
             if (data < 1 || 31 < data)
             {
                 return err;
             }
             builder.AppendFormat(Resources.Str_DataFormat_Day, data);
 
-            data = (sauce & 0xFF);
+            data = (source & 0xFF);
             if (data < 0 || 23 < data)
             {
                 return err;
@@ -958,20 +958,20 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// <summary>
         /// デートタイムMMSSの解析
         /// </summary>
-        /// <param name="sauce"></param>
+        /// <param name="source"></param>
         /// <returns></returns>
-        private static string AnlysisDataTimeMMSS(ushort sauce)
+        private static string AnlysisDataTimeMMSS(ushort source)
         {
-            string err = string.Format("[0x{0:X4}]", sauce);
+            string err = string.Format("[0x{0:X4}]", source);
             StringBuilder builder = new StringBuilder();
-            int data = (sauce & 0xFF00) >> 0x8;
+            int data = (source & 0xFF00) >> 0x8;
             if (data < 0 || 59 < data)
             {
                 return err;
             }
             builder.AppendFormat(Resources.Str_DataFormat_Miniute, data);
 
-            data = (sauce & 0xFF);
+            data = (source & 0xFF);
             if (data < 0 || 59 < data)
             {
                 return err;

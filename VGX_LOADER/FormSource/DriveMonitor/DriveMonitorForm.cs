@@ -1718,7 +1718,7 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             String prevFunc = "";
             String prevData = "";
 
-            UInt16 prevus = 0;
+            UInt16 previousValue = 0;
 
             for (Int32 i = 0; i < ioMonitorData.Count; i++)
             {
@@ -1749,7 +1749,7 @@ namespace VGX_LOADER.FormSource.DriveMonitor
                             if (readData != ERR_TXT)
                             {
                                 UInt16 iData = Convert.ToUInt16(readData);
-                                prevus = iData;   // 出力側が同じ機能コードで使う値
+                                previousValue = iData;   // 出力側が同じ機能コードで使う値
                                 Boolean isClose = (String)dataSet.Tables[INPUT_DS].Rows[i][NORMAL_COL] == CLOSE;
                                 Boolean isCloseInverse = ioMonitorData[i].NomalFunctionCode.ToUpper() == CLOSE.ToUpper();
                                 isClose = isClose && !isCloseInverse;
@@ -1792,12 +1792,12 @@ namespace VGX_LOADER.FormSource.DriveMonitor
                                 UInt16 iData = 0;
                                 if (prevFunc == ioMonitorData[i].FunctionCode)
                                 {
-                                    iData = prevus;
+                                    iData = previousValue;
                                 }
                                 else
                                 {
                                     iData = ReadInverterNumber(ioMonitorData[i].FunctionCode);
-                                    prevus = iData;
+                                    previousValue = iData;
                                     prevFunc = ioMonitorData[i].FunctionCode;
                                 }
                                 if (((iData >> ioMonitorData[i].ReferenceBitPositon) & 0x0001) == 1)
