@@ -657,7 +657,7 @@ namespace VGX_LOADER
 
         /// <summary>
         /// VG5 互換モード (n80 = 2) で表示する機能コード・頭文字か。
-        /// The commit holds no rule for it; this one is derived from the n80 view: with n80 = 2 the window shows
+        /// Derived from the n80 view: with n80 = 2 the window shows
         /// only the codes and group nodes this accepts, with n80 = 0/1 only the others. The group tree and its
         /// rows ask by initial, the full list by code, so the answer must follow the initial alone (a code
         /// counts by its leading letters: "SF01" by "SF"). The definition file names the compatible-mode

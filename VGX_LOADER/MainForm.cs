@@ -2165,7 +2165,7 @@ namespace VGX_LOADER
 						break;
 
                     case (byte)(Dialog_FileOrTouch.BUTTON_STATUS.ONLINE):			//	=2    
-						FuncCodeForm OnlineMDIChild = new FuncCodeForm(Main_stateSecretDecode);	// CREATE の NewMDIChild と同じスコープのため改名
+						FuncCodeForm OnlineMDIChild = new FuncCodeForm(Main_stateSecretDecode);
 						OnlineMDIChild.Activated += new EventHandler(ChangeMenu_FuncCodeFormActive);
 						OnlineMDIChild.FormName = "Function" + funcWindowCount;
 						funcWindowCount++;
@@ -2343,7 +2343,7 @@ namespace VGX_LOADER
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 			foreach (Form ch in this.MdiChildren)
 			{
-				if (ch.GetType().FullName == "VGX_LOADER.FormSource.DriveMonitor.DriveMonitorForm")	// 実際の型名で探す（旧名では毎回新しい画面が開いた）
+				if (ch.GetType().FullName == "VGX_LOADER.FormSource.DriveMonitor.DriveMonitorForm")	// 実際の型名で探す
 				{
 					NewMDIChild = (DriveMonitorForm)ch;
 					ch.Activate();

@@ -1,7 +1,7 @@
 /*
  * Model codes (WrapFuncCodeCollection.getModelCode) of the VG7 inverters, whose values the function-code
- * window shows with the VG7 formats (FuncCodeForm.IsVG7). The first commit does not hold the codes; these
- * are two codes that no shipped definition file uses (the simulated model is 6).
+ * window shows with the VG7 formats (FuncCodeForm.IsVG7): two placeholder codes that no shipped definition
+ * file uses (the simulated model is 6).
  */
 namespace VGX_LOADER
 {

@@ -1,5 +1,5 @@
 /*
- * The trace window's own definitions that its other parts use but the first commit does not hold:
+ * The trace window's own definitions that its other parts use:
  * the LOGFONT the axis font is measured with, the trigger and trace status bits the trace library
  * reports (GetTriggerStatus, GetRealTimeTraceStatus), the channel counts, and the graph tab's
  * channel rows (InitCHViewTab / OnUpdateViewTub).

@@ -1,8 +1,8 @@
 /*
  * The trace window's line kinds, as Dialog_LineSet lists them: the index of each kind is the value
  * stored in graphLine (nChLineKind, nGridLineKind, nCur*LineKind) and handed to the graph's *Line /
- * *Ln properties. This part joins the window's other parts (public partial class RealTimeTraceForm :
- * Form); it names no base class so that it also stands alone until they are built.
+ * *Ln properties. The main part of the window (public partial class RealTimeTraceForm : Form) names the
+ * base class.
  */
 namespace VGX_LOADER
 {

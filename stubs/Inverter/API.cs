@@ -1,7 +1,7 @@
 /*
  * Stand-in for the maker's communication library FLoader.dll (can't be had): the Loader_* entries
  * that the program calls through VGX_LOADER.API, answered by the simulated inverter (SimInverter).
- * 0 = OK. Later parts add their own entries in other partial files.
+ * 0 = OK. The entries of each area lie in the other partial files (API.*.cs).
  */
 namespace VGX_LOADER
 {

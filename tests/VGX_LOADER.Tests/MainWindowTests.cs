@@ -541,7 +541,7 @@ namespace VGX_LOADER.Tests
             });
         }
 
-        // Issue 12: every visible control of the main windows has a size inside its parent, and the labelled ones a text.
+        // Every visible control of the main windows has a size inside its parent, and the labelled ones a text.
         [Fact]
         public void WindowsShowTheirControlsSizedAndLabelled()
         {
