@@ -528,7 +528,7 @@ namespace VGX_LOADER {
                 this.RootNode.Nodes.Add("EditNode", "Edited");
                 this.RootNode.Nodes.Add("InvErrNode", "Errors");
                 TreeNode userNode = this.RootNode.Nodes.Add("UserNode", "User sets");
-                for (int i = 1; i <= 5; i++)
+                for (int i = 1; i <= NORMAL_USER_DEFINITION_NODE; i++)
                 {
                     userNode.Nodes.Add("User" + i, "User set " + i);
                 }

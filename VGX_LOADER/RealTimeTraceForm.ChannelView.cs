@@ -929,7 +929,7 @@ namespace VGX_LOADER
 
             if (graphLine != null)
             {
-                graphLine.nGridSubAxisLineNum = (Int16)4;
+                graphLine.nGridSubAxisLineNum = 4;
             }
             axGrpVGLdr1.FuncGrpDraw(1);
         }
@@ -946,7 +946,7 @@ namespace VGX_LOADER
 
             if (graphLine != null)
             {
-                graphLine.nGridSubAxisLineNum = (Int16)5;
+                graphLine.nGridSubAxisLineNum = 5;
             }
             axGrpVGLdr1.FuncGrpDraw(1);
         }

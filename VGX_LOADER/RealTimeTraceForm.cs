@@ -421,8 +421,7 @@ namespace VGX_LOADER
             float nGageWidth = axGrpVGLdr1.Width - nxPos;
             float nRightBarPos = nGageWidth / GRID_SIZE;
             float fTime = nRightBarPos * getViewGraphTime();
-            double nGrpRigthIndex = fTime / getSamplingTime();
-            return nGrpRigthIndex;
+            return fTime / getSamplingTime();
         }
 
         private bool IsGpaphRectangle(int x, int y, out int pnDataIndex, out int pnPageEnd)

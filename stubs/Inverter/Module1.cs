@@ -21,7 +21,7 @@ internal static unsafe partial class Module1
     /// </summary>
     public static ushort convertInverterKisyuCodeToApply(ushort code, ushort generation)
     {
-        return (ushort)((code == 1 && generation == 3) ? 6 : 0);
+        return (ushort)((code == 1 && generation == 3) ? VGX_LOADER.MainForm.X_INV_KISYU_VG1 : 0);
     }
 
     /// <summary>機能コードをまとめて読込む (種別 fAdrH[i], 番号 readNo[i])。0 = 正常</summary>

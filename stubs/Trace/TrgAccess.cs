@@ -18,6 +18,7 @@
 using System;
 using System.Diagnostics;
 using System.Threading;
+using VGX_RTM_Dialog;
 
 /// <summary>トレースバックバンク読込み結果（バンク項目ごとに1ワード）</summary>
 public class WrapTraceBackBankReadInfo
@@ -328,7 +329,8 @@ public unsafe class TrgAccess
             ANALOG_WAVEINF a = wave.astAnalogCh[ch];
             if (a.bTrgFlg != 1) continue;
             double v = Disp(a, t), p = Disp(a, tPrev);
-            bool hit = (a.byTrgEdge == 1 && p < a.fTrgValue && v >= a.fTrgValue) || (a.byTrgEdge == 2 && p > a.fTrgValue && v <= a.fTrgValue);
+            bool hit = (a.byTrgEdge == D_WaveDetailsSetting.EDGE_UP && p < a.fTrgValue && v >= a.fTrgValue)
+                || (a.byTrgEdge == D_WaveDetailsSetting.EDGE_DOWN && p > a.fTrgValue && v <= a.fTrgValue);
             any |= hit;
             all &= latched[ch] |= hit;
         }
@@ -336,9 +338,10 @@ public unsafe class TrgAccess
             DIGITAL_WAVEINF d = wave.astDigitalCh[ch];
             if (d.bTrgFlg != 1) continue;
             bool v = SimTrace.Digital(d, t), p = SimTrace.Digital(d, tPrev);
-            bool hit = (d.byTrgEdge == 1 && !p && v) || (d.byTrgEdge == 2 && p && !v) || (d.byTrgEdge == 3 && !v) || (d.byTrgEdge == 4 && v);
+            bool hit = (d.byTrgEdge == D_WaveDetailsSetting.EDGE_UP && !p && v) || (d.byTrgEdge == D_WaveDetailsSetting.EDGE_DOWN && p && !v)
+                || (d.byTrgEdge == D_WaveDetailsSetting.EDGE_L_LEVEL && !v) || (d.byTrgEdge == D_WaveDetailsSetting.EDGE_H_LEVEL && v);
             any |= hit;
-            all &= (d.byTrgEdge >= 3) ? hit : (latched[8 + ch] |= hit);
+            all &= (d.byTrgEdge >= D_WaveDetailsSetting.EDGE_L_LEVEL) ? hit : (latched[Define.RTM_MAXANALOGBLOCKS + ch] |= hit);
         }
         return (Data.Orand != 0) ? all : any;
     }

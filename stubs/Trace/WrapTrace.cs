@@ -58,7 +58,7 @@ internal unsafe sealed class TraceChannelBuffers
 /// <summary>アナログ８チャンネルとデジタル１６ビット（サンプルごとに１ワード）のトレースデータ</summary>
 public unsafe class WrapTraceData
 {
-    private const int Analog = 8;
+    private const int Analog = Define.RTM_MAXANALOGBLOCKS;
     private readonly TraceChannelBuffers data = new TraceChannelBuffers(Analog + 1);     // Ch1～Ch8, Chd
     private readonly TraceChannelBuffers view = new TraceChannelBuffers(Analog);
 
@@ -137,8 +137,8 @@ public unsafe class WrapTraceData
 /// <summary>デジタル１６チャンネルのビットデータ（サンプルごとに１バイト）</summary>
 public unsafe class WrapTraceDigitalDataArea
 {
-    private readonly TraceChannelBuffers data = new TraceChannelBuffers(16);
-    private readonly TraceChannelBuffers view = new TraceChannelBuffers(16);
+    private readonly TraceChannelBuffers data = new TraceChannelBuffers(Define.RTM_MAXDIGITALBLOCKS);
+    private readonly TraceChannelBuffers view = new TraceChannelBuffers(Define.RTM_MAXDIGITALBLOCKS);
 
     public void CreateBuffer(int size)
     {
@@ -220,7 +220,7 @@ public unsafe class WrapTraceDigitalDataArea
 /// <summary>デジタル１６チャンネルのグリッチデータ（サンプルごとに１バイト）</summary>
 public class WrapTraceDigitalGritchArea
 {
-    private readonly TraceChannelBuffers data = new TraceChannelBuffers(16);
+    private readonly TraceChannelBuffers data = new TraceChannelBuffers(Define.RTM_MAXDIGITALBLOCKS);
 
     public void CreateBuffer(int size)
     {

@@ -8,7 +8,7 @@ namespace VGX_LOADER.Tests
 {
     public class FuncCodeDataTests
     {
-        private const short SIM = 256;
+        private const short SIM = SimInverter.SIM_ID;
 
         // The definition file of the simulated model (model code 6), found as Dialog_FuncCode_SettingSelect does.
         private static unsafe string definePath()

@@ -15,7 +15,7 @@ namespace VGX_LOADER.Tests
     [Collection("SimInverter")]
     public class FuncCodeWindowTests : IDisposable
     {
-        private const short SIM = 256;
+        private const short SIM = SimInverter.SIM_ID;
         // MainForm sets the definition files' language; it is put back for the tests that run next.
         private readonly int country = API.TargetCountry;
         private readonly MainForm main = new MainForm(new string[0], 0);

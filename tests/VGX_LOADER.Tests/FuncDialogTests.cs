@@ -14,7 +14,7 @@ namespace VGX_LOADER.Tests
     [Collection("SimInverter")]
     public class FuncDialogTests
     {
-        private const short SIM = 256;
+        private const short SIM = SimInverter.SIM_ID;
 
         private static T Find<T>(Control parent, string name) where T : Control
         {

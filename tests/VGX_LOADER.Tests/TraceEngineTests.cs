@@ -11,7 +11,7 @@ namespace VGX_LOADER.Tests
     [Collection("SimInverter")]
     public class TraceEngineTests
     {
-        private const int Sim = 256;
+        private const int Sim = SimInverter.SIM_ID;
 
         // 波形詳細設定と同じく、設定ファイルの信号源（アナログ項目の番号、デジタルは先頭の FWD）をチャンネルへ写す
         private static RtmDoc NewDoc(TraceMode mode, params int[] analogItems)
