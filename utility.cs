@@ -17,7 +17,7 @@ public partial class Utility
     /// </summary>
     public static unsafe string ToSystemStr(NativeString* str, Encoding encoding)
     {
-        return new string(Module1.ejm(str), 0, (int)Module1.ejn(str), encoding);
+        return new string(Module1.StringChars(str), 0, (int)Module1.StringLength(str), encoding);
     }
 
     /// <summary>

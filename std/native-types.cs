@@ -7,12 +7,12 @@ namespace std
     {
         public static unsafe void CopyFrom(NativeString* target, NativeString* source)
         {
-            Module1.ehc(target, source);
+            Module1.CopyString(target, source);
         }
 
         public static unsafe void Destroy(NativeString* target)
         {
-            Module1.ehd(target);
+            Module1.DestroyString(target);
         }
     }
 
@@ -20,7 +20,7 @@ namespace std
     {
         public static unsafe void CopyFrom(NativeRef* target, NativeRef* source)
         {
-            Module1.dzx(target, source);
+            Module1.CopyRef(target, source);
         }
     }
 
@@ -29,12 +29,12 @@ namespace std
     {
         public static unsafe void CopyFrom(NativeBlock* target, NativeBlock* source)
         {
-            Module1.eif(target, source);
+            Module1.CopyBlock(target, source);
         }
 
         public static unsafe void Destroy(NativeBlock* target)
         {
-            Module1.eig(target);
+            Module1.DestroyBlock(target);
         }
     }
 
@@ -42,7 +42,7 @@ namespace std
     {
         public static unsafe void CopyFrom(NativeHandle* target, NativeHandle* source)
         {
-            Module1.ehl(target, source);
+            Module1.CopyHandle(target, source);
         }
     }
 }

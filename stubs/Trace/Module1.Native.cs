@@ -10,25 +10,25 @@ using std;
 internal static unsafe partial class Module1
 {
     // std::string のコピー
-    internal static void ehc(NativeString* target, NativeString* source)
+    internal static void CopyString(NativeString* target, NativeString* source)
     {
         *target = *source;
     }
 
     // std::string の破棄
-    internal static void ehd(NativeString* target)
+    internal static void DestroyString(NativeString* target)
     {
         *target = default(NativeString);
     }
 
     // std::string::c_str
-    internal static sbyte* ejm(NativeString* str)
+    internal static sbyte* StringChars(NativeString* str)
     {
         return (sbyte*)str;
     }
 
     // std::string::length
-    internal static uint ejn(NativeString* str)
+    internal static uint StringLength(NativeString* str)
     {
         sbyte* p = (sbyte*)str;
         uint len = 0;
@@ -39,22 +39,22 @@ internal static unsafe partial class Module1
         return len;
     }
 
-    internal static void dzx(NativeRef* target, NativeRef* source)
+    internal static void CopyRef(NativeRef* target, NativeRef* source)
     {
         *target = *source;
     }
 
-    internal static void eif(NativeBlock* target, NativeBlock* source)
+    internal static void CopyBlock(NativeBlock* target, NativeBlock* source)
     {
         *target = *source;
     }
 
-    internal static void eig(NativeBlock* target)
+    internal static void DestroyBlock(NativeBlock* target)
     {
         *target = default(NativeBlock);
     }
 
-    internal static void ehl(NativeHandle* target, NativeHandle* source)
+    internal static void CopyHandle(NativeHandle* target, NativeHandle* source)
     {
         *target = *source;
     }
