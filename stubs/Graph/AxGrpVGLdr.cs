@@ -21,7 +21,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Globalization;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace AxGRPVGLDRLib
@@ -316,15 +315,6 @@ namespace AxGRPVGLDRLib
 
         #region 座標
 
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
-        private class LOGFONT
-        {
-            public int lfHeight, lfWidth, lfEscapement, lfOrientation, lfWeight;
-            public byte lfItalic, lfUnderline, lfStrikeOut, lfCharSet, lfOutPrecision, lfClipPrecision, lfQuality, lfPitchAndFamily;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
-            public string lfFaceName;
-        }
-
         private string fontKey;
         private int textHeight = 12, textWidth = 6;
 
@@ -334,7 +324,7 @@ namespace AxGRPVGLDRLib
             string key = XYTxtFont + "/" + XYTxtFontSize;
             if (key == fontKey) return;
             fontKey = key;
-            LOGFONT lf = new LOGFONT();
+            VGX_LOADER.RealTimeTraceForm.LOGFONT lf = new VGX_LOADER.RealTimeTraceForm.LOGFONT();
             using (Font font = new Font(XYTxtFont, Math.Max(XYTxtFontSize, 1)))
             {
                 font.ToLogFont(lf);
