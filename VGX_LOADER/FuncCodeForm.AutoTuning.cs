@@ -237,7 +237,7 @@ namespace VGX_LOADER
 			this.LET_dataGridView.Columns[7].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 			this.LET_dataGridView.Columns[8].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 			this.LET_dataGridView.Columns[9].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-            this.LET_dataGridView.Columns[COLUMNS_HEADER_WIDTH].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+            this.LET_dataGridView.Columns[10].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 			this.LET_dataGridView.Columns[11].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 			this.LET_dataGridView.Columns[12].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 			this.LET_dataGridView.Columns[13].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;

@@ -297,7 +297,7 @@ namespace VGX_LOADER
             this.setDataGrid_RunWrite(i, (sbyte)tmpstParaMem.getNoChangableWhileDrivingFlg());
 
             // The step 9
-            this.LET_dataGridView.Rows[i].Cells[COLUMNS_HEADER_WIDTH].Value = tmpstParaMem.getStep().ToString();
+            this.LET_dataGridView.Rows[i].Cells[10].Value = tmpstParaMem.getStep().ToString();
 
             // The unit 10
             this.LET_dataGridView.Rows[i].Cells[11].Value = tmpstParaMem.getUnit();
