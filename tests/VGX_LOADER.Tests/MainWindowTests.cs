@@ -517,7 +517,7 @@ namespace VGX_LOADER.Tests
             });
         }
 
-        // B6: the settings dialog copies one tab's settings onto another.
+        // B6: the settings dialog copies one tab's settings, its all-select tick included, onto another.
         [Fact]
         public void B6_SettingsCopyOneTabOntoAnother()
         {
@@ -532,12 +532,18 @@ namespace VGX_LOADER.Tests
                     Press(tabs[0], "button_Copy");
                     tabs.SelectedIndex = 1;
                     Press(tabs[1], "button_Paste");
+                    tabs.SelectedIndex = 2;
+                    Field<CheckBox>(tabs[2], "checkBox_AllSelect").Checked = true;   // the all-select tick is copied too
+                    Press(tabs[2], "button_Copy");
+                    tabs.SelectedIndex = 3;
+                    Press(tabs[3], "button_Paste");
                     Press(d, "button_OK");
                 });
                 Press(form, "button_Setting");
                 BlockSetInfo set = Field<BlockSetInfo>(form, "m_oSetInfo");
                 Assert.NotEqual(0, set[0].MonitorFunctionCount);
                 Assert.Equal(set[0].MonitorFunctionCount, set[1].MonitorFunctionCount);
+                Assert.True(set[3].AllSelect);
             });
         }
 
