@@ -325,7 +325,6 @@ namespace VGX_LOADER
             {
                 this.hScrollBar_GrphMove.Value = (int)posMax;
             }
-            GageSetScrollPos((int)posMax);
 
             // グラフルートを移動する
             axGrpVGLdr1.FuncGrpXMove(((int)posMax) - 1, 1);

@@ -234,17 +234,8 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             // モニタータイマー間隔設定
             refleshTimer.Interval = this.dispInterval;
 
-            // 接続設定情報を取得
-            if (API.Loader_Com_ConectSetGet(ref connectData) != 0)
-            {
-                button_SaveIOMonCSV.Enabled = false;
-                button_SaveSysMonCSV.Enabled = false;
-                button_SaveAlmMonCSV.Enabled = false;
-                this.AlartDisconnect();
-                return;
-            }
-            // Try ConnectioID
-            if (!this.TryConnect())
+            // 接続設定情報を取得し、Try ConnectioID
+            if (API.Loader_Com_ConectSetGet(ref connectData) != 0 || !this.TryConnect())
             {
                 button_SaveIOMonCSV.Enabled = false;
                 button_SaveSysMonCSV.Enabled = false;
