@@ -28,7 +28,7 @@ namespace VGX_LOADER
             this.m_nStartPos = bFindLast ? strSource.LastIndexOf(this.m_szStartToken) : strSource.IndexOf(this.m_szStartToken);
             this.m_nEndPos = bFindLast ? strSource.LastIndexOf(this.m_szEndToken) : strSource.IndexOf(this.m_szEndToken);
 
-            if ((this.m_nStartPos != BoxString.NPOS) && (this.m_nEndPos != BoxString.NPOS))
+            if ((this.m_nStartPos != BoxString.NPOS) && (this.m_nEndPos > this.m_nStartPos))
             {
                 // 中央の文字列を取得
                 this.m_strFind = strSource.Substring(this.m_nStartPos + 1, this.m_nEndPos - this.m_nStartPos - 1);

@@ -150,6 +150,9 @@ namespace VGX_LOADER.Tests
             Assert.False(box.findString("xyz", false));
             Assert.Equal("", box.Find);
             Assert.Equal("xyz", box.Source);
+            Assert.False(box.findString("a)b(c", false));      // 閉じが先
+            Assert.Equal("a)b(c", box.Rest);
+            Assert.False(new BoxString('|', '|').findString("a|b", false));
         }
     }
 }
