@@ -834,6 +834,7 @@ namespace VGX_LOADER
             catch (Exception)
             {
                 Common.dispWarning(Properties.Resources.WarnMsg_NotConnectINV);
+                mainForm.StartConnectionCheck();
                 return;
             }
 
