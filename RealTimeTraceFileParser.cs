@@ -684,6 +684,14 @@ public partial class RealTimeTraceFileParser
         {
             newline = lines[Ch + startIndex];
             cells = newline.Split(',');
+            for (int cell = 0; cell < cells.Length; cell++)
+            {
+                // 標本数より後ろの行の空欄（遡及トレースの CSV）は 0 とする
+                if (cells[cell] == "")
+                {
+                    cells[cell] = "0";
+                }
+            }
             traceData.set_Ch1Data(Ch, Convert.ToInt32(cells[2]));
             traceData.set_Ch2Data(Ch, Convert.ToInt32(cells[3]));
             traceData.set_Ch3Data(Ch, Convert.ToInt32(cells[4]));
@@ -1349,7 +1357,7 @@ public partial class RealTimeTraceFileParser
                 (rtmWave.m_stRtmWaveInf.astAnalogCh[0].isHighSampling == 0)
                 || (
                     (rtmWave.m_stRtmWaveInf.astAnalogCh[0].isHighSampling == 1)
-                    && (i < lowSamplingCount)
+                    && (i < highSamplingCount)
                    ))
             {
                 cells.Add(traceData.get_Ch1Data(i).ToString());
@@ -1363,7 +1371,7 @@ public partial class RealTimeTraceFileParser
                 (rtmWave.m_stRtmWaveInf.astAnalogCh[1].isHighSampling == 0)
                 || (
                     (rtmWave.m_stRtmWaveInf.astAnalogCh[1].isHighSampling == 1)
-                    && (i < lowSamplingCount)
+                    && (i < highSamplingCount)
                    ))
             {
                 cells.Add(traceData.get_Ch2Data(i).ToString());
@@ -1377,7 +1385,7 @@ public partial class RealTimeTraceFileParser
                 (rtmWave.m_stRtmWaveInf.astAnalogCh[2].isHighSampling == 0)
                 || (
                     (rtmWave.m_stRtmWaveInf.astAnalogCh[2].isHighSampling == 1)
-                    && (i < lowSamplingCount)
+                    && (i < highSamplingCount)
                    ))
             {
                 cells.Add(traceData.get_Ch3Data(i).ToString());
@@ -1391,7 +1399,7 @@ public partial class RealTimeTraceFileParser
                 (rtmWave.m_stRtmWaveInf.astAnalogCh[3].isHighSampling == 0)
                 || (
                     (rtmWave.m_stRtmWaveInf.astAnalogCh[3].isHighSampling == 1)
-                    && (i < lowSamplingCount)
+                    && (i < highSamplingCount)
                    ))
             {
                 cells.Add(traceData.get_Ch4Data(i).ToString());
@@ -1405,7 +1413,7 @@ public partial class RealTimeTraceFileParser
                 (rtmWave.m_stRtmWaveInf.astAnalogCh[4].isHighSampling == 0)
                 || (
                     (rtmWave.m_stRtmWaveInf.astAnalogCh[4].isHighSampling == 1)
-                    && (i < lowSamplingCount)
+                    && (i < highSamplingCount)
                    ))
             {
                 cells.Add(traceData.get_Ch5Data(i).ToString());
@@ -1419,7 +1427,7 @@ public partial class RealTimeTraceFileParser
                 (rtmWave.m_stRtmWaveInf.astAnalogCh[5].isHighSampling == 0)
                 || (
                     (rtmWave.m_stRtmWaveInf.astAnalogCh[5].isHighSampling == 1)
-                    && (i < lowSamplingCount)
+                    && (i < highSamplingCount)
                    ))
             {
                 cells.Add(traceData.get_Ch6Data(i).ToString());
@@ -1433,7 +1441,7 @@ public partial class RealTimeTraceFileParser
                 (rtmWave.m_stRtmWaveInf.astAnalogCh[6].isHighSampling == 0)
                 || (
                     (rtmWave.m_stRtmWaveInf.astAnalogCh[6].isHighSampling == 1)
-                    && (i < lowSamplingCount)
+                    && (i < highSamplingCount)
                    ))
             {
                 cells.Add(traceData.get_Ch7Data(i).ToString());
@@ -1447,7 +1455,7 @@ public partial class RealTimeTraceFileParser
                 (rtmWave.m_stRtmWaveInf.astAnalogCh[7].isHighSampling == 0)
                 || (
                     (rtmWave.m_stRtmWaveInf.astAnalogCh[7].isHighSampling == 1)
-                    && (i < lowSamplingCount)
+                    && (i < highSamplingCount)
                    ))
             {
                 cells.Add(traceData.get_Ch8Data(i).ToString());

@@ -93,6 +93,25 @@ namespace VGX_LOADER.Tests
             AssertSameTrace(wave, data, 0);
         }
 
+        // 遡及トレースの CSV：高速チャンネルは高速側の標本数まで書き、標本数より後ろの空欄も読み戻せる
+        [Fact]
+        public void TraceBackCsvKeepsHighSpeedSamplesAndReadsBlankCells()
+        {
+            RtmWaveInfo wave;
+            WrapTraceData data;
+            string path = TempFile("traceback.csv");
+            RealTimeTraceFileParser parser = TraceToSave(TraceMode.TBM, out wave, out data);
+            wave.m_stRtmWaveInf.astAnalogCh[0].isHighSampling = 1;
+            string[] bank = Bank();
+            bank[7] = "2"; bank[8] = "1"; bank[9] = "2"; bank[10] = "1";     // 高速 4 点、低速 2 点
+            Assert.Equal(1, parser.Write(path, TraceMode.TBM, 0, Samples, 1, 2, bank, 0, 0, "", 0));
+
+            NewParser(TraceMode.TBM, out wave, out data).Read(path, TraceMode.TBM);
+            Assert.Equal(30, data.get_Ch1Data(3));
+            Assert.Equal(0, data.get_Ch1Data(4));
+            Assert.Equal(0, data.get_ChdData(3));
+        }
+
         [Fact]
         public void TraceWrittenToRt1ReadsBackTheSameAndSplitsBySampleCount()
         {
