@@ -819,6 +819,7 @@ namespace VGX_LOADER
                     if (nRet == 0)
                     {
                         Common.dispWarning(Properties.Resources.WarnMsg_FileSaveErr);
+                        return DialogResult.Cancel;
                     }
                     else
                     {
@@ -878,12 +879,13 @@ namespace VGX_LOADER
                             break;
                         }
                     }
-                    isSaved = true;
-                    data_change = false;
                     if (nRet == 0)
                     {
                         Common.dispWarning(Properties.Resources.WarnMsg_FileSaveErr);
+                        return DialogResult.Cancel;
                     }
+                    isSaved = true;
+                    data_change = false;
                 }
 
 

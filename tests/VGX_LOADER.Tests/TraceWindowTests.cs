@@ -62,7 +62,7 @@ namespace VGX_LOADER.Tests
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
         }
 
-        /// <summary>出るメッセージボックスを OK で閉じ、その文を集める</summary>
+        /// <summary>出るメッセージボックスを OK（なければ Yes）で閉じ、その文を集める</summary>
         private sealed class Boxes : IDisposable
         {
             public readonly System.Collections.Generic.List<string> Texts = new System.Collections.Generic.List<string>();
@@ -75,7 +75,7 @@ namespace VGX_LOADER.Tests
                     Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
                     if (box == null) return;
                     Texts.Add(Field<string>(box, "msgbox_text"));
-                    box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                    box.Controls.OfType<Button>().First(b => b.Text == "OK" || b.Text == "Yes").PerformClick();
                 };
                 timer.Start();
             }
@@ -353,6 +353,14 @@ namespace VGX_LOADER.Tests
                     SaveAs(form, lower);
                     using (Image image = Image.FromFile(lower)) Assert.Equal(ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
                     Assert.Contains("SIM-VG", File.ReadAllText(rt1));
+                    // 閉じるときに保存を選び、その上書き保存に失敗すれば画面は閉じない
+                    FieldInfo path = typeof(RealTimeTraceForm).GetField("saveFilePath", BindingFlags.NonPublic | BindingFlags.Instance);
+                    path.SetValue(form, Path.Combine(dir, "none", "c.RT1"));
+                    typeof(RealTimeTraceForm).GetField("isSaved", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, false);
+                    form.Close();
+                    Assert.Contains(Properties.Resources.WarnMsg_FileSaveErr, boxes.Texts);
+                    Assert.False(form.IsDisposed);
+                    path.SetValue(form, rt1);
                     form.Close();
 
                     RealTimeTraceForm opened = Open(main, RealTimeTraceForm.TRACE_MODE.RTM, rt1);
