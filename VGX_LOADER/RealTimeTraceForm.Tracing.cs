@@ -842,6 +842,11 @@ namespace VGX_LOADER
                         SaveNum = (int)((gstSTraceTbl.Count - 1) / (rtm.getAutoTraceInf().nSaveSize)) + 1;
                     }
 
+                    if (savefile_no != 0)
+                    {
+                        saveIndex = rtm.getAutoTraceInf().nSaveSize;
+                    }
+
                     for (int j = 0; j < SaveNum; j++)
                     {
                         if (saveIndex != 0)
