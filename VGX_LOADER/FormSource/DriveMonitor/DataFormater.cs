@@ -416,9 +416,9 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// インバータ形名の解析
         /// </summary>
         /// <param name="source1"></param>
-        /// <param name="sauce2"></param>
+        /// <param name="source2"></param>
         /// <returns></returns>
-        private static string AnlysisInverterType(ushort source1, ushort sauce2)
+        private static string AnlysisInverterType(ushort source1, ushort source2)
         {
             // インバータ形名
             string type = AnlysisInverterTypeName(source1);
@@ -441,7 +441,7 @@ namespace VGX_LOADER.FormSource.DriveMonitor
                 return UNDEFINED_TXT;
 
             // インバータ容量
-            string capa = AnlysisInverterTypeCapacity(sauce2);
+            string capa = AnlysisInverterTypeCapacity(source2);
             if (capa == UNDEFINED_TXT)
                 return UNDEFINED_TXT;
 
@@ -828,11 +828,11 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// 速度の解析
         /// </summary>
         /// <param name="source1"></param>
-        /// <param name="sauce2"></param>
+        /// <param name="source2"></param>
         /// <returns></returns>
-        private static string AnlysisSpeed(ushort source1, ushort sauce2)
+        private static string AnlysisSpeed(ushort source1, ushort source2)
         {
-            double value = (double)sauce2 / 20000 * source1;
+            double value = (double)source2 / 20000 * source1;
             string ret = Math.Round(value, 0, MidpointRounding.AwayFromZero).ToString();
             return ret;
         }
